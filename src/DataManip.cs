@@ -7,7 +7,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Reflection;
 using Excel = Microsoft.Office.Interop.Excel;
-using EvteLinTranslitLib;
 
 namespace EvteLin
 {

@@ -3,7 +3,6 @@ using System.Data.Odbc;
 using System.Linq;
 using System.Windows.Forms;
 
-using SECURITY;
 
 namespace EvteLin
 {

@@ -8,7 +8,7 @@ using System.Threading;
 using System.IO;
 using System.Globalization;
 
-using FiscalPrinters;
+using static EvteLin.FiscalPrinters;
 using Tremol;
 
 namespace EvteLin

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using FiscalPrinters;
+using static EvteLin.FiscalPrinters;
 using System;
 using System.Data;
 using System.Data.OleDb;

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using static DataManip;
+using static EvteLin.DataManip;
 
 /*
  Porychka - dobavka - prodajba

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DataManip;
 
 namespace EvteLin
 {
@@ -42,7 +41,7 @@ namespace EvteLin
         /// </summary>
         private void ProdKomentarForm_Load(object sender, EventArgs e)
         {
-            textKomentar.Text=DataManip.DataManip.SelectString(
+            textKomentar.Text=DataManip.SelectString(
                 "select p.nomer_dokument from prodajbi p where p.pk = '" + Convert.ToString((object)GlobalVars.Prodajbi.prodPK).Replace("'", "''") + "'");
         }
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Data.Odbc;
 using System.IO;
-using FiscalPrinters;
+using static EvteLin.FiscalPrinters;
 using System.Xml;
 
 namespace EvteLin

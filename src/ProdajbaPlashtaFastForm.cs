@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Data.Odbc;
 using EvteLin.Properties;
 using System.IO;
-using FiscalPrinters;
+using static EvteLin.FiscalPrinters;
 
 namespace EvteLin
 {

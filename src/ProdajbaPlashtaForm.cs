@@ -4,7 +4,7 @@ using System.Data.Odbc;
 using System.IO.Ports;
 using System.Management;
 using System.Windows.Forms;
-using FiscalPrinters;
+using static EvteLin.FiscalPrinters;
 
 namespace EvteLin
 {

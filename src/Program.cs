@@ -5,6 +5,8 @@ namespace EvteLin
 {
     static class Program
     {
+        public static string programName = "FENNEREL ERP";
+
         /// <summary>
         /// The main entry point for the application.
         /// </summary>
@@ -13,12 +15,8 @@ namespace EvteLin
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            LoginForm2 loginForm = new LoginForm2();
+            SerialNumberForm loginForm = new SerialNumberForm();
             Application.Run(loginForm);
-			if (GlobalVars.LoginSuccesfull == true) 
-			{
-				Application.Run(new MainForm());
-			}
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Data.Odbc;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using EvteLin.FindInData;
+using static EvteLin.FindInData;
 
 namespace EvteLin
 {

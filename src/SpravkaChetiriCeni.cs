@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.Odbc;
-using DataManip;
 
 namespace EvteLin
 {
@@ -43,7 +42,7 @@ namespace EvteLin
         private void SpravkaChetiriCeni_Load(object sender, EventArgs e)
         {
             WindowState = FormWindowState.Maximized;
-            string[] SArtikuli = DataManip.DataManip.arrString("select sk.reg_number||'. '||sk.ime sklad from skaldove sk where sk.is_del=0");
+            string[] SArtikuli = DataManip.arrString("select sk.reg_number||'. '||sk.ime sklad from skaldove sk where sk.is_del=0");
             foreach (string art in SArtikuli)
             {
                 comboSklad.Items.Add(art);
@@ -53,7 +52,7 @@ namespace EvteLin
             comboStoka.Items.Add("Без");
             comboStoka.SelectedIndex = 0;
 
-            SArtikuli = DataManip.DataManip.arrString("select s.reg_number||'. '||s.ime stoki from stoki s where s.is_del=0");
+            SArtikuli = DataManip.arrString("select s.reg_number||'. '||s.ime stoki from stoki s where s.is_del=0");
             foreach (string art in SArtikuli)
             {
                 comboStoka.Items.Add(art);
@@ -87,10 +86,10 @@ namespace EvteLin
                 }
                 else
                 {
-                    StokaPK = DataManip.DataManip.ConvertPK.StringToPK(comboStoka.Text).ToString(); 
+                    StokaPK = DataManip.ConvertPK.StringToPK(comboStoka.Text).ToString(); 
                 }
                 da.SelectCommand.CommandText = "select * from FOUR_PRICES(" +
-                        DataManip.DataManip.ConvertPK.StringToPK(comboSklad.Text) + ", " + StokaPK + ")";
+                        DataManip.ConvertPK.StringToPK(comboSklad.Text) + ", " + StokaPK + ")";
                 
                 // Clearing instead of replacing keeps the same DataSet instance that the VAT and
                 // rounding handlers read.
@@ -210,7 +209,7 @@ namespace EvteLin
         {
             SearchArtForm SAF = new SearchArtForm();
             SAF.ShowDialog();
-            string s =DataManip.DataManip.ConvertPK.PkToReg(SearchArtForm.GetStokaPK()) + ". " + SearchArtForm.GetStokaName();
+            string s =DataManip.ConvertPK.PkToReg(SearchArtForm.GetStokaPK()) + ". " + SearchArtForm.GetStokaName();
             comboStoka.SelectedItem = s;
         }
 

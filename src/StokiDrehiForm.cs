@@ -1,5 +1,5 @@
 using System;
-using GlobalVars;
+using static EvteLin.GlobalVars;
 using System.Windows.Forms;
 
 namespace EvteLin

@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace EvteLin.Tests
+{
+    // Helpers that drive the program's forms as a user would.
+    public static class Ui
+    {
+        static Ui()
+        {
+            // The registry (the licence, the ODBC keys) of the tests is a folder of their own.
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "evtelin-tests-registry-" + Guid.NewGuid().ToString("N")));
+        }
+
+        public static void Init() { }
+
+        public static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Runs the action; each message box it opens is answered with the given result from a
+        /// timer on the UI thread. Returns the texts of the boxes.
+        /// </summary>
+        public static List<string> Answering(DialogResult answer, Action action)
+        {
+            var texts = new List<string>();
+            FieldInfo textField = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                    {
+                        texts.Add((string)textField.GetValue(f));
+                        f.DialogResult = answer;
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        public static List<string> Messages(Action action)
+        {
+            return Answering(DialogResult.OK, action);
+        }
+
+        public static IEnumerable<Form> OpenForms()
+        {
+            return Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+        }
+
+        public static void CloseAll()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                f.Hide();
+                f.Dispose();
+            }
+        }
+    }
+}
