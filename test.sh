@@ -4,10 +4,14 @@ set -e -o pipefail
 cd "$(dirname "$0")"
 source ./env.sh
 dotnet build tests/EvteLin.Tests.csproj
-runner="$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# The runner goes beside the tests and runs them in its own application domain, whose base
+# folder (the program's folder, where it looks for conf/) is then the tests' folder.
+out=tests/bin/Debug/net48
+prepare $out fresh
+cp "$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: //')"/xunit.runner.console/2.9.3/tools/net48/* $out/
 log=$(mktemp)
 status=0
-xvfb-run -a mono "$runner" tests/bin/Debug/net48/EvteLin.Tests.dll "$@" | tee "$log" || status=$?
+xvfb-run -a mono $out/xunit.console.exe $out/EvteLin.Tests.dll -noappdomain "$@" | tee "$log" || status=$?
 # The runner's summary line as a plain count: "N passed, N failed".
 sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$log" |
     awk '{ print "tests: " ($1 - $2 - $3 - $4) " passed, " ($2 + $3) " failed, " $4 " skipped" }'

@@ -82,10 +82,9 @@ namespace EvteLin{
                         GlobalVars.DataBase.IPAddress = textServer.Text;
                         com.CommandText = "select count(*) from potrebiteli";
                         com.Connection.Open();
-                        // The count is cast straight to int. If the driver returns another numeric
-                        // type, the cast throws and the catch shows its message. A non-empty user
-                        // table leads to User_Login; an empty one opens Form1 directly.
-                        if ((int)com.ExecuteScalar() > 0)
+                        // A non-empty user table leads to User_Login; an empty one opens Form1
+                        // directly.
+                        if (Convert.ToInt32(com.ExecuteScalar()) > 0)
                         {
                             User_Login user = new User_Login();
                             user.Show();
@@ -163,7 +162,7 @@ namespace EvteLin{
                         GlobalVars.mainVars.admin = "admin";
                     }
 
-                    if ((int)com.ExecuteScalar() > 0){
+                    if (Convert.ToInt32(com.ExecuteScalar()) > 0){
                         User_Login user = new User_Login();
                         user.Show();
                         this.Hide();
@@ -223,7 +222,7 @@ namespace EvteLin{
                         GlobalVars.DataBase.IPAddress = textServer.Text;
                         com.CommandText = "select count(*) from potrebiteli";
                         com.Connection.Open();
-                        if ((int)com.ExecuteScalar() > 0)
+                        if (Convert.ToInt32(com.ExecuteScalar()) > 0)
                         {
                             User_Login user = new User_Login();
                             user.Show();
@@ -286,7 +285,7 @@ namespace EvteLin{
 
                         com.CommandText = "select count(*) from potrebiteli";
                         com.Connection.Open();
-                        if ((int)com.ExecuteScalar() > 0)
+                        if (Convert.ToInt32(com.ExecuteScalar()) > 0)
                         {
                             User_Login user = new User_Login();
                             user.Show();

@@ -105,7 +105,7 @@ namespace EvteLin
             com.Connection.Open();
 
             // Присвояване на търсено число int
-            ret = (int)com.ExecuteScalar();
+            ret = Convert.ToInt32(com.ExecuteScalar());
             com.Connection.Close();
 
             return ret;
@@ -318,6 +318,7 @@ namespace EvteLin
                 }
                 str = conf.ReadLine();
             }
+            conf.Close();
 
             if (ExcelTech == "1")
             {                

@@ -365,9 +365,7 @@ namespace EvteLin
                     // The supplier registration number is cut at the first '.' of the selected
                     // item, while the other lists are cut at ". ".
                     setParameters(comboMagazin.Text.Substring(0, comboMagazin.Text.IndexOf(". ")), comboKontragent.Text.Substring(0, comboKontragent.SelectedItem.ToString().IndexOf('.')), comboStoki.Text.Substring(0, comboStoki.Text.IndexOf(". ")));
-                    // The cast to int assumes the driver returns count(*) as Int32. Any other type
-                    // throws, and the catch reports it.
-                    if ((int)Command.ExecuteScalar() > 0)
+                    if (Convert.ToInt32(Command.ExecuteScalar()) > 0)
                     {
                         // Command is replaced with a new command on con. Because the connection is
                         // already open, the new command runs on it.
@@ -451,7 +449,7 @@ namespace EvteLin
                 setParameters();
                 // The VAT rate is 20 when the company record has a VAT number other than "няма" or
                 // empty, and 0 otherwise. With no company record, the field is left unchanged.
-                if ((int)Command.ExecuteScalar() != 0)
+                if (Convert.ToInt32(Command.ExecuteScalar()) != 0)
                 {
                     Command.CommandText = "select first 1 dds_nomer from nasha_firma_info";
                     if ((string)Command.ExecuteScalar() != "няма" && (string)Command.ExecuteScalar() != "")

@@ -87,7 +87,7 @@ namespace EvteLin
                 da.SelectCommand.CommandText =
                         "select k.pk, k.ime, k.email, f.ime, vf.init, f.bulstat, f.nomer_dds, " +
                                 "f.sobstvenik, f.sedalishte_adres, f.sedalishte_grad " +
-                          "from kontragenti k, firmi f, fidove_firmi vf where f.kontragenti_fk = k.pk and f.vidove_firmi_fk = vf.pk " +
+                          "from kontragenti k, firmi f, vidove_firmi vf where f.kontragenti_fk = k.pk and f.vidove_firmi_fk = vf.pk " +
                                 "and k.is_del = '0' and f.is_del = '0' ";
                 DataSet ds = new DataSet();
                 // Ten headers, matched by position to the ten selected columns. Both k.ime and

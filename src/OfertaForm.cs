@@ -891,7 +891,7 @@ namespace EvteLin
                 }
                 data.Close();
                 Command.CommandText = "select count(*) from nasha_firma_info";
-                if ((int)Command.ExecuteScalar() != 0)
+                if (Convert.ToInt32(Command.ExecuteScalar()) != 0)
                 {
                     Command.CommandText = "select first 1 dds_nomer from nasha_firma_info";
                     if ((string)Command.ExecuteScalar() != "няма" && (string)Command.ExecuteScalar() != "")

@@ -38,7 +38,7 @@ namespace EvteLin
                     // проверка за цена за контрагент и магазин --------------------------------------------
 
                     Command.CommandText = "select count(*) from stoki a, stoki_merni_ed b, ceni c, kontragenti d, magazini m where c.ceni_vid_fk <> '1' and b.stoki_fk = a.pk and c.stoki_merni_ed_fk = b.pk and c.kontragenti_fk = d.pk and c.magazini_fk = m.pk and m.reg_number = '" + comboMagazin.Text.Substring(0, comboMagazin.Text.IndexOf(". ")) + "' and d.reg_number = '" + comboKontragent.Text.Substring(0, comboKontragent.SelectedItem.ToString().IndexOf('.')) + "' and a.reg_number = '"+ comboStoki.Text.Substring(0, comboStoki.Text.IndexOf(". ")) + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0' and d.is_del = '0' and m.is_del = '0'";
-                    if ((int)Command.ExecuteScalar() > 0)
+                    if (Convert.ToInt32(Command.ExecuteScalar()) > 0)
                     {
                         Command = new OdbcCommand("", con);
 

@@ -370,9 +370,7 @@ namespace EvteLin
                     OdbcCommand tegloCom = new OdbcCommand("select count(*) from stoki where teglo is not null and reg_number = '" + dataGridView.Rows[i].Cells["kolichestvo"].Value.ToString().Replace("'", "''") + "'", connection);
                     tegloCom.Connection.Open();
 
-                    // The cast requires the driver to return the count as Int32. Any other boxed
-                    // type throws InvalidCastException.
-                    if ((int)tegloCom.ExecuteScalar() > 0)
+                    if (Convert.ToInt32(tegloCom.ExecuteScalar()) > 0)
                     {
                         teglo = teglo + convertirane.stringToDouble(dataGridView.Rows[i].Cells["kolichestvo"].Value.ToString()) *
                             DataManip.SelectDouble("select teglo from stoki where reg_number = '" + dataGridView.Rows[i].Cells["kolichestvo"].Value.ToString().Replace("'", "''") + "'");
