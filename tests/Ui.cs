@@ -17,6 +17,8 @@ namespace EvteLin.Tests
         {
             // The registry (the licence, the ODBC keys) of the tests is a folder of their own.
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "evtelin-tests-registry-" + Guid.NewGuid().ToString("N")));
+            // The ODBC data sources key that an ODBC install holds on Windows.
+            Registry.LocalMachine.CreateSubKey(@"software\odbc\odbc.ini");
         }
 
         public static void Init() { }
@@ -62,12 +64,15 @@ namespace EvteLin.Tests
             return Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
         }
 
+        /// <summary>
+        /// Hides the forms a test left open. They are not closed: closing the login and main forms
+        /// ends the application (Application.Exit), and the next tests with it.
+        /// </summary>
         public static void CloseAll()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 f.Hide();
-                f.Dispose();
             }
         }
     }

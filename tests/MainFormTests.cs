@@ -1,0 +1,79 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EvteLin.Tests
+{
+    // Behind the licence: the database form, the user login, our company's details, the main form.
+    public class MainFormTests : IDisposable
+    {
+        public MainFormTests()
+        {
+            Ui.Init();
+        }
+
+        public void Dispose()
+        {
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void ANewDatabaseLeadsThroughTheLoginAndOurCompanyToTheMainForm()
+        {
+            string path = Db.Fresh();
+            var login = new DB_Login();
+            Ui.Messages(() => login.Show());
+            Ui.Find<TextBox>(login, "textBaza").Text = path;
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(login, "buttonOK").PerformClick()));
+
+            User_Login user = Ui.OpenForms().OfType<User_Login>().Single();
+            Assert.Equal("admin", Ui.Find<ComboBox>(user, "comboUsers").Text);
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(user, "button1").PerformClick()));
+
+            NashaFirmaInfoForm firma = Ui.OpenForms().OfType<NashaFirmaInfoForm>().Single();
+            Ui.Find<TextBox>(firma, "textIme").Text = "Евтелин";
+            Ui.Find<TextBox>(firma, "textBulstat").Text = "123456789";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(firma, "buttonOK").PerformClick()));
+
+            Assert.Single(Ui.OpenForms().OfType<Form1>());
+            Assert.Equal("няма", DataManip.SelectString("select dds_nomer from nasha_firma_info where ime = 'Евтелин'"));
+            Assert.Equal("admin", GlobalVars.potrebiteli.UserName);
+        }
+
+        [Fact]
+        public void AWrongPasswordKeepsTheUserAtTheLogin()
+        {
+            Db.Fresh();
+            var user = new User_Login();
+            user.Show();
+            Ui.Find<TextBox>(user, "textBox1").Text = "грешна";
+            var messages = Ui.Messages(() => Ui.Find<Button>(user, "button1").PerformClick());
+
+            Assert.Contains("Паролата", messages.Single());
+            Assert.Empty(Ui.OpenForms().OfType<Form1>());
+            Assert.Empty(Ui.OpenForms().OfType<NashaFirmaInfoForm>());
+        }
+
+        [Fact]
+        public void EachMenuEntryOpensItsScreenAndClosingItBringsTheMainFormBack()
+        {
+            Db.Fresh();
+            var main = new Form1();
+            main.Show();
+            MenuStrip menu = Ui.Find<MenuStrip>(main, "menuStrip");
+            foreach (ToolStripMenuItem group in menu.Items)
+            {
+                foreach (ToolStripMenuItem entry in group.DropDownItems)
+                {
+                    var messages = Ui.Messages(() => entry.PerformClick());
+                    Form screen = Ui.OpenForms().Single();
+                    Assert.True(messages.Count == 0, entry.Text + ": " + string.Join(" | ", messages));
+                    Assert.NotSame(main, screen);
+                    Ui.Messages(() => screen.Close());
+                    Assert.True(main.Visible, entry.Text);
+                }
+            }
+        }
+    }
+}
