@@ -12,6 +12,7 @@ namespace EvteLin
     public class ImportNalichnosti : System.Windows.Forms.Form
     {
         long skladchek = 0;
+        long rev_pL1 = 0;
 
         public ImportNalichnosti()
         {
@@ -206,11 +207,12 @@ namespace EvteLin
                     
 
 
-                    long rev_pL1 = DataManip.pkGen("REVIZII");
-
                     if (skladchek != zSkl)
                         if (avNum > -1)
                         {
+                            // A new stocktake for each warehouse; the rows after it in the same
+                            // warehouse go to the same one.
+                            rev_pL1 = DataManip.pkGen("REVIZII");
                             //create new rev of the new store
                             DataManip.EditRecord("insert into revizii values ('" + rev_pL1 + "', '0', '" +
                                 DataManip.ConvertPK.PkToReg(rev_pL1) + "', '" + DateTime.Now.ToString("dd.MM.yyyy") + "', '" +
