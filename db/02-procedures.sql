@@ -1049,7 +1049,7 @@ begin
     suspend;
 end^
 
-/* select * from DEISTVIQ_S_KASI(data, vreme, kasa) (SpravkaDeistviqKasi.cs:71): one row
+/* select * from DEISTVIQ_S_KASI(data, vreme, kasa) (SpravkaDeistviqKasi.cs:70): one row
    for the till (null: all) on the day (null: all days) from the time on (null: whole day):
    cash taken on sales, cash paid for deliveries, opening balances, income entered. */
 create or alter procedure deistviq_s_kasi (data date, vreme time, kasa bigint)
@@ -1068,14 +1068,15 @@ begin
   suspend;
 end^
 
-/* select * from KASOVA_KNIGA(data_ot, vreme, kasa, data_do) (SpravkaDeistviqKasi.cs:86):
+/* select * from KASOVA_KNIGA(data_ot, vreme, kasa, data_do) (SpravkaDeistviqKasi.cs:85):
    the cash book of a till from data_ot at vreme to the end of data_do: a first row with
    the balance before ('Nachalna nalichnost'), one row per movement, a last row with the
-   balance at the end ('Obshto'). Column 6 is the kind of movement. */
+   balance at the end ('Obshto'). Column 6 is the kind of movement, column 8 the date
+   (SpravkaDeistviqKasi.cs:189 reads it for the cash voucher). */
 create or alter procedure kasova_kniga (data_ot date, vreme time, kasa bigint, data_do date)
 returns (pk bigint, kasa_nomer integer, slyjitel varchar(200), prichina varchar(500),
          kol_pari double precision, magazini_fk bigint, vid_deistvie varchar(30),
-         data_out date, time_out time)
+         time_out time, data_out date)
 as
 declare variable saldo double precision;
 begin
@@ -1103,7 +1104,7 @@ begin
   suspend;
 end^
 
-/* select * from KASA_DNEVNI_NALICH(data_ot, data_do, kasa) (SpravkaDeistviqKasi.cs:109):
+/* select * from KASA_DNEVNI_NALICH(data_ot, data_do, kasa) (SpravkaDeistviqKasi.cs:108):
    for each day of the period the cash in the till at the start and at the end of it. */
 create or alter procedure kasa_dnevni_nalich (data_ot date, data_do date, kasa bigint)
 returns (data_current date, nachalna_nalichnost double precision,

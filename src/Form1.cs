@@ -93,6 +93,10 @@ namespace EvteLin {
             this.addScreen(this.menuStoki, "Клиентски карти", () => new KlientskiKartiForm());
             this.addScreen(this.menuRevizii, "Ревизия по серийни номера", () => new ReviziqSerialForm());
             this.addScreen(this.menuRevizii, "Брак", () => new Brak());
+            this.addScreen(this.menuKasa, "Касови операции", () => new KasoviOperaciiForm());
+            this.addScreen(this.menuKasa, "Оборот по каса", () => new SpravkaDeistviqKasi());
+            this.addScreen(this.menuKasa, "Заеми", () => new SpravkaZaemi());
+            this.addScreen(this.menuSpravki, "Справка връщания", () => new SpravkaVryshtForm());
             this.addScreen(this.menuNastroiki, "Импорт на цени", () => new ImportCeniForm());
             this.addScreen(this.menuNastroiki, "Импорт на контрагенти", () => new ImportKontrForm());
             this.addScreen(this.menuNastroiki, "Импорт на наличности", () => new ImportNalichnosti());

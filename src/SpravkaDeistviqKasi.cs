@@ -38,9 +38,8 @@ namespace EvteLin
 				OdbcDataAdapter DA = new OdbcDataAdapter("", conn);
 				DataSet DS = new DataSet();
 				
-				// Index 0 is the "Без" entry added first on load, so 0 means no register was
-				// chosen.
-				kasa_fk = comboBox1.SelectedIndex;
+				// kasa_fk is the key comboBox1_SelectedIndexChanged took from the chosen till; the
+				// "Без" entry added first on load leaves 0, so 0 means no register was chosen.
 				if (kasa_fk == 0) {
 					MessageBox.Show("Mоля избере за коя каса искате да направите справката!", "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
@@ -169,7 +168,6 @@ namespace EvteLin
 		void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Anything past the "Без" entry is turned into a key from its "reg_number. name" text.
-			// buttonMake_Click replaces this value with the selected index before it queries.
 			if (comboBox1.SelectedIndex > 0)
 				kasa_fk = DataManip.ConvertPK.StringToPK(comboBox1.Text);
 			else

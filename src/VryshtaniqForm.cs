@@ -262,7 +262,7 @@ namespace EvteLin
                         string tmpStr = DataManip.SelectString("select s.reg_number from prodajbi_list pl, stoki s where pl.stoki_fk = s.pk and pl.reg_number = '"+reg_number+"'");
                         for(int x = 0; x < comboStoki.Items.Count; x++)
                         {
-                            if(reg_number == comboStoki.Items[x].ToString().Substring(0, comboStoki.Items[x].ToString().IndexOf(". ")))
+                            if(tmpStr == comboStoki.Items[x].ToString().Substring(0, comboStoki.Items[x].ToString().IndexOf(". ")))
                             {
                                 comboStoki.SelectedIndex = x;
                             }
@@ -666,14 +666,14 @@ namespace EvteLin
                 if (DataManip.SelectInt("select count(*) from prodajbi p, fakturi f, reklamacii_prod r, smetki s where r.prodajbi_fk = p.pk and p.smetki_fk = s.pk and "+
                     "f.smetki_fk = s.pk and f.fakturi_vid_fk = '3' and p.pk = '"+GlobalVars.Vryshtaniq.PrimKey+"'") == 0)
                 {
-                    ProdKreditnoInfForm prodKredInfForm = new ProdKreditnoInfForm();
+                    KreditnoIzvInfForm prodKredInfForm = new KreditnoIzvInfForm();
                     prodKredInfForm.Show();
                 }
                 else
                 {
                     GlobalVars.KreditnoDebitno.faktPK = DataManip.SelectInt64("select first 1 f.pk from fakturi f, smetki s, prodajbi p where f.smetki_fk = s.pk and p.smetki_fk = s.pk and "
                                                                             + "f.fakturi_vid_fk = '3' and p.pk = '" + GlobalVars.KreditnoDebitno.prodPK + "'");
-                    ProdKreditnoForm prodKredForm = new ProdKreditnoForm();
+                    KreditnoIzvForm prodKredForm = new KreditnoIzvForm();
                     prodKredForm.Show();
                 }
             }

@@ -266,7 +266,7 @@ namespace EvteLin
 							"', null, '",
 							this.dateTimePicker.Text,
 							"', '",
-							DateTime.Now.ToString("dd.MM.yyyy"),
+							DateTime.Now.ToString("HH:mm:ss"),
 							"', '",
 							this.dataGridView1.Rows.Count + 1,
 							"', '",
@@ -353,11 +353,12 @@ namespace EvteLin
 				{
 					if (MessageBox.Show("Избрали сте да платите във валута, за която няма зададен курс. Бихте ли искали да го въведете?", "Демо ERP", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
-						// These globals pass the currency pair to the rate dialog and are read
-						// back in formEnable once it closes.
-						GlobalVars.Zaemi.val1 = this.smetkaVal;
-						GlobalVars.Zaemi.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + sqlString(this.comboValuta.Text) + "'");
-						ZaemValKursoveZadai zaemValKursoveZadai = new ZaemValKursoveZadai();
+						// These globals pass the currency pair to the rate dialog (which reads
+						// it from GlobalVars.Dostavki, as for the other screens that open it) and
+						// are read back in formEnable once it closes.
+						GlobalVars.Zaemi.val1 = GlobalVars.Dostavki.val1 = this.smetkaVal;
+						GlobalVars.Zaemi.val2 = GlobalVars.Dostavki.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + sqlString(this.comboValuta.Text) + "'");
+						DostValKursoveZadai zaemValKursoveZadai = new DostValKursoveZadai();
 						zaemValKursoveZadai.Show();
 						// This form stays disabled until the rate dialog closes. formEnable then
 						// re-enables it and rechecks the rate.
@@ -643,6 +644,7 @@ namespace EvteLin
 			this.comboValuta.Name = "comboValuta";
 			this.comboValuta.Size = new Size(65, 21);
 			this.comboValuta.TabIndex = 2;
+			this.comboValuta.SelectedIndexChanged += new EventHandler(this.comboValuta_SelectedIndexChanged);
 			this.label9.AutoSize = true;
 			this.label9.Location = new Point(160, 9);
 			this.label9.Name = "label9";
@@ -721,6 +723,7 @@ namespace EvteLin
 			base.Name = "ZaemPlashtaForm";
 			this.Text = "Плащане към заем";
 			base.Load += new EventHandler(this.ZaemPlashtaForm_Load);
+			base.FormClosed += new FormClosedEventHandler(this.ZaemPlashtaForm_FormClosed);
 			((ISupportInitialize)this.dataGridView1).EndInit();
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox1.PerformLayout();
