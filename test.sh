@@ -4,14 +4,15 @@ set -e -o pipefail
 cd "$(dirname "$0")"
 source ./env.sh
 dotnet build tests/EvteLin.Tests.csproj
-# The runner goes beside the tests and runs them in its own application domain, whose base
-# folder (the program's folder, where it looks for conf/) is then the tests' folder.
+# The runner goes beside the tests and runs them in its own application domain, from the tests'
+# folder: that is then the program's folder, where it looks for conf/ (by its base folder and by
+# relative paths).
 out=tests/bin/Debug/net48
 prepare $out fresh
 cp "$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: //')"/xunit.runner.console/2.9.3/tools/net48/* $out/
 log=$(mktemp)
 status=0
-xvfb-run -a mono $out/xunit.console.exe $out/EvteLin.Tests.dll -noappdomain "$@" | tee "$log" || status=$?
+(cd $out && xvfb-run -a mono xunit.console.exe EvteLin.Tests.dll -noappdomain "$@") | tee "$log" || status=$?
 # The runner's summary line as a plain count: "N passed, N failed".
 sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$log" |
     awk '{ print "tests: " ($1 - $2 - $3 - $4) " passed, " ($2 + $3) " failed, " $4 " skipped" }'

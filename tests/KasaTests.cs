@@ -12,8 +12,6 @@ namespace EvteLin.Tests
         public KasaTests()
         {
             Ui.Init();
-            // The program runs in its own folder, where the payment screens keep conf\Plashtane.fennerel.
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             GlobalVars.potrebiteli.UserName = "admin";
             Db.Fresh();
             // A shop with one workplace, one till (key 5, second in the till lists) and one employee.
