@@ -9,6 +9,9 @@ export LD_LIBRARY_PATH=$root/stubs/odbc${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}
 # (made anew with "fresh") and, where missing, its fallback database DataBase.fdb.
 prepare() {
     make -s -C "$root/stubs/odbc"
+    # The fiscal printer stand-in; mono takes its line's modem lines from libptyline.so.
+    make -s -C "$root/stubs/fiscal-device"
+    export LD_PRELOAD=$root/stubs/fiscal-device/libptyline.so${LD_PRELOAD:+:$LD_PRELOAD}
     local template="$1/Blank Database/Client DB.FDB"
     if [ "$2" = fresh ] || [ ! -f "$template" ]; then
         mkdir -p "$1/Blank Database"

@@ -8,4 +8,7 @@ prepare bin/Debug/net48
 # The ODBC data sources key, which an ODBC install holds on Windows, in Mono's machine registry.
 mkdir -p "${MONO_REGISTRY_PATH:-/etc/mono/registry}/LocalMachine/software/odbc/odbc.ini"
 cd bin/Debug/net48
-if [ -n "$DISPLAY" ]; then exec mono EvteLin.exe; else exec xvfb-run -a mono EvteLin.exe; fi
+# The fiscal printer stand-in on the port that conf/FiscalPrinter.fennerel names; what arrives
+# is kept in FiscalPrinter.received.
+"$root/stubs/fiscal-device/fiscal-device" FiscalPrinter.tty FiscalPrinter.received & trap "kill $!" EXIT
+if [ -n "$DISPLAY" ]; then mono EvteLin.exe; else xvfb-run -a mono EvteLin.exe; fi

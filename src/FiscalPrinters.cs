@@ -368,7 +368,7 @@ namespace EvteLin
                                 break;
                             case "ь": result[i] = 252;
                                 break;
-                            case "ю": result[i] = 253;
+                            case "ю": result[i] = 254;
                                 break;
                             case "я": result[i] = 255;
                                 break;
@@ -1133,7 +1133,7 @@ namespace EvteLin
                                 break;
                             case "ь": result[i] = 252;
                                 break;
-                            case "ю": result[i] = 253;
+                            case "ю": result[i] = 254;
                                 break;
                             case "я": result[i] = 255;
                                 break;
@@ -1829,7 +1829,7 @@ namespace EvteLin
                                 break;
                             case "ь": result[i] = 252;
                                 break;
-                            case "ю": result[i] = 253;
+                            case "ю": result[i] = 254;
                                 break;
                             case "я": result[i] = 255;
                                 break;                          

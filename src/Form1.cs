@@ -102,6 +102,7 @@ namespace EvteLin {
             this.addScreen(this.menuPotrebiteli, "Права на достъп", () => new PravaDostypForm());
             this.addScreen(this.menuReplikaciq, "Репликация на базата", () => new ReplicateForm());
             this.addScreen(this.menuFiskalen, "Отчет от фискалната памет", () => new otchetFiscMemForm());
+            this.addScreen(this.menuFiskalen, "Служебно въведени и изведени суми", () => new CashInOutForm());
             foreach (ToolStripMenuItem menu in new ToolStripMenuItem[] { this.menuProdajbi, this.menuDostavki, this.menuPorychki, this.menuOferti,
                 this.menuKasa, this.menuStoki, this.menuRevizii, this.menuSpravki, this.menuNastroiki, this.menuPotrebiteli, this.menuReplikaciq, this.menuFiskalen }) {
                 // A group shows once a screen of its joins the build.

@@ -148,7 +148,7 @@ namespace EvteLin
                 {
                     serPort.Open();
                     FiscalPrinters.DatecsFP1000 DatecsFP1000 = new FiscalPrinters.DatecsFP1000();
-                    serPort.Write(DatecsFP1000.izpratiKomanda(0x5e, 0x20, DatecsFP1000.stringToUTFBytes(dateOt.Value.ToString("ddMMyyyy") + "," + dateDo.Value.ToString("ddMMyyyy"))), 0, DatecsFP1000.izpratiKomanda(0x5e, 0x20, DatecsFP1000.stringToUTFBytes(dateOt.Value.ToString("ddMMyy") + "," + dateDo.Value.ToString("ddMMyy"))).Length);
+                    serPort.Write(DatecsFP1000.izpratiKomanda(0x5e, 0x20, DatecsFP1000.stringToUTFBytes(dateOt.Value.ToString("ddMMyy") + "," + dateDo.Value.ToString("ddMMyy"))), 0, DatecsFP1000.izpratiKomanda(0x5e, 0x20, DatecsFP1000.stringToUTFBytes(dateOt.Value.ToString("ddMMyy") + "," + dateDo.Value.ToString("ddMMyy"))).Length);
                     System.Threading.Thread.Sleep(100);
                     serPort.Close();
                 }
@@ -156,7 +156,7 @@ namespace EvteLin
                 {
                     serPort.Open();
                     FiscalPrinters.DatecsFP60 DatecsFP60 = new FiscalPrinters.DatecsFP60();
-                    serPort.Write(DatecsFP60.izpratiKomanda(0x5e, 0x20, DatecsFP60.stringToUTFBytes(dateOt.Value.ToString("ddMMyyyy") + "," + dateDo.Value.ToString("ddMMyyyy"))), 0, DatecsFP60.izpratiKomanda(0x5e, 0x20, DatecsFP60.stringToUTFBytes(dateOt.Value.ToString("ddMMyy") + "," + dateDo.Value.ToString("ddMMyy"))).Length);
+                    serPort.Write(DatecsFP60.izpratiKomanda(0x5e, 0x20, DatecsFP60.stringToUTFBytes(dateOt.Value.ToString("ddMMyy") + "," + dateDo.Value.ToString("ddMMyy"))), 0, DatecsFP60.izpratiKomanda(0x5e, 0x20, DatecsFP60.stringToUTFBytes(dateOt.Value.ToString("ddMMyy") + "," + dateDo.Value.ToString("ddMMyy"))).Length);
                     System.Threading.Thread.Sleep(100);
                     serPort.Close();
                 }

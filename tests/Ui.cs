@@ -19,6 +19,8 @@ namespace EvteLin.Tests
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "evtelin-tests-registry-" + Guid.NewGuid().ToString("N")));
             // The ODBC data sources key that an ODBC install holds on Windows.
             Registry.LocalMachine.CreateSubKey(@"software\odbc\odbc.ini");
+            // The program runs in its own folder (start.sh): relative paths such as conf\... lead there.
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
         }
 
         public static void Init() { }
