@@ -9,6 +9,9 @@ dotnet build tests/EvteLin.Tests.csproj
 out=tests/bin/Debug/net48
 prepare $out fresh
 cp "$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: //')"/xunit.runner.console/2.9.3/tools/net48/* $out/
+# The Firebird server that replication and the registration of a copy reach (127.0.0.2).
+fbserver=$(db/fb-server.sh $out/fbserver)
+trap 'kill $fbserver' EXIT
 log=$(mktemp)
 status=0
 xvfb-run -a mono $out/xunit.console.exe $out/EvteLin.Tests.dll -noappdomain "$@" | tee "$log" || status=$?

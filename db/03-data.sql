@@ -6,6 +6,10 @@
 
 /* Replication off: regGen gives "0R<key>", gen_pk gives keys without a client part. */
 insert into rep$system_info (pk, replicated, client_number) values (1, 0, 0);
+/* The database itself as replication client 0: a database registered with it as its central
+   database (DB_Login_Start.cs:433, max(number) + 1) gets number 1, 2, ... and so keys and
+   rep$log rows of its own. */
+insert into rep$clients (number, "ACTIVE") values (0, 1);
 
 /* yes_no: the 0/1 flags (platena, prikliuchena, zabrana, zakrita, aktivna ...) are joined
    to it to print Не / Да. */

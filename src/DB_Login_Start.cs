@@ -425,7 +425,7 @@ namespace EvteLin{
                     // port.
                     com1.Connection.Open(); com2.Connection.Open(); 
                     com1.CommandText = "select count(*) from rep$clients";
-                    if ((int)com1.ExecuteScalar() > 0)
+                    if (Convert.ToInt32(com1.ExecuteScalar()) > 0)
                     {
 
                         // The next number is max+1. For example, clients 0, 1 and 2 give 3. Two

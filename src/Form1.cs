@@ -99,6 +99,7 @@ namespace EvteLin {
             this.addScreen(this.menuNastroiki, "Експорт на номенклатури", () => new ExportNomenForm());
             this.addScreen(this.menuNastroiki, "Техническо посещение", () => new TehPoseshtenieInfForm());
             this.addScreen(this.menuPotrebiteli, "Потребители", () => new UsersForm());
+            this.addScreen(this.menuPotrebiteli, "Групиране на потребители", () => new GroupPotr());
             this.addScreen(this.menuPotrebiteli, "Права на достъп", () => new PravaDostypForm());
             this.addScreen(this.menuReplikaciq, "Репликация на базата", () => new ReplicateForm());
             this.addScreen(this.menuFiskalen, "Отчет от фискалната памет", () => new otchetFiscMemForm());

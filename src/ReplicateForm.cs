@@ -117,7 +117,8 @@ namespace EvteLin
                     cComCl.Parameters.AddWithValue("@client_number", (Int64)rCl["client_number"]);
                     cComCl.Parameters.AddWithValue("@sql_type", (Int16)rCl["sql_type"]);
                     cComCl.Parameters.AddWithValue("@sql_query", rCl["sql_query"].ToString());
-                    cComCl.Parameters.AddWithValue("@usr", (String)rCl["usr"]);
+                    // REPL marks the row as replicated here, so that the next pass does not send it back.
+                    cComCl.Parameters.AddWithValue("@usr", "REPL");
                     if (cComCl.Connection.State == ConnectionState.Closed)
                     {
                         cComCl.Connection.Open();
