@@ -10,5 +10,8 @@ mkdir -p "${MONO_REGISTRY_PATH:-/etc/mono/registry}/LocalMachine/software/odbc/o
 cd bin/Debug/net48
 # The fiscal printer stand-in on the port that conf/FiscalPrinter.fennerel names; what arrives
 # is kept in FiscalPrinter.received.
-"$root/stubs/fiscal-device/fiscal-device" FiscalPrinter.tty FiscalPrinter.received & trap "kill $!" EXIT
+"$root/stubs/fiscal-device/fiscal-device" FiscalPrinter.tty FiscalPrinter.received & device=$!
+# The Firebird server that replication and the registration of a copy reach (127.0.0.2).
+fbserver=$("$root/db/fb-server.sh" fbserver)
+trap "kill $device $fbserver" EXIT
 if [ -n "$DISPLAY" ]; then mono EvteLin.exe; else xvfb-run -a mono EvteLin.exe; fi
