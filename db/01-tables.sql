@@ -838,7 +838,7 @@ create table fakturi (
   data                  date,
   "TIME"                time,
   smetki_fk             bigint,
-  fakturi_vid_fk        bigint,            /* 1 invoice, 2 debit, 3 credit note, 4 ... */
+  fakturi_vid_fk        bigint,            /* 1 invoice, 2 advance, 3 credit, 4 debit note */
   nachini_plashtane_fk  bigint,            /* read as (long) */
   stoinost              double precision,
   suma_plashtane        double precision,
@@ -868,6 +868,7 @@ create table fakturi_list (
   is_del      smallint default 0,
   reg_number  varchar(30),
   fakturi_fk  bigint,
+  prodajbi_list_fk bigint,         /* the sale line the invoice line was written from */
   cena_to     double precision,
   cena_dds_to double precision
 );

@@ -10,8 +10,9 @@ using CrystalDecisions.Shared;
 namespace EvteLin
 {
     /// <summary>
-    /// Form that loads the invoice report, fills its parameters from the sale given by
-    /// GlobalVars.ProdFaktura.prodPK and shows it in the viewer.
+    /// Form that loads the invoice report, fills its parameters from the note (debit or credit)
+    /// given by GlobalVars.KreditnoDebitno.faktPK on the sale GlobalVars.KreditnoDebitno.prodPK
+    /// and shows it in the viewer.
     /// </summary>
     public class ProdDebForm : System.Windows.Forms.Form
     {
@@ -124,7 +125,7 @@ namespace EvteLin
                 }
 
                 OdbcConnection odbcCon = new OdbcConnection(GlobalVars.DataBase.conStr);
-                string prodPK = Convert.ToString(GlobalVars.ProdFaktura.prodPK);
+                string prodPK = Convert.ToString(GlobalVars.KreditnoDebitno.prodPK);
 
                 // Kind '2' rows for the sale's account are read only to name the earlier advance
                 // invoice; an empty result just leaves avans_text out.
@@ -133,13 +134,17 @@ namespace EvteLin
                 odbcCon.Open();
                 OdbcDataReader odbcReader = odbcCom.ExecuteReader();
 
-                // Kind '3' is the invoice being printed; if no such row exists no parameters or
-                // selection formula are set and the report is shown bare.
-                OdbcCommand odbcCom2 = new OdbcCommand("select * from fakturi where smetki_fk = (select smetki_fk from prodajbi where pk = ?) and fakturi_vid_fk = '3'",odbcCon);
+                // The note being printed is the sale's row GlobalVars.KreditnoDebitno.faktPK; if no
+                // such row exists no parameters or selection formula are set and the report is
+                // shown bare.
+                OdbcCommand odbcCom2 = new OdbcCommand("select * from fakturi where smetki_fk = (select smetki_fk from prodajbi where pk = ?) and pk = ?",odbcCon);
                 odbcCom2.Parameters.AddWithValue("pk", prodPK);
+                odbcCom2.Parameters.AddWithValue("fakt", GlobalVars.KreditnoDebitno.faktPK);
                 // A second reader is opened on the same connection while the first is still open,
                 // so the driver must allow several active result sets.
                 OdbcDataReader odbcReader2 = odbcCom2.ExecuteReader();
+                // The later queries on this command take only the sale key.
+                odbcCom2.Parameters.RemoveAt(1);
 
                 if(odbcReader2.Read()){
                 	string closeNomer = odbcReader2["nomer"].ToString();
@@ -227,7 +232,7 @@ namespace EvteLin
 
                     // The filter ties the report to both the sale and the invoice number taken
                     // from the last query, so both must match rows in the report's own tables.
-                    crystalReportViewer1.SelectionFormula= "{prodajbi.pk} = " + GlobalVars.ProdFaktura.prodPK + " and {fakturi.pk} = " + (string)odbcReader2["faktura"];
+                    crystalReportViewer1.SelectionFormula= "{prodajbi.pk} = " + GlobalVars.KreditnoDebitno.prodPK + " and {fakturi.pk} = " + (string)odbcReader2["faktura"];
                     crystalReportViewer1.ParameterFieldInfo = paramFields;
                 
                 }

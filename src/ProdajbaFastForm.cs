@@ -1557,6 +1557,7 @@ namespace EvteLin
       if ((DataManip.SelectInt16("select platena from prodajbi where pk = '"+textNomer.Text+"'")== 1))
       {
        GlobalVars.ProdFaktura.prodPK = Convert.ToInt64(textNomer.Text);
+       GlobalVars.ProdFaktura.staraFakt = false;
        ProdFaktInfForm fakturaForm = new ProdFaktInfForm();
        fakturaForm.Show();
       }
@@ -1567,7 +1568,8 @@ namespace EvteLin
       if ((DataManip.SelectInt16("select platena from prodajbi where pk = '"+textNomer.Text+"'")== 1))
       {
        GlobalVars.ProdFaktura.prodPK = Convert.ToInt64(textNomer.Text);
-       ProdFaktForm fakturaForm = new ProdFaktForm();
+       GlobalVars.ProdFaktura.faktPK = DataManip.SelectInt64("select first 1 f.pk from fakturi f, smetki s, prodajbi p where f.smetki_fk = s.pk and p.smetki_fk = s.pk and f.is_del = '0' and p.pk = '"+textNomer.Text+"'");
+       ProdFaktTotalForm fakturaForm = new ProdFaktTotalForm();
        fakturaForm.Show();
       }
       else{MessageBox.Show("Не е платена цялата сума по продажбата. Не може да се издаде фактура.", "Търговска система", MessageBoxButtons.OK, MessageBoxIcon.Information);}
@@ -1580,7 +1582,8 @@ namespace EvteLin
       if ((DataManip.SelectInt16("select platena from prodajbi where pk = '"+textNomer.Text+"'")== 1))
       {
        GlobalVars.ProdFaktura.prodPK = Convert.ToInt64(textNomer.Text);
-       ProdFakt2InfForm fakturaForm = new ProdFakt2InfForm();
+       GlobalVars.ProdFaktura.staraFakt = false;
+       ProdFaktInfForm fakturaForm = new ProdFaktInfForm();
        fakturaForm.Show();
       }
       else{MessageBox.Show("Не е платена цялата сума по продажбата. Не може да се издаде фактура.", "Търговска система", MessageBoxButtons.OK, MessageBoxIcon.Information);}
@@ -1590,7 +1593,8 @@ namespace EvteLin
       if ((DataManip.SelectInt16("select platena from prodajbi where pk = '"+textNomer.Text+"'")== 1))
       {
        GlobalVars.ProdFaktura.prodPK = Convert.ToInt64(textNomer.Text);
-       ProdFakt2Form fakturaForm = new ProdFakt2Form();
+       GlobalVars.ProdFaktura.faktPK = DataManip.SelectInt64("select first 1 f.pk from fakturi f, smetki s, prodajbi p where f.smetki_fk = s.pk and p.smetki_fk = s.pk and p.pk = '"+textNomer.Text+"' and f.is_del = '0' and f.fakturi_vid_fk = '1'");
+       ProdFaktTotalForm fakturaForm = new ProdFaktTotalForm();
        fakturaForm.Show();
       }
       else{MessageBox.Show("Не е платена цялата сума по продажбата. Не може да се издаде фактура.", "Търговска система", MessageBoxButtons.OK, MessageBoxIcon.Information);}
@@ -2241,13 +2245,15 @@ namespace EvteLin
     if(DataManip.SelectInt("select count(*) from stokovi_razpiski f, smetki s, prodajbi p where f.smetki_fk = s.pk and p.smetki_fk = s.pk and p.pk = '"+textNomer.Text+"' and f.is_del = '0'")==0)
     {
      GlobalVars.Skladova.prodPK = Convert.ToInt64(textNomer.Text);
-     SkladovaInfForm skladForm = new SkladovaInfForm();
+     GlobalVars.stokovaRazpiska.stokova = 0;
+     SertifikatStokiInfForm skladForm = new SertifikatStokiInfForm();
      skladForm.Show();
     }
     else
     {
      GlobalVars.Skladova.prodPK = Convert.ToInt64(textNomer.Text);
-     SkladovaForm skladForm = new SkladovaForm();
+     GlobalVars.stokovaRazpiska.stokova = 0;
+     SertifikatStokiForm skladForm = new SertifikatStokiForm();
      skladForm.Show();
     }
    }

@@ -149,7 +149,7 @@ namespace EvteLin
                                 GlobalVars.ProdFaktura.prodPK = Convert.ToInt64(textNomer.Text);
                                 GlobalVars.ProdFaktura.faktPK = DataManip.SelectInt64("select first 1 f.pk from fakturi f, smetki s, prodajbi p where f.smetki_fk = s.pk and p.smetki_fk = s.pk and f.is_del = '0' and p.pk = '" + textNomer.Text.Replace("'", "''") + "'");
                                 GlobalVars.ProdFaktura.staraFakt = false;
-                                ProdFaktForm fForm = new ProdFaktForm();
+                                ProdFaktTotalForm fForm = new ProdFaktTotalForm();
                                 fForm.Show();
                             }
                             else
@@ -170,7 +170,7 @@ namespace EvteLin
                             GlobalVars.ProdFaktura.staraFakt = true;
                             GlobalVars.ProdFaktura.kontr = DataManip.ConvertPK.StringToPK(comboKontragent.Text);
 
-                            ProdFaktForm fForm = new ProdFaktForm();
+                            ProdFaktTotalForm fForm = new ProdFaktTotalForm();
                             fForm.Show();
                         }
                     }
@@ -182,8 +182,9 @@ namespace EvteLin
                         if (DataManip.SelectInt16("select platena from prodajbi where pk = '" + textNomer.Text.Replace("'", "''") + "'") == 1)
                         {
                             GlobalVars.ProdFaktura.prodPK = Convert.ToInt64(textNomer.Text);
+                            GlobalVars.ProdFaktura.staraFakt = false;
 
-                            ProdFakt2InfForm fInf = new ProdFakt2InfForm();
+                            ProdFaktInfForm fInf = new ProdFaktInfForm();
                             fInf.Show();
                         }
                         else
@@ -196,7 +197,8 @@ namespace EvteLin
                         if (DataManip.SelectInt16("select platena from prodajbi where pk = '" + textNomer.Text.Replace("'", "''") + "'") == 1)
                         {
                             GlobalVars.ProdFaktura.prodPK = Convert.ToInt64(textNomer.Text);
-                            ProdFakt2Form fForm = new ProdFakt2Form();
+                            GlobalVars.ProdFaktura.faktPK = DataManip.SelectInt64("select first 1 f.pk from fakturi f, smetki s, prodajbi p where f.smetki_fk = s.pk and p.smetki_fk = s.pk and f.is_del = '0' and f.fakturi_vid_fk = '1' and p.pk = '" + textNomer.Text.Replace("'", "''") + "'");
+                            ProdFaktTotalForm fForm = new ProdFaktTotalForm();
                             fForm.Show();
                         }
                         else

@@ -29,7 +29,7 @@ namespace EvteLin
                 {
                     GlobalVars.KreditnoDebitno.prodPK = Convert.ToInt64(textNomer.Text);
                     GlobalVars.KreditnoDebitno.faktPK = DataManip.SelectInt64("select f.pk from fakturi f, smetki s, prodajbi p where f.smetki_fk = s.pk and p.smetki_fk = s.pk and p.pk = '" + textNomer.Text.Replace("'", "''") + "' and f.is_del = '0'and f.fakturi_vid_fk = '4'");
-                    ProdDebitnoForm form = new ProdDebitnoForm();
+                    ProdDebForm form = new ProdDebForm();
                     form.Show();
                 }
             }
@@ -150,13 +150,15 @@ namespace EvteLin
                     if (DataManip.SelectInt("select count(*) from stokovi_razpiski f, smetki s, prodajbi p where f.smetki_fk = s.pk and p.smetki_fk = s.pk and p.pk = '" + textNomer.Text.Replace("'", "''") + "' and f.is_del = '0'") == 0)
                     {
                         GlobalVars.Skladova.prodPK = Convert.ToInt64(textNomer.Text);
-                        SkladovaInfForm form = new SkladovaInfForm();
+                        GlobalVars.stokovaRazpiska.stokova = 0;
+                        SertifikatStokiInfForm form = new SertifikatStokiInfForm();
                         form.Show();
                     }
                     else
                     {
                         GlobalVars.Skladova.prodPK = Convert.ToInt64(textNomer.Text);
-                        SkladovaForm form = new SkladovaForm();
+                        GlobalVars.stokovaRazpiska.stokova = 0;
+                        SertifikatStokiForm form = new SertifikatStokiForm();
                         form.Show();
                     }
                 }
@@ -410,7 +412,8 @@ namespace EvteLin
                     else
                     {
                         GlobalVars.ProdFaktura.prodPK = Convert.ToInt64(textNomer.Text);
-                        ProdFaktLanguageForm form = new ProdFaktLanguageForm();
+                        GlobalVars.ProdFaktura.faktPK = DataManip.SelectInt64("select first 1 fe.fakturi_fk from fakturi_ezici fe, fakturi f, smetki s, prodajbi p where f.smetki_fk = s.pk and p.smetki_fk = s.pk and fe.fakturi_fk = f.pk and p.pk = '" + textNomer.Text.Replace("'", "''") + "' and f.is_del = '0' and fe.is_del = '0'");
+                        ProdFaktTotalForm form = new ProdFaktTotalForm();
                         form.Show();
                     }
                 }
