@@ -539,6 +539,13 @@ create table plashtaniq (
   kol_15               varchar(100)
 );
 
+/* Fiscal receipts of payments: SpravkaDDSbalansForm.cs:108 keeps the sales that have one. */
+create table kasovi_bonove (
+  pk            bigint not null primary key,
+  is_del        smallint default 0,
+  plashtaniq_fk bigint
+);
+
 /* KasoviOperaciiForm.cs:425 (17 values). vid_deistvie: 1 move between tills,
    2 expense, 3 income, 4 shortage, 5 opening balance (comboVid index + 1). */
 create table deistviq_kasi (

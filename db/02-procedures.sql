@@ -427,7 +427,7 @@ end^
 /* select * from FOUR_PRICES(skladove_fk, stoki_fk or null) (SpravkaChetiriCeni.cs:91):
    per good: the last purchase price in the warehouse, the stock, the first four selling
    prices of the good (ceni, ceni_vid_fk <> 2) and the quantities delivered to and sold
-   from the warehouse. */
+   from the warehouse. A price the good lacks is 0: the form casts each one to double. */
 create or alter procedure four_prices (skladove_fk bigint, stoki_fk bigint)
 returns (stoka_fk bigint, stoka_ime varchar(300), stoka_kod varchar(50),
          pokupna_cena double precision, nalichni double precision,
@@ -444,7 +444,7 @@ begin
        order by pk
         into :stoka_fk, :stoka_ime, :stoka_kod do
   begin
-    pokupna_cena = null;
+    pokupna_cena = 0;
     select first 1 l.ed_cena from dostavki_list l join dostavki d on d.pk = l.dostavki_fk
      where l.stoki_fk = :stoka_fk and l.skladove_fk = :skladove_fk
        and l.is_del = 0 and d.is_del = 0
@@ -453,7 +453,7 @@ begin
     execute procedure osnovna_merna_ed(:stoka_fk) returning_values :sme;
     execute procedure gen_nalichnosti(current_date, :stoka_fk, :skladove_fk, :sme)
       returning_values :nalichni;
-    cena_1 = null; cena_2 = null; cena_3 = null; cena_4 = null;
+    cena_1 = 0; cena_2 = 0; cena_3 = 0; cena_4 = 0;
     i = 0;
     for select first 4 c.cena from ceni c join stoki_merni_ed sm on sm.pk = c.stoki_merni_ed_fk
          where sm.stoki_fk = :stoka_fk and c.is_del = 0 and c.ceni_vid_fk <> 2
@@ -844,6 +844,9 @@ begin
         into :vid, :dokument, :sel_pk, :kontragent, :data, :kraen_srok, :magazin_fk,
              :smetki_fk, :slujitel, :potrebitel do
   begin
+    /* the literals of the union come padded to the longest of them */
+    vid = trim(vid);
+    dokument = trim(dokument);
     if ((p_nomer is null or sel_pk = p_nomer)
         and (p_kontragent is null or kontragent = p_kontragent)
         and (p_slujitel is null or slujitel = p_slujitel or potrebitel = p_slujitel)

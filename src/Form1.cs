@@ -93,6 +93,9 @@ namespace EvteLin {
             this.addScreen(this.menuStoki, "Клиентски карти", () => new KlientskiKartiForm());
             this.addScreen(this.menuRevizii, "Ревизия по серийни номера", () => new ReviziqSerialForm());
             this.addScreen(this.menuRevizii, "Брак", () => new Brak());
+            this.addScreen(this.menuSpravki, "Справка плащания", () => new SpravkaPlashtForm());
+            this.addScreen(this.menuSpravki, "Справка дългове", () => new SpravkaDylgoveForm());
+            this.addScreen(this.menuSpravki, "Справка баланс по ДДС", () => new SpravkaDDSbalansForm());
             this.addScreen(this.menuNastroiki, "Импорт на цени", () => new ImportCeniForm());
             this.addScreen(this.menuNastroiki, "Импорт на контрагенти", () => new ImportKontrForm());
             this.addScreen(this.menuNastroiki, "Импорт на наличности", () => new ImportNalichnosti());

@@ -58,7 +58,7 @@ namespace EvteLin
                     // Credit notes are selected by f.fakturi_vid_fk = 3, the same kind that
                     // buttonLoadFakt_Click routes to the credit-note form.
                     sart = "select f.nomer, f.data fakt_data, p.pk prodajba, p.data prod_data, p.\"TIME\" prod_time, k.ime kontragent, m.ime magazin, f.stoinost, f.suma_plashtane, v.iniciali valuta, np.nachin "
-                        + "from prodajbi p, fakturi f, smetki s, magazini m, kontragenti k, valuti v, nachini_plashtaniq np where fl.is_del = 0 and p.smetki_fk = s.pk and f.smetki_fk = s.pk and p.kontragenti_fk = k.pk "
+                        + "from prodajbi p, fakturi f, smetki s, magazini m, kontragenti k, valuti v, nachini_plashtaniq np where p.smetki_fk = s.pk and f.smetki_fk = s.pk and p.kontragenti_fk = k.pk "
                         + "and p.magazini_fk = m.pk and p.valuti_fk = v.pk and p.is_del = '0' and f.is_del = '0' and f.fakturi_vid_fk = 3 and np.pk = f.nachini_plashtane_fk ";
 
                     // The date range is only applied when start <= end. Otherwise credit notes are

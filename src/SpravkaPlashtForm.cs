@@ -1103,7 +1103,7 @@ namespace EvteLin
                         }
                         else
                         {
-                            select2 += ", null ";
+                            select2 += ", null, null ";
                         }
                         if (comboMagazini.SelectedIndex > 0)
                         {
@@ -1240,7 +1240,7 @@ namespace EvteLin
                             groupOrder += ", kon.ime";
                         }
                         selectString += "sum(pl.suma) sum_suma, avg(pl.suma) avg_suma, v.iniciali valuta ";
-                        selectString += "from nachini_plashtaniq np, plashtaniq pl, smetki sm, prodajbi p, kasi k, magazini m, slujiteli sl, rabotni_mesta rm, valuti v, kontragenti kon ";
+                        selectString += "from nachini_plashtaniq np, (plashtaniq pl left join bankovi_transferi bt on pl.bankovi_transferi_fk = bt.pk left join bankovi_smetki bs on bt.ot_bankovi_smetki_fk = bs.pk), smetki sm, prodajbi p, kasi k, magazini m, slujiteli sl, rabotni_mesta rm, valuti v, kontragenti kon ";
 
                         whereString = "where p.slujiteli_fk = sl.pk and pl.smetki_fk = sm.pk and p.magazini_fk = m.pk and p.smetki_fk = sm.pk and pl.nachin = np.pk and pl.kasi_fk = k.pk and k.rab_mesta_fk = rm.pk and pl.valuti_fk = v.pk and p.kontragenti_fk = kon.pk and p.is_del = '0' and pl.is_del = 0 and (p.data < pl.data or p.data = pl.data and pl.\"TIME\" >= p.\"TIME\")";
 
@@ -1269,11 +1269,11 @@ namespace EvteLin
                         }
                         if (textSumaMin.Text != "" && RegExChecks.isStrMoney(textSumaMin.Text))
                         {
-                            whereString = whereString + "and p.suma >= '" + textSumaMin.Text + "' ";
+                            whereString = whereString + "and pl.suma >= '" + textSumaMin.Text + "' ";
                         }
                         if (textSumaMax.Text != "" && RegExChecks.isStrMoney(textSumaMax.Text))
                         {
-                            whereString = whereString + "and p.suma <= '" + textSumaMax.Text + "' ";
+                            whereString = whereString + "and pl.suma <= '" + textSumaMax.Text + "' ";
                         }
                         if (comboNacinPlasht.SelectedIndex > 0)
                         {
@@ -1282,7 +1282,7 @@ namespace EvteLin
                         }
                         if (comboKasa.SelectedIndex > 0)
                         {
-                            whereString += "and p.kasi_fk = '" +
+                            whereString += "and pl.kasi_fk = '" +
                                         DataManip.SelectInt64("select pk " +
                                                                 "from kasi " +
                                                                 "where reg_number = '" +
@@ -1302,6 +1302,8 @@ namespace EvteLin
                         DA.Fill(tableDataSet);
 
                         dataGridView.DataSource = tableDataSet.Tables[0].DefaultView;
+                        // Mono finds grid columns by name case-sensitively; the database gives the names upper-case
+                        foreach (DataGridViewColumn col in dataGridView.Columns) col.Name = col.Name.ToLower();
 
                         if (checkData.Checked)
                         {

@@ -2551,6 +2551,7 @@ namespace EvteLin
                     GlobalVars.DataTypes.DS = ds;
                     int counter = 0;
                     dataGridView.DataSource = ds.Tables[0].DefaultView;
+                    foreach (DataGridViewColumn col in dataGridView.Columns) col.Name = col.Name.ToLower(); // Mono finds columns by name case-sensitively
 
                     if (checkDost.Checked && checkProd.Checked)
                     {
@@ -2659,6 +2660,8 @@ namespace EvteLin
                         }
                         if (checkGroupGodina.Checked)
                         {
+                            query += "extract(year from p.data) godina, ";
+                            if (group.Length == 0) group += "group by godina "; else group += ", godina";
                         }
                         if (checkGroupKontr.Checked)
                         {
@@ -2827,7 +2830,7 @@ namespace EvteLin
                         }
                         if (checkGroupGodina.Checked)
                         {
-                            query += "extract(godina from d.data) godina, ";
+                            query += "extract(year from d.data) godina, ";
                             if (group.Length == 0) group += "group by godina "; else group += ", godina";
                         }
                         if (checkGroupKontr.Checked)
@@ -2965,6 +2968,7 @@ namespace EvteLin
                     DA.Fill(ds);
                     GlobalVars.DataTypes.DS = ds;
                     dataGridView.DataSource = ds.Tables[0].DefaultView;
+                    foreach (DataGridViewColumn col in dataGridView.Columns) col.Name = col.Name.ToLower(); // Mono finds columns by name case-sensitively
                     int counter = 0;
                     if (checkDost.Checked && checkProd.Checked)
                     {
