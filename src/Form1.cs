@@ -97,6 +97,9 @@ namespace EvteLin {
             this.addScreen(this.menuKasa, "Оборот по каса", () => new SpravkaDeistviqKasi());
             this.addScreen(this.menuKasa, "Заеми", () => new SpravkaZaemi());
             this.addScreen(this.menuSpravki, "Справка връщания", () => new SpravkaVryshtForm());
+            this.addScreen(this.menuSpravki, "Справка плащания", () => new SpravkaPlashtForm());
+            this.addScreen(this.menuSpravki, "Справка дългове", () => new SpravkaDylgoveForm());
+            this.addScreen(this.menuSpravki, "Справка баланс по ДДС", () => new SpravkaDDSbalansForm());
             this.addScreen(this.menuNastroiki, "Импорт на цени", () => new ImportCeniForm());
             this.addScreen(this.menuNastroiki, "Импорт на контрагенти", () => new ImportKontrForm());
             this.addScreen(this.menuNastroiki, "Импорт на наличности", () => new ImportNalichnosti());
