@@ -16,7 +16,6 @@ namespace EvteLin
         private Convertirane convertirane = new Convertirane();
         private bool changed = false;
         private bool nov_star = true;
-        private IContainer components = null;
         private double smetka = 0;
         private double smetka_dds = 0;
         private double smetkaTO = 0;

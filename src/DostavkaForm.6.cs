@@ -153,7 +153,7 @@ namespace EvteLin
                         // Editing a delivery that was already paid soft-deletes its payments and
                         // marks both the delivery and the bill unpaid, because the totals may
                         // change.
-                        Int16 platena_pred = DataManip.SelectInt16("select d.platena from dostavki d where d.pk = '" + quoteSql(textNomer.Text) + "'");
+                        int platena_pred = DataManip.SelectInt16("select d.platena from dostavki d where d.pk = '" + quoteSql(textNomer.Text) + "'");
                         if (platena_pred == 1)
                         {
                             DataManip.EditRecord("update plashtaniq set is_del = '1' where smetki_fk = (select d.smetki_fk from dostavki d where d.pk = '" + quoteSql(textNomer.Text) + "')");

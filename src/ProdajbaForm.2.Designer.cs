@@ -946,6 +946,7 @@ namespace EvteLin
             this.comboStoki.KeyDown += new System.Windows.Forms.KeyEventHandler(this.comboStoki_KeyDown);
             this.comboStoki.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.comboStoki_KeyPress);
             this.comboStoki.MouseClick += new System.Windows.Forms.MouseEventHandler(this.comboStoki_MouseClick);
+            this.comboStoki.MouseEnter += new System.EventHandler(this.comboStoki_MouseEnter);
             // 
             // comboMerniEd
             // 

@@ -13,28 +13,6 @@ namespace EvteLin
 {
     public partial class ProdajbaForm : Form
     {
-        /// <summary>
-        /// One line item of the sale as read from the database. The grid shows the same values, and
-        /// the prices are formatted there as money with 2 decimals.
-        /// </summary>
-        struct StrucProdStoki
-        {
-            public long stoka_fk;
-            public string stoka_ime;
-            public long merna_ed_fk;
-            public string merna_ed;
-            public double ed_cena;
-            public double ed_cena_dds;
-            public float to_procent;
-            public double cena_to;
-            public double cena_dds_to;
-            public double kolichestvo;
-            public float dds_procent;
-            public string valuta;
-            public double cena;
-            public double cena_dds;
-            public string serialNumber;
-        }
         private void ProdajbaForm_Load(object sender, EventArgs e)
         {
 

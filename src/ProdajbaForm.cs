@@ -10,7 +10,6 @@ namespace EvteLin
 {
     public partial class ProdajbaForm : System.Windows.Forms.Form
     {
-        private System.ComponentModel.IContainer components = null;
 
         Convertirane convertirane = new Convertirane();
 
