@@ -869,6 +869,7 @@ create table fakturi_list (
   reg_number  varchar(30),
   fakturi_fk  bigint,
   prodajbi_list_fk bigint,         /* the sale line the invoice line was written from */
+  oferti_list_fk   bigint,         /* the offer line, for an offer's invoice (OfertaFaktInfForm) */
   cena_to     double precision,
   cena_dds_to double precision
 );

@@ -620,17 +620,21 @@ namespace EvteLin
                         //Задава нова комбо клетка за стоки във новият ред
                         DataGridViewComboBoxCell combo = new DataGridViewComboBoxCell();
                         combo.Items.Add((string)inData["reg_number"] + ". " + (string)inData["stoka_ime"]);
+                        //Mono вмъква клетката, дадена на Cells[i], вместо да замени старата, затова старата се маха първо
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(0);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[0] = combo;
                         combo.Value = (string)inData["reg_number"] + ". " + (string)inData["stoka_ime"];
                         //Задава нова комбо клетка за валути във новият ред
                         combo = new DataGridViewComboBoxCell();
                         combo.Items.Add(prodStoki[prodStokiCount].valuta);
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(6);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[6] = combo;
                         combo.Value = prodStoki[prodStokiCount].valuta;
                         data.Close();
                         //Задава нова комбо клетка за мерна единица във новият ред
                         combo = new DataGridViewComboBoxCell();
                         combo.Items.Add(prodStoki[prodStokiCount].merna_ed);
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(2);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[2] = combo;
                         combo.Value = prodStoki[prodStokiCount].merna_ed;
                         prodStokiCount++;
@@ -744,7 +748,8 @@ namespace EvteLin
                         prodStoki[prodStokiCount].to_procent = procent;
                         prodStokiCount++;
 
-                        //Добавя ред
+                        //Добавя ред; Mono вдига CellValueChanged за всяка клетка още в Rows.Add, преди редът да е попълнен
+                        allowDGVchange = false;
                         dataGridView.Rows.Add(null, textKolichestvo.Text, null, conv.doubleToMoney(ed_cena, 2), textDDSprocent.Text + "%", conv.doubleToMoney(ed_cena_dds, 2),
                             null, textTO.Text, conv.doubleToMoney(cena, 2), conv.doubleToMoney(cena_dds, 2), conv.doubleToMoney(cena_t, 2), conv.doubleToMoney(cena_dds_t, 2));
 
@@ -756,6 +761,8 @@ namespace EvteLin
                         OdbcDataReader data = Command.ExecuteReader();
                         while (data.Read())
                             combo.Items.Add((string)data["iniciali"]);
+                        //Mono вмъква клетката, дадена на Cells[i], вместо да замени старата, затова старата се маха първо
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(dataGridView.Columns["valuta"].Index);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells["valuta"] = combo;
                         combo.Value = comboValuti.Items[comboValuti.SelectedIndex];
                         data.Close();
@@ -767,6 +774,7 @@ namespace EvteLin
                         data = Command.ExecuteReader();
                         while (data.Read())
                             combo.Items.Add((string)data["ini"]);
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(dataGridView.Columns["merna_edinica"].Index);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells["merna_edinica"] = combo;
                         combo.Value = comboMerniEd.Items[comboMerniEd.SelectedIndex];
                         data.Close();
@@ -776,10 +784,12 @@ namespace EvteLin
                         data = Command.ExecuteReader();
                         while (data.Read())
                             combo.Items.Add((string)data["stoka"]);
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(0);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[0] = combo;
                         combo.Value = comboStoki.Items[comboStoki.SelectedIndex];
                         data.Close();
                         Command.Connection.Close();
+                        allowDGVchange = true;
                         izchisliCeni(comboObshtoValuta.Text);
                         textBox1.Focus();
                     }
@@ -1398,7 +1408,9 @@ namespace EvteLin
                     GlobalVars.Oferti.nova = true;
                     SpravkaOferti frm = new SpravkaOferti();
                     frm.Show();
-                    this.Hide();
+                    //Затваря се, а не се скрива: главната форма чака справката, а не скрита оферта
+                    GlobalVars.mainVars.pokajiMain = false;
+                    this.Close();
                 }
             }
             catch (Exception Except)

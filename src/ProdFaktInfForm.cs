@@ -81,6 +81,12 @@ namespace EvteLin
         protected long otPK = 0;
         /// <summary>The row that is changed; 0 writes a new one.</summary>
         protected long faktPK = 0;
+        /// <summary>
+        /// The document of prodPK: its table, the columns of its employee and workplace, and its lines
+        /// (key, prices after discount) by its key; a sale's, an offer's for OfertaFaktInfForm.
+        /// </summary>
+        protected string dokument = "prodajbi", dokSlujitel = "slujiteli_fk", dokRabMqsto = "rab_mesta_fk",
+            dokRedove = "select pk, cena_otstypka, cena_dds_otstypka from prodajbi_list where is_del = 0 and prodajbi_fk = ? order by pk";
 
         protected override void Dispose(bool disposing)
         {
@@ -605,7 +611,7 @@ namespace EvteLin
                 // The recipient is the sale's counterparty; its company record, when there is one,
                 // gives the printed name, EIK, VAT number, address and city.
                 long kontr = 0;
-                com.CommandText = "select k.pk, k.ime from kontragenti k, prodajbi p where p.kontragenti_fk = k.pk and p.pk = ?";
+                com.CommandText = "select k.pk, k.ime from kontragenti k, " + dokument + " p where p.kontragenti_fk = k.pk and p.pk = ?";
                 com.Parameters.Clear();
                 com.Parameters.AddWithValue("@pk", prodPK);
                 OdbcDataReader reader = com.ExecuteReader();
@@ -656,7 +662,7 @@ namespace EvteLin
                     "where bs.banki_fk = b.pk and bs.is_del = 0 and bs.nasha_kontr = 1 order by bs.pk");
                 comboBanka.SelectedIndex = -1;
 
-                com.CommandText = "select s.mime||' '||s.fime from slujiteli s, prodajbi p where p.slujiteli_fk = s.pk and p.pk = ?";
+                com.CommandText = "select s.mime||' '||s.fime from slujiteli s, " + dokument + " p where p." + dokSlujitel + " = s.pk and p.pk = ?";
                 com.Parameters.Clear();
                 com.Parameters.AddWithValue("@pk", prodPK);
                 textIzdOt.Text = Convert.ToString(com.ExecuteScalar());
@@ -697,7 +703,7 @@ namespace EvteLin
                 {
                     // The number comes from the invoice book of the sale's workplace and is shown
                     // with leading zeros to 10 digits, as 0000000123.
-                    com.CommandText = "select rab_mesta_fk from prodajbi where pk = ?";
+                    com.CommandText = "select " + dokRabMqsto + " from " + dokument + " where pk = ?";
                     com.Parameters.Clear();
                     com.Parameters.AddWithValue("@pk", prodPK);
                     object rabMqsto = com.ExecuteScalar();
@@ -771,7 +777,7 @@ namespace EvteLin
             // The lines of the sales, with their prices after discount.
             List<object[]> redove = new List<object[]>();
             double stoinost = 0, suma = 0;
-            com.CommandText = "select pk, cena_otstypka, cena_dds_otstypka from prodajbi_list where is_del = 0 and prodajbi_fk = ? order by pk";
+            com.CommandText = dokRedove;
             foreach (long prodajba in prodajbi)
             {
                 com.Parameters.Clear();
@@ -794,7 +800,7 @@ namespace EvteLin
             com.CommandText = "update or insert into fakturi (pk, is_del, reg_number, nomer, data, \"TIME\", smetki_fk, fakturi_vid_fk, " +
                 "nachini_plashtane_fk, stoinost, suma_plashtane, izd_ime, izd_adres, izd_grad, izd_dyrjava, izd_bulstat, izd_dds_nomer, " +
                 "izd_mol_fk, pol_ime, pol_adres, pol_grad, pol_bulstat, pol_dds_nomer, pol_mol_fk, pol_bankovi_smetki_fk, osnovanie_dds, " +
-                "usloviq, priel, systavil) values (?, 0, ?, ?, ?, ?, (select smetki_fk from prodajbi where pk = ?), ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, " +
+                "usloviq, priel, systavil) values (?, 0, ?, ?, ?, ?, (select smetki_fk from " + dokument + " where pk = ?), ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, " +
                 "?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?) matching (pk)";
             com.Parameters.Clear();
             com.Parameters.AddWithValue("@pk", faktPK);
@@ -834,7 +840,7 @@ namespace EvteLin
                 com.Parameters.Clear();
                 com.Parameters.AddWithValue("@pk", faktPK);
                 com.ExecuteNonQuery();
-                com.CommandText = "insert into fakturi_list (pk, is_del, reg_number, fakturi_fk, prodajbi_list_fk, cena_to, cena_dds_to) values (?, 0, ?, ?, ?, ?, ?)";
+                com.CommandText = "insert into fakturi_list (pk, is_del, reg_number, fakturi_fk, " + dokument + "_list_fk, cena_to, cena_dds_to) values (?, 0, ?, ?, ?, ?, ?)";
                 foreach (object[] red in redove)
                 {
                     long redPK = DataManip.pkGen("fakturi_list");
