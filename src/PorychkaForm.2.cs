@@ -250,7 +250,7 @@ namespace EvteLin
                         Command.CommandText = "select reg_number, ime from stoki where is_del = '0'";
                         Reader = Command.ExecuteReader();
                         while (Reader.Read()) { grid_stoki.Items.Add((String)Reader["reg_number"] + ". " + (String)Reader["ime"]); }
-                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[0] = grid_stoki;
+                        zameniKletka(0, grid_stoki);
                         int p = 0, st = 0;
                         for (int i = 0; i < grid_stoki.Items.Count; i++) if (grid_stoki.Items[i].ToString() == (String)Reader2["reg_number"] + ". " + (String)Reader2["stoka_ime"]) { p = i; break; }
                         grid_stoki.Value = grid_stoki.Items[p];
@@ -259,7 +259,7 @@ namespace EvteLin
                         Command.CommandText = "select iniciali from valuti where is_del = '0'";
                         Reader = Command.ExecuteReader();
                         while (Reader.Read()) { grid_valuti.Items.Add((String)Reader["iniciali"]); }
-                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[6] = grid_valuti;
+                        zameniKletka(6, grid_valuti);
                         int valind = 0;
                         for (int i = 0; i < grid_valuti.Items.Count; i++) if (grid_valuti.Items[i].ToString() == prodStoki[prodStokiCount].valuta) { valind = i; break; }
                         grid_valuti.Value = grid_valuti.Items[valind];
@@ -268,7 +268,7 @@ namespace EvteLin
                         Command.CommandText = "Select a.iniciali ini from merni_edinici a, stoki_merni_ed b, stoki c where b.merni_edinici_fk = a.pk and b.stoki_fk = c.pk and c.pk ='" + prodStoki[prodStokiCount].stoka_fk + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'";
                         Reader = Command.ExecuteReader();
                         while (Reader.Read()) { grid_mereds.Items.Add((String)Reader["ini"]); }
-                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[2] = grid_mereds;
+                        zameniKletka(2, grid_mereds);
                         for (int i = 0; i < grid_mereds.Items.Count; i++) if (grid_mereds.Items[i].ToString() == prodStoki[prodStokiCount].merna_ed) { st = i; break; }
                         grid_mereds.Value = grid_mereds.Items[st];
                         Reader.Close();
@@ -325,11 +325,11 @@ namespace EvteLin
                                     "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") == 0
                     );
                     if (!vok) {
-                        GlobalVars.Porychki.val1 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + comboObshtoValuta.Text.Replace("'", "''") + "'");
-                        GlobalVars.Porychki.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + comboValuti.Text.Replace("'", "''") + "'");
-                        GlobalVars.Porychki.rabMqstoNomer = Convert.ToInt64(comboRabMqsto.Text.Substring(comboRabMqsto.Text.IndexOf(". ") + 1));
-                        GlobalVars.Porychki.valIzchisli = comboObshtoValuta.Text;
-                        PorychkaValKursoveZadai kursove = new PorychkaValKursoveZadai();
+                        GlobalVars.Dostavki.val1 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + comboObshtoValuta.Text.Replace("'", "''") + "'");
+                        GlobalVars.Dostavki.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + comboValuti.Text.Replace("'", "''") + "'");
+                        GlobalVars.Dostavki.rabMqstoNomer = Convert.ToInt64(comboRabMqsto.Text.Substring(comboRabMqsto.Text.IndexOf(". ") + 1));
+                        GlobalVars.Dostavki.valIzchisli = comboObshtoValuta.Text;
+                        DostValKursoveZadai kursove = new DostValKursoveZadai();
                         kursove.Show();
                         kursove.FormClosed += formEnable;
                         this.Enabled = false;
@@ -371,28 +371,32 @@ namespace EvteLin
                         prodStoki[prodStokiCount].cena_dds_to = cTODDS;
                         prodStoki[prodStokiCount].to_procent = to;
                         prodStokiCount++;
+                        // Mono raises CellValueChanged for each value Rows.Add sets (.NET sets them
+                        // before the row joins the grid); the handler skips them, as while loading.
+                        allowDGVchange = false;
                         dataGridView.Rows.Add(null, textKolichestvo.Text, null, doubleToMoney(cEdBDDS, 2), textDDSprocent.Text + "%", doubleToMoney(cEdSDDS, 2), null, textTO.Text, doubleToMoney(cBDDS, 2), doubleToMoney(cSDDS, 2), doubleToMoney(cTO, 2), doubleToMoney(cTODDS, 2));
+                        allowDGVchange = true;
                         if (glValuta == null) glValuta = comboValuti.SelectedItem.ToString();
                         DataGridViewComboBoxCell valGrid = new DataGridViewComboBoxCell();
                         Command.CommandText = "select iniciali, pk from valuti where is_del = '0'";
                         if (Command.Connection.State == System.Data.ConnectionState.Closed) Command.Connection.Open();
                         OdbcDataReader srok = Command.ExecuteReader();
                         while (srok.Read()) valGrid.Items.Add((String)srok["iniciali"]);
-                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells["valuta"] = valGrid;
+                        zameniKletka(dataGridView.Columns["valuta"].Index, valGrid);
                         valGrid.Value = comboValuti.Items[comboValuti.SelectedIndex];
                         srok.Close();
                         DataGridViewComboBoxCell merGridCombo = new DataGridViewComboBoxCell();
                         Command.CommandText = "Select a.iniciali ini from merni_edinici a, stoki_merni_ed b, stoki c where b.merni_edinici_fk = a.pk and b.stoki_fk = c.pk and c.reg_number ='" + comboStoki.SelectedItem.ToString().Substring(0, comboStoki.SelectedItem.ToString().IndexOf(". ")).Replace("'", "''") + "' order by c.ime asc";
                         srok = Command.ExecuteReader();
                         while (srok.Read()) merGridCombo.Items.Add((String)srok["ini"]);
-                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells["merna_edinica"] = merGridCombo;
+                        zameniKletka(dataGridView.Columns["merna_edinica"].Index, merGridCombo);
                         merGridCombo.Value = comboMerniEd.Items[comboMerniEd.SelectedIndex];
                         srok.Close();
                         DataGridViewComboBoxCell stokGridCombo = new DataGridViewComboBoxCell();
                         Command.CommandText = "Select reg_number||'. '||ime stoka from stoki where is_del = '0'";
                         srok = Command.ExecuteReader();
                         while (srok.Read()) stokGridCombo.Items.Add((String)srok["stoka"]);
-                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[0] = stokGridCombo;
+                        zameniKletka(0, stokGridCombo);
                         stokGridCombo.Value = comboStoki.Items[comboStoki.SelectedIndex];
                         srok.Close();
                         Command.Connection.Close();

@@ -233,6 +233,7 @@ namespace EvteLin
                         #region Smetki
                         smetka_pk = DataManip.pkGen("smetki");
                         porychka_pk = DataManip.pkGen("porychki");
+                        textNomer.Text = Convert.ToString(porychka_pk);
                         string smetka_reg = DataManip.ConvertPK.PkToReg(smetka_pk);
 
                         GlobalVars.Prodajbi.smetki_fk = smetka_pk;

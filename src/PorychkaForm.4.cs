@@ -236,13 +236,15 @@ namespace EvteLin
             {
                 // Checks whether a non-deleted invoice already exists for the order's account. If
                 // none exists, the invoice details form opens to issue one. Otherwise the existing
-                // invoice is shown. Both paths require a saved order.
+                // invoice is shown, for the delivery made from the order (on the same account). Both
+                // paths require a saved order.
                 if (DataManip.SelectInt("select count(*) from fakturi where smetki_fk = (select smetki_fk from porychki where pk ='" + EscapeSql(textNomer.Text) + "') and is_del = '0'") == 0)
                 {
                     if(zapazena)
                     {
                         // The invoice-details path passes the order through GlobalVars.Porychki.
-                        // The existing-invoice path uses GlobalVars.PorFaktura.
+                        // The existing-invoice path passes the delivery through
+                        // GlobalVars.DostFaktura.
                         GlobalVars.Porychki.PorPK = Convert.ToInt64(textNomer.Text);
                         DostFaktInfForm porychkaFakturaInfForm = new DostFaktInfForm();
                         porychkaFakturaInfForm.Show();
@@ -256,7 +258,7 @@ namespace EvteLin
                 {
                     if(zapazena)
                     {
-                        GlobalVars.PorFaktura.PorPK = Convert.ToInt64(textNomer.Text);
+                        GlobalVars.DostFaktura.dostPK = DataManip.SelectInt64("select coalesce(min(d.pk), 0) from dostavki d, porychki p where d.smetki_fk = p.smetki_fk and d.is_del = '0' and p.pk = '" + EscapeSql(textNomer.Text) + "'");
                         DostFaktForm porychkaFakturaForm = new DostFaktForm();
                         porychkaFakturaForm.Show();
                     }

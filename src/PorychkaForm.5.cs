@@ -7,13 +7,6 @@ namespace EvteLin
     public partial class PorychkaForm : Form
     {
 
-        private static string sqlText(string value)
-        {
-            // Doubles every single quote so the value can sit inside a quoted SQL literal, as in
-            // O'Neil becoming O''Neil. Null is passed through unchanged.
-            return value == null ? value : value.Replace("'", "''");
-        }
-
         private void dataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
 

@@ -209,19 +209,22 @@ namespace EvteLin
 		}
 		void FindDostToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			DostFondKontr FindForm = new DostFondKontr();
+			// Index 1 makes the shared partner search list suppliers, as for a delivery.
+			GlobalVars.Prodajbi.indexProdDost = 1;
+			ProdFindKontrForm FindForm = new ProdFindKontrForm();
 			FindForm.FormClosed += new FormClosedEventHandler(findKontr);
 			FindForm.Show();
 		}
 		/// <summary>
-		/// Runs when the supplier search form closes and selects the client whose full list text
-		/// equals GlobalVars.Prodajbi.kontragent. With no match the selection is left as it was.
+		/// Runs when the supplier search form closes and selects the client whose registration
+		/// number begins GlobalVars.Prodajbi.kontragent ("reg. name - group"). With no match the
+		/// selection is left as it was.
 		/// </summary>
 		public void findKontr(object sender, FormClosedEventArgs e)
 		{
 			for (int i = 0; i < comboKontragent.Items.Count; i++)
 			{
-				if (comboKontragent.Items[i].ToString() == GlobalVars.Prodajbi.kontragent)
+				if (("" + GlobalVars.Prodajbi.kontragent).StartsWith(DataManip.ConvertPK.StringToReg(comboKontragent.Items[i].ToString()) + ". "))
 				{
 					comboKontragent.SelectedIndex = i;
 					return;

@@ -265,11 +265,6 @@ namespace EvteLin
             }
         }
 
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>

@@ -408,6 +408,17 @@ namespace EvteLin
             }
         }
         /// <summary>
+        /// Puts kletka in column kolona of the last grid row. Mono's cell collection inserts on set
+        /// and pushes the old cell one column on, so that one is taken out again; .NET replaces it.
+        /// </summary>
+        private void zameniKletka(int kolona, DataGridViewCell kletka)
+        {
+            DataGridViewRow row = dataGridView.Rows[dataGridView.Rows.Count - 1];
+            row.Cells[kolona] = kletka;
+            if (row.Cells.Count > dataGridView.Columns.Count)
+                row.Cells.RemoveAt(kolona + 1);
+        }
+        /// <summary>
         /// Removes entry Index from prodStoki by moving the later entries down one. A negative
         /// index does nothing. The grid row has to be removed separately so rows and entries stay
         /// matched.

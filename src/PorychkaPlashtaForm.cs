@@ -261,9 +261,11 @@ namespace EvteLin
                 {
                     if (MessageBox.Show("Избрали сте да платите във валута, за която няма зададен курс. Бихте ли искали да го въведете?", "Тестком ERP", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        GlobalVars.Porychki.val1 = smetkaVal;
-                        GlobalVars.Porychki.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + escapeSql(comboValuta.Text) + "'");
-                        PorychkaValKursoveZadai pr = new PorychkaValKursoveZadai();
+                        // The rate dialog reads the pair from GlobalVars.Dostavki, as for the other
+                        // screens that open it; formEnable reads it back from GlobalVars.Porychki.
+                        GlobalVars.Porychki.val1 = GlobalVars.Dostavki.val1 = smetkaVal;
+                        GlobalVars.Porychki.val2 = GlobalVars.Dostavki.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + escapeSql(comboValuta.Text) + "'");
+                        DostValKursoveZadai pr = new DostValKursoveZadai();
                         pr.Show();
                         pr.FormClosed += new FormClosedEventHandler(formEnable);
                         this.Enabled = false;
