@@ -361,9 +361,8 @@ brakView.Columns.AddRange(new DataGridViewColumn[] { stokaColumn, kolichestvoCol
                 if (brakView.Rows.Count > 0)
                     if (brakView.CurrentRow.Index > -1)
                     {
-                        DataManip.EditRecord("delete from  brak_list bl where bl.pk = "+ brakView.CurrentRow.Index + " ");
-                        // The grid row is removed only after EditRecord returns. If the delete
-                        // throws, the row stays.
+                        // The grid's rows are written only by buttonSave_Click: a removed row
+                        // leaves the database as it is.
                         brakView.Rows.RemoveAt(brakView.CurrentRow.Index);
                     }
             }

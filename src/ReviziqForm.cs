@@ -341,6 +341,7 @@ namespace EvteLin
                     revizii[reviziiCount].izchisleni = stringToDouble(textIzchisleni.Text);
                     revizii[reviziiCount].prebroeni = stringToDouble(textPrebroeni.Text);
                     revizii[reviziiCount].stoki_merni_ed_fk = DataManip.SelectInt64("select sm.pk from stoki_merni_ed sm, merni_edinici me, stoki s where me.iniciali = '" + sqlText(comboMerniEd.Text) + "' and s.reg_number = '" + sqlText(comboStoki.Text.Substring(0, comboStoki.Text.IndexOf(". "))) + "' and sm.merni_edinici_fk = me.pk and sm.stoki_fk = s.pk");
+                    revizii[reviziiCount].vina = comboVina.Text;
                     c6.Items.Add("Коригирани");
                     c6.Items.Add("Некоригирани");
                     // Index 0 (Изчезнали) is stored as 1; any other choice is stored as 2.
@@ -375,7 +376,9 @@ namespace EvteLin
                         c0.Items.Add(comboStoki.Items[i]);
                     }
                     // The new cell is placed in the grid before its Value is set, so the value is
-                    // checked against the item list that was just copied in.
+                    // checked against the item list that was just copied in. Mono inserts a cell
+                    // set by index, so the text cell is removed first.
+                    dataGrid.Rows[dataGrid.Rows.Count - 1].Cells.RemoveAt(0);
                     dataGrid.Rows[dataGrid.Rows.Count - 1].Cells[0] = c0;
                     c0.Value = comboStoki.Items[comboStoki.SelectedIndex];
 
@@ -383,6 +386,7 @@ namespace EvteLin
                     {
                         c2.Items.Add(comboMerniEd.Items[i]);
                     }
+                    dataGrid.Rows[dataGrid.Rows.Count - 1].Cells.RemoveAt(2);
                     dataGrid.Rows[dataGrid.Rows.Count - 1].Cells[2] = c2;
                     c2.Value = comboMerniEd.Items[comboMerniEd.SelectedIndex];
                                             
@@ -406,9 +410,11 @@ namespace EvteLin
 
                         c5.Items.Add("Изчезнали");
                         c5.Items.Add("Немаркирани");
+                        dataGrid.Rows[dataGrid.Rows.Count - 1].Cells.RemoveAt(5);
                         dataGrid.Rows[dataGrid.Rows.Count - 1].Cells[5] = c5;
                         c5.Value = comboPrichina.Items[comboPrichina.SelectedIndex];
 
+                        dataGrid.Rows[dataGrid.Rows.Count - 1].Cells.RemoveAt(6);
                         if (checkKorigirai.Checked)
                         {
                             dataGrid.Rows[dataGrid.Rows.Count - 1].Cells[6] = c6;

@@ -279,6 +279,8 @@ namespace EvteLin
                     {
                         cs1.Items.Add(this.comboStoki.Items[i]);
                     }
+                    // Mono inserts a cell set by index: the text cell goes first.
+                    this.dataGrid.Rows[this.dataGrid.Rows.Count - 1].Cells.RemoveAt(0);
                     this.dataGrid.Rows[this.dataGrid.Rows.Count - 1].Cells[0] = cs1;
                     cs1.Value = this.comboStoki.Items[this.comboStoki.SelectedIndex];
 
@@ -286,6 +288,7 @@ namespace EvteLin
                     {
                         cs2.Items.Add(this.comboMerniEd.Items[i]);
                     }
+                    this.dataGrid.Rows[this.dataGrid.Rows.Count - 1].Cells.RemoveAt(2);
                     this.dataGrid.Rows[this.dataGrid.Rows.Count - 1].Cells[2] = cs2;
                     cs2.Value = this.comboMerniEd.Items[this.comboMerniEd.SelectedIndex];
 
@@ -308,9 +311,11 @@ namespace EvteLin
 
                         cs4.Items.Add("Изчезнали");
                         cs4.Items.Add("Немаркирани");
+                        this.dataGrid.Rows[this.dataGrid.Rows.Count - 1].Cells.RemoveAt(5);
                         this.dataGrid.Rows[this.dataGrid.Rows.Count - 1].Cells[5] = cs4;
                         cs4.Value = this.comboPrichina.Items[this.comboPrichina.SelectedIndex];
 
+                        this.dataGrid.Rows[this.dataGrid.Rows.Count - 1].Cells.RemoveAt(6);
                         if (this.checkKorigirai.Checked)
                         {
                             this.dataGrid.Rows[this.dataGrid.Rows.Count - 1].Cells[6] = cs5;

@@ -59,6 +59,11 @@ namespace EvteLin.Tests
         public void EachMenuEntryOpensItsScreenAndClosingItBringsTheMainFormBack()
         {
             Db.Fresh();
+            // The shop, workplace, warehouse and employee that conf/Nomenclatures.fennerel names.
+            DataManip.EditRecord("insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
+            DataManip.EditRecord("insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
+            DataManip.EditRecord("insert into skaldove (pk, is_del, reg_number, ime, adres, grad, magazini_fk) values (1, 0, '0R1', 'Склад', 'ул. Рила 1', 'София', 1)");
+            DataManip.EditRecord("insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')");
             var main = new Form1();
             main.Show();
             MenuStrip menu = Ui.Find<MenuStrip>(main, "menuStrip");
