@@ -584,7 +584,8 @@ create table razhodi (
   razmer         double precision,
   valuti_fk      bigint,
   razhodi_vid_fk bigint,
-  opisanie       varchar(500)
+  opisanie       varchar(500),
+  dostavki_fk    bigint             /* the delivery of the expense (NovRazhod) */
 );
 
 create table zaemi (

@@ -13,7 +13,8 @@ namespace EvteLin
     /// with GlobalVars.ProdFaktura.staraFakt the invoice in GlobalVars.ProdFaktura.faktPK is
     /// loaded and changed. The row goes to fakturi (with its lines in fakturi_list) and is then
     /// shown by ProdFaktTotalForm. The other sale documents (language invoice, invoice of several
-    /// sales, debit note, proforma, stock receipt) are this form with other settings.
+    /// sales, debit note, proforma, stock receipt) and a delivery's stock receipt are this form with
+    /// other settings.
     /// </summary>
     public class ProdFaktInfForm : Form
     {
@@ -81,6 +82,8 @@ namespace EvteLin
         protected long otPK = 0;
         /// <summary>The row that is changed; 0 writes a new one.</summary>
         protected long faktPK = 0;
+        /// <summary>The document table of prodPK, and its employee and workplace columns.</summary>
+        protected string dokument = "prodajbi", slujitelKolona = "slujiteli_fk", rabMqstoKolona = "rab_mesta_fk";
 
         protected override void Dispose(bool disposing)
         {
@@ -605,7 +608,7 @@ namespace EvteLin
                 // The recipient is the sale's counterparty; its company record, when there is one,
                 // gives the printed name, EIK, VAT number, address and city.
                 long kontr = 0;
-                com.CommandText = "select k.pk, k.ime from kontragenti k, prodajbi p where p.kontragenti_fk = k.pk and p.pk = ?";
+                com.CommandText = "select k.pk, k.ime from kontragenti k, " + dokument + " p where p.kontragenti_fk = k.pk and p.pk = ?";
                 com.Parameters.Clear();
                 com.Parameters.AddWithValue("@pk", prodPK);
                 OdbcDataReader reader = com.ExecuteReader();
@@ -656,7 +659,7 @@ namespace EvteLin
                     "where bs.banki_fk = b.pk and bs.is_del = 0 and bs.nasha_kontr = 1 order by bs.pk");
                 comboBanka.SelectedIndex = -1;
 
-                com.CommandText = "select s.mime||' '||s.fime from slujiteli s, prodajbi p where p.slujiteli_fk = s.pk and p.pk = ?";
+                com.CommandText = "select s.mime||' '||s.fime from slujiteli s, " + dokument + " p where p." + slujitelKolona + " = s.pk and p.pk = ?";
                 com.Parameters.Clear();
                 com.Parameters.AddWithValue("@pk", prodPK);
                 textIzdOt.Text = Convert.ToString(com.ExecuteScalar());
@@ -697,7 +700,7 @@ namespace EvteLin
                 {
                     // The number comes from the invoice book of the sale's workplace and is shown
                     // with leading zeros to 10 digits, as 0000000123.
-                    com.CommandText = "select rab_mesta_fk from prodajbi where pk = ?";
+                    com.CommandText = "select " + rabMqstoKolona + " from " + dokument + " where pk = ?";
                     com.Parameters.Clear();
                     com.Parameters.AddWithValue("@pk", prodPK);
                     object rabMqsto = com.ExecuteScalar();

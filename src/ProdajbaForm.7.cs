@@ -369,13 +369,13 @@ namespace EvteLin
 
                     // A connection is opened and closed for each row.
                     OdbcConnection connection = new OdbcConnection(GlobalVars.DataBase.conStr);
-                    OdbcCommand tegloCom = new OdbcCommand("select count(*) from stoki where teglo is not null and reg_number = '" + dataGridView.Rows[i].Cells["kolichestvo"].Value.ToString().Replace("'", "''") + "'", connection);
+                    OdbcCommand tegloCom = new OdbcCommand("select count(*) from stoki where teglo is not null and reg_number = '" + DataManip.ConvertPK.StringToReg(dataGridView.Rows[i].Cells[0].Value.ToString()).Replace("'", "''") + "'", connection);
                     tegloCom.Connection.Open();
 
                     if (Convert.ToInt32(tegloCom.ExecuteScalar()) > 0)
                     {
                         teglo = teglo + convertirane.stringToDouble(dataGridView.Rows[i].Cells["kolichestvo"].Value.ToString()) *
-                            DataManip.SelectDouble("select teglo from stoki where reg_number = '" + dataGridView.Rows[i].Cells["kolichestvo"].Value.ToString().Replace("'", "''") + "'");
+                            DataManip.SelectDouble("select teglo from stoki where reg_number = '" + DataManip.ConvertPK.StringToReg(dataGridView.Rows[i].Cells[0].Value.ToString()).Replace("'", "''") + "'");
                     }
 
                     tegloCom.Connection.Close();

@@ -59,6 +59,27 @@ namespace EvteLin.Tests
             return Answering(DialogResult.OK, action);
         }
 
+        /// <summary>
+        /// Runs the action; the first form of type T that it shows (a modal dialog) is handed to
+        /// fill from a timer on the UI thread.
+        /// </summary>
+        public static void Filling<T>(Action<T> fill, Action action) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Stop();
+                    fill(form);
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
         public static IEnumerable<Form> OpenForms()
         {
             return Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
