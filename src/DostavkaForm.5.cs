@@ -199,7 +199,11 @@ namespace EvteLin
                         prodStokiCount++;
                         // The currency, unit and goods columns are left null here and replaced
                         // with combo box cells after the row exists.
+                        // Under Mono Rows.Add raises CellValueChanged for each value; the row is not
+                        // complete yet, so those calls are kept out as during the load.
+                        allowDGVchange = false;
                         dataGridView.Rows.Add(null, textKolichestvo.Text, null, doubleToMoney(num, 2), textDDSprocent.Text + "%", doubleToMoney(num2, 2), null, textTO.Text + "%", doubleToMoney(num3, 2), doubleToMoney(num4, 2), doubleToMoney(num5, 2), doubleToMoney(num6, 2), "", kod);
+                        allowDGVchange = true;
                         if (glValuta == null)
                         {
                             glValuta = comboValuti.SelectedItem.ToString();
@@ -218,6 +222,8 @@ namespace EvteLin
                         }
                         // The cell must be placed in the grid before its Value is set. The value
                         // has to be one of the cell's Items, or the grid reports a data error.
+                        // Mono inserts an assigned cell, so the old one is removed first.
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(dataGridView.Columns["valuta"].Index);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells["valuta"] = dataGridViewComboBoxCell;
                         dataGridViewComboBoxCell.Value = comboValuti.Items[comboValuti.SelectedIndex];
                         odbcDataReader.Close();
@@ -229,6 +235,7 @@ namespace EvteLin
                         {
                             dataGridViewComboBoxCell2.Items.Add(odbcDataReader["ini"]);
                         }
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(dataGridView.Columns["merna_edinica"].Index);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells["merna_edinica"] = dataGridViewComboBoxCell2;
                         dataGridViewComboBoxCell2.Value = comboMerniEd.Items[comboMerniEd.SelectedIndex];
                         odbcDataReader.Close();
@@ -240,6 +247,7 @@ namespace EvteLin
                         {
                             dataGridViewComboBoxCell3.Items.Add(odbcDataReader["stoka"]);
                         }
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(0);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[0] = dataGridViewComboBoxCell3;
                         dataGridViewComboBoxCell3.Value = comboStoki.Items[comboStoki.SelectedIndex];
                         // Shades every second row, counting rows from 1.

@@ -454,12 +454,12 @@ namespace EvteLin
 
                     i++;
                     dataGridView.Rows[a].Cells[12].Value = ImportiraniBarcodove[i];
-                    prodStoki[i].serialNumber = ImportiraniBarcodove[i];
+                    prodStoki[a].serialNumber = ImportiraniBarcodove[i];
 
 
-                    serials[i].serial = ImportiraniBarcodove[i];
-                    serials[i].stokaPK = prodStoki[i].stoka_fk;
-                    serials[i].uslovie = "";
+                    serials[a].serial = ImportiraniBarcodove[i];
+                    serials[a].stokaPK = prodStoki[a].stoka_fk;
+                    serials[a].uslovie = "";
 
                 }
             }

@@ -154,7 +154,11 @@ namespace EvteLin {
                         prodStoki[prodStokiCount].to_procent = to_proc;
                         prodStoki[prodStokiCount].kod = kod;
                         prodStokiCount++;
+                        // Under Mono Rows.Add raises CellValueChanged for each value; the row is not
+                        // complete yet, so those calls are kept out as during the load.
+                        allowDGVchange = false;
                         dataGridView.Rows.Add(null, textKolichestvo.Text, null, convertirane.doubleToMoney(ed_cena, 2), textDDSprocent.Text + "%", convertirane.doubleToMoney(ed_cena_dds, 2), null, textTO.Text, convertirane.doubleToMoney(cena, 2), convertirane.doubleToMoney(cena_dds, 2), convertirane.doubleToMoney(cena_to, 2), convertirane.doubleToMoney(cena_toDDS, 2), "", kod);
+                        allowDGVchange = true;
 
                         // glValuta normally comes from the first row. This fallback covers the
                         // case where it was never set.
@@ -164,6 +168,8 @@ namespace EvteLin {
                         for (int p = 0; p < comboValuti.Items.Count; p++)
                             merna.Items.Add(comboValuti.Items[p]);
                         merna.Value = comboValuti.Items[ comboValuti.SelectedIndex ];
+                        // Mono inserts an assigned cell, so the old one is removed first.
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(dataGridView.Columns["valuta"].Index);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells["valuta"] = merna;
 
                         DataGridViewComboBoxCell mered = new DataGridViewComboBoxCell();
@@ -171,12 +177,14 @@ namespace EvteLin {
                             mered.Items.Add(comboMerniEd.Items[p]);
                         // The cell is placed in the row before its Value is set. The currency cell
                         // above instead gets its Value first.
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(dataGridView.Columns["merna_edinica"].Index);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells["merna_edinica"] = mered;
                         mered.Value = comboMerniEd.Items[ comboMerniEd.SelectedIndex ];
 
                         DataGridViewComboBoxCell stoki = new DataGridViewComboBoxCell();
                         for (int p = 0; p < comboStoki.Items.Count; p++)
                             stoki.Items.Add(comboStoki.Items[p]);
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(0);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[0] = stoki;
                         stoki.Value = comboStoki.Items[ comboStoki.SelectedIndex ];
 
