@@ -13,7 +13,8 @@ namespace EvteLin
     /// with GlobalVars.ProdFaktura.staraFakt the invoice in GlobalVars.ProdFaktura.faktPK is
     /// loaded and changed. The row goes to fakturi (with its lines in fakturi_list) and is then
     /// shown by ProdFaktTotalForm. The other sale documents (language invoice, invoice of several
-    /// sales, debit note, proforma, stock receipt) are this form with other settings.
+    /// sales, debit note, proforma, stock receipt) and a delivery's stock receipt are this form with
+    /// other settings.
     /// </summary>
     public class ProdFaktInfForm : Form
     {
