@@ -403,6 +403,8 @@ namespace EvteLin
                             stokaCell.Items.Add(reader["reg_number"] + ". " + reader["ime"]);
                         }
                         // The new row is always the last one, so Count - 1 addresses it.
+                        // Mono inserts an assigned cell, so the old one is removed first.
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(0);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[0] = stokaCell;
 
                         int selectIndex=0;
@@ -425,6 +427,7 @@ namespace EvteLin
                         {
                             valutaCell.Items.Add((string)reader["iniciali"]);
                         }
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(6);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[6] = valutaCell;
                         int selectIndex2 = 0;
                         x = 0;
@@ -455,6 +458,7 @@ namespace EvteLin
                         {
                             mernaEdCell.Items.Add((string)reader["ini"]);
                         }
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(2);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[2] = mernaEdCell;
 
                         x = 0;

@@ -512,17 +512,21 @@ namespace EvteLin
                         // Each combo cell holds only the stored value, so the line shows its
                         // product, currency and unit without loading the full lists. The value is
                         // set after the item is added, so it is always among the cell's items.
+                        // Mono inserts an assigned cell, so the old one is removed first.
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(0);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[0] = c;
                         c.Value = (String)DataReader2["reg_number"] + ". " + (string)DataReader2["stoka_ime"];
 
                         DataGridViewComboBoxCell c2 = new DataGridViewComboBoxCell();
                         c2.Items.Add(prodStoki[prodStokiCount].valuta);
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(6);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[6] = c2;
                         c2.Value = prodStoki[prodStokiCount].valuta;
                         DataReader.Close();
 
                         DataGridViewComboBoxCell c3 = new DataGridViewComboBoxCell();
                         c3.Items.Add(prodStoki[prodStokiCount].merna_ed);
+                        dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(2);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[2] = c3;
                         c3.Value = prodStoki[prodStokiCount].merna_ed;
 

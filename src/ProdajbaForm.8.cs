@@ -137,7 +137,7 @@ namespace EvteLin
                         //Намираме PK на потребеителя
                         long pkUser = GlobalVars.potrebiteli.UserPK;
                         //Pravim nova snimka i zapisvam ostanalite danni
-                        long pkProd = DataManip.SelectInt64("execute procedure gen_pk('prodajbi')");
+                        long pkProd = Convert.ToInt64(textNomer.Text);
                         string regnoProd = DataManip.ConvertPK.PkToReg(pkProd);
                         textNomer.Text = Convert.ToString(pkProd);
                         Command.CommandText = "insert into prodajbi values ('" +
@@ -416,26 +416,27 @@ namespace EvteLin
                 MessageBox.Show(ex.Message, "Garrimex ERP", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
+    }
 
-        private struct StrucProdStoki
-        {
-            public long stoka_fk;
-            public string stoka_ime;
-            public long sklad_fk;
-            public double kolichestvo;
-            public string merna_ed;
-            public long merna_ed_fk;
-            public double ed_cena;
-            public double ed_cena_dds;
-            public float dds_procent;
-            public double cena;
-            public double cena_dds;
-            public double to_procent;
-            public string valuta;
-            public double cena_to;
-            public double cena_dds_to;
-            public string serialNumber;
-            public string kod;
-        }
+    // Also read by PorychkaForm.
+    public struct StrucProdStoki
+    {
+        public long stoka_fk;
+        public string stoka_ime;
+        public long sklad_fk;
+        public double kolichestvo;
+        public string merna_ed;
+        public long merna_ed_fk;
+        public double ed_cena;
+        public double ed_cena_dds;
+        public float dds_procent;
+        public double cena;
+        public double cena_dds;
+        public double to_procent;
+        public string valuta;
+        public double cena_to;
+        public double cena_dds_to;
+        public string serialNumber;
+        public string kod;
     }
 }

@@ -100,14 +100,14 @@ namespace EvteLin
                     this.radioBankTransfer.Checked = false;
                 }
 
-                if (GlobalVars.prodPlasht.nachinPlashtane == 2)
+                if (GlobalVars.prodPlasht.nachinPlashtane == 3)
                 {
                     this.radioSkarta.Checked = true;
                     this.radioVbroi.Checked = false;
                     this.radioBankTransfer.Checked = false;
                 }
 
-                if (GlobalVars.prodPlasht.nachinPlashtane == 3)
+                if (GlobalVars.prodPlasht.nachinPlashtane == 2)
                 {
                     this.radioBankTransfer.Checked = true;
                     this.radioVbroi.Checked = false;

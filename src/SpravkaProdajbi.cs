@@ -1128,6 +1128,8 @@ namespace EvteLin
                     int i = 0;
 
                     dataGridView1.DataSource = ds.Tables[0].DefaultView;
+                    // Mono finds grid columns by name case-sensitively; the database gives the names upper-case
+                    foreach (DataGridViewColumn col in dataGridView1.Columns) col.Name = col.Name.ToLower();
 
 
                     int raztqg = 0;
@@ -1477,6 +1479,8 @@ namespace EvteLin
                     GlobalVars.DataTypes.DS = ds;
 
                     dataGridView1.DataSource = ds.Tables[0].DefaultView;
+                    // Mono finds grid columns by name case-sensitively; the database gives the names upper-case
+                    foreach (DataGridViewColumn col in dataGridView1.Columns) col.Name = col.Name.ToLower();
 
                     int i = 0;
 
@@ -2232,17 +2236,19 @@ namespace EvteLin
                     return;
                 }
 
+                // With several kinds of document listed, the kind comes first and the number second.
+                int nomer = dataGridView1.Columns[0].Name == "dokument_vid" ? 1 : 0;
                 if ((dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[0].Value.ToString() == "Продажба") || (checkProd.Checked && !checkDost.Checked))
                 {
-                    if (MessageBox.Show("Сигурни ли сте, че искате да изтриете продажба номер \"" + dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[0].Value.ToString() + "\"?", "Garvilia софт", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (MessageBox.Show("Сигурни ли сте, че искате да изтриете продажба номер \"" + dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[nomer].Value.ToString() + "\"?", "Garvilia софт", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        DataManip.EditRecord("update prodajbi set is_del = '1' where pk = '" + dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[0].Value.ToString() + "';");
-                        DataManip.EditRecord("update fakturi set is_del = '1' where pk = (select f.pk from fakturi f, smetki s, prodajbi p  where p.smetki_fk = s.pk and f.smetki_fk = s.pk and p.pk = '" + dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[0].Value.ToString() + "');");
+                        DataManip.EditRecord("update prodajbi set is_del = '1' where pk = '" + dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[nomer].Value.ToString() + "';");
+                        DataManip.EditRecord("update fakturi set is_del = '1' where pk = (select f.pk from fakturi f, smetki s, prodajbi p  where p.smetki_fk = s.pk and f.smetki_fk = s.pk and p.pk = '" + dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[nomer].Value.ToString() + "');");
                         MessageBox.Show("Продажбата е изтрира успешно.", "Garrimex ERP", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                         OdbcDataReader myReader;
 
-                        String prodNomer = dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[0].Value.ToString();
+                        String prodNomer = dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[nomer].Value.ToString();
 
                         // Намираме складовата наличност
                         OdbcConnection netConnection = new OdbcConnection(GlobalVars.DataBase.conStr);
@@ -2283,10 +2289,10 @@ namespace EvteLin
                 }
                 else
                 {
-                    if (MessageBox.Show("Сигурни ли сте, че искате да изтриете доставка номер \"" + dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[0].Value.ToString() + "\"?", "Garvilia софт", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (MessageBox.Show("Сигурни ли сте, че искате да изтриете доставка номер \"" + dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[nomer].Value.ToString() + "\"?", "Garvilia софт", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        DataManip.EditRecord("update dostavki set is_del = '1' where pk = '" + dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[0].Value.ToString() + "';");
-                        DataManip.EditRecord("update fakturi set is_del = '1' where pk = (select f.pk from fakturi f, smetki s, dostavki d  where d.smetki_fk = s.pk and f.smetki_fk = s.pk and d.pk = '" + dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[0].Value.ToString() + "');");
+                        DataManip.EditRecord("update dostavki set is_del = '1' where pk = '" + dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[nomer].Value.ToString() + "';");
+                        DataManip.EditRecord("update fakturi set is_del = '1' where pk = (select f.pk from fakturi f, smetki s, dostavki d  where d.smetki_fk = s.pk and f.smetki_fk = s.pk and d.pk = '" + dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[nomer].Value.ToString() + "');");
                         MessageBox.Show("Доставката е изтрира успешно.", "Garrimex ERP", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                         buttonLoadSpravka_Click(null, null);
