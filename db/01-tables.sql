@@ -173,12 +173,14 @@ create table merni_edinici (
   materialna smallint
 );
 
+/* Groups of goods, a tree (TreeOperations.cs): roditel_fk is the parent group, null at the root. */
 create table stoki_vid (
   pk         bigint not null primary key,
   is_del     smallint default 0,
   reg_number varchar(30),
   ime        varchar(200),
-  grupa      varchar(200)
+  grupa      varchar(200),
+  roditel_fk bigint
 );
 
 /* StokiForm.cs:494 (13 values) */
@@ -229,6 +231,15 @@ create table barkod (
   stoki_merni_ed_fk bigint,
   mnojitel          bigint,
   komentar          varchar(500)
+);
+
+/* ProdZamenqemiForm.cs: the goods that can stand in for a good. */
+create table stoki_zamenqemi (
+  pk           bigint not null primary key,
+  is_del       smallint default 0,
+  reg_number   varchar(30),
+  stoki_fk     bigint,
+  zamenqema_fk bigint
 );
 
 create table drehi_info (
@@ -319,11 +330,13 @@ create table ne_nalichni_prtidi (
 
 /* ---------------------------------------------------------------- counterparties */
 
+/* Groups of counterparties, a tree like stoki_vid. */
 create table kontragenti_vid (
   pk         bigint not null primary key,
   is_del     smallint default 0,
   reg_number varchar(30),
-  ime        varchar(100)
+  ime        varchar(100),
+  roditel_fk bigint
 );
 
 /* KontragentForm.cs:1041, ImportKontrForm.cs:523 (13 values) */
@@ -1217,6 +1230,7 @@ create sequence gen_stoki;
 create sequence gen_stoki_merni_ed;
 create sequence gen_stoki_ezici;
 create sequence gen_barkod;
+create sequence gen_stoki_zamenqemi;
 create sequence gen_drehi_info;
 create sequence gen_ceni;
 create sequence gen_prom_otst;

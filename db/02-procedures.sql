@@ -479,12 +479,13 @@ end^
 /* select * from sel_stoki_ceni(skladove_fk, stoki_fk, kolona, ime, broi) (StokiForm.cs:905):
    up to :broi goods (one good, or names containing :ime) with the last purchase price,
    the selling price, the stock in the warehouse (all warehouses when null) in the basic
-   unit, and the batch numbers. :kolona (always null from the form) is not used. */
+   unit, and the batch numbers. :kolona (always null from the form) is not used. The form
+   reads column 0 as the number and column 1 as the name (StokiForm.cs:1297). */
 create or alter procedure sel_stoki_ceni (skladove_fk bigint, stoki_fk bigint, kolona varchar(63),
                                           ime varchar(300), broi integer)
-returns (stoka_pk bigint, stoka_reg varchar(30), stoka_ime varchar(300), stoka_kod varchar(50),
+returns (stoka_reg varchar(30), stoka_ime varchar(300), stoka_kod varchar(50),
          stoka_serien_nomer varchar(2000), dost_cena double precision,
-         prod_cena double precision, nalichni double precision)
+         prod_cena double precision, nalichni double precision, stoka_pk bigint)
 as
 declare variable sme bigint;
 begin
@@ -522,10 +523,10 @@ end^
    selling price, with VAT at 20 % (the rate every document of the code writes). */
 create or alter procedure sel_stoki_ceni_fast (stoki_fk bigint, kolona varchar(63),
                                                ime varchar(300), broi integer)
-returns (stoka_pk bigint, stoka_reg varchar(30), stoka_ime varchar(300), stoka_kod varchar(50),
+returns (stoka_reg varchar(30), stoka_ime varchar(300), stoka_kod varchar(50),
          stoka_serien_nomer varchar(2000), stoka_teglo double precision,
          proizvoditel varchar(200), proizvedeno_v varchar(200), komentar varchar(1000),
-         barkod varchar(50), cena double precision, cena_dds double precision)
+         barkod varchar(50), cena double precision, cena_dds double precision, stoka_pk bigint)
 as
 begin
   for select first (coalesce(:broi, 300)) s.pk, s.reg_number, s.ime, s.kod, s.teglo,

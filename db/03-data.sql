@@ -34,6 +34,10 @@ insert into vidove_firmi (pk, is_del, init, ime) values (10, 0, 'ДЗЗД', 'Д�
    ImportKontrForm.cs:523 files imported ones under it. */
 insert into kontragenti_vid (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Без група');
 
+/* Goods group 1, the root of the groups tree: StokiForm.cs files goods without a group under
+   it and adds new groups below it. */
+insert into stoki_vid (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Без група');
+
 /* The home currency: StokiDostavchikForm.cs:338 writes valuti_fk 1, SpravkaDDSbalansForm
    prints invoices in 'лв.'. */
 insert into valuti (pk, is_del, reg_number, ime, iniciali) values (1, 0, '0R1', 'Български лев', 'лв.');

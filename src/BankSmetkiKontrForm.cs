@@ -143,6 +143,8 @@ namespace EvteLin
                 // Index 0 stands for the company's own account. Elsewhere, SelectedIndex greater
                 // than 0 means a partner is chosen, and index 0 is stored as kontrNomer 0.
                 comboKontragent.Items.Add("Наша сметка");
+                // The partners, by the name the add button looks their key up by.
+                comboKontragent.Items.AddRange(DataManip.arrString("select ime from kontragenti where is_del = '0' order by ime"));
                 comboKontragent.SelectedIndex = 0;
 
                 com.Connection.Open();
@@ -454,7 +456,17 @@ namespace EvteLin
         private void btnBanki_Click(object sender, EventArgs e)
         {
             BankiForm myForm = new BankiForm();
+            myForm.FormClosed += new FormClosedEventHandler(bankiClosed);
             myForm.Show();
+        }
+
+        /// <summary>
+        /// The banks entered in BankiForm become choices for the accounts.
+        /// </summary>
+        private void bankiClosed(object sender, FormClosedEventArgs e)
+        {
+            comboBanki.Items.Clear();
+            comboBanki.Items.AddRange(DataManip.arrString("select ime from banki where is_del = '0'"));
         }
 
         private System.ComponentModel.IContainer components = null;

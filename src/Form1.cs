@@ -85,6 +85,10 @@ namespace EvteLin {
             this.menuFiskalen = new ToolStripMenuItem("Фискален принтер");
             this.menuStrip.SuspendLayout();
             base.SuspendLayout();
+            this.addScreen(this.menuStoki, "Стоки", () => new StokiForm());
+            this.addScreen(this.menuStoki, "Контрагенти", () => new KontragentForm());
+            this.addScreen(this.menuStoki, "Групи контрагенти", () => new GroupKontr());
+            this.addScreen(this.menuStoki, "Банкови сметки", () => new BankSmetkiKontrForm());
             this.addScreen(this.menuStoki, "Складове", () => new SkladoveForm());
             this.addScreen(this.menuStoki, "МОЛ на фирмата", () => new MoloveNashiForm());
             this.addScreen(this.menuStoki, "Телефонен указател", () => new telefonenUkazForm());

@@ -1048,6 +1048,8 @@ namespace EvteLin
                     //mol_kontr.is_del, mol_kontr.reg_number, mol_kontr.ime, mol_kontr.telefon, mol_kontr.kontragenti_fk
                     DataManip.EditRecord("INSERT INTO MOL_KONTR VALUES('" + mol_kontr_pk + "','0','" + mol_kontr_reg + "','" + SqlText(txtMol.Text) + "',null,'" + kontragenti_pk + "')");
 
+                    // The phone book (telefonenUkazForm) adds its contacts to this partner.
+                    GlobalVars.TelUkazatel.kontrPK = kontragenti_pk;
                     MessageBox.Show("Контрагентът е добавен успешно.", "FENNEREL Soft");
                     // Clearing the list leaves no payment method to choose until the list is
                     // filled again by loading a partner.
@@ -1384,6 +1386,7 @@ namespace EvteLin
                     {
                         kontrPK = DataManip.SelectInt64("select pk from kontragenti where reg_number = '" + SqlText(dataGridView1.Rows[this.dataGridView1.CurrentRow.Index].Cells[10].Value.ToString()) + "'");
                     }
+                    GlobalVars.TelUkazatel.kontrPK = kontrPK;
                     // The payment list is refilled in pk order before the partner is read, so that
                     // key minus one gives a valid list position below.
                     cmd = new OdbcCommand("select pk pk, nachin nachin from nachini_plashtaniq order by pk ", con);
@@ -1536,7 +1539,7 @@ namespace EvteLin
             {
                 if (DataManip.SelectObject("select reg_number from kontragenti_vid where ime = '" + SqlText(comboVid.Text) + "'") == null)
                 {
-                    TreeOperations newTree = new TreeOperations();
+                    TreeOperations.TreeOperations newTree = new TreeOperations.TreeOperations();
                     newTree.insertNode("kontragenti_vid", comboVid.Text, 1);
                     MessageBox.Show("Групата е добавена успешно");
                 }

@@ -461,7 +461,7 @@ namespace EvteLin
                             else m = 0;
                             if (radioProdukt.Checked) vid = 1;
                             else vid = 2;
-                            TreeOperations tree = new TreeOperations();
+                            TreeOperations.TreeOperations tree = new TreeOperations.TreeOperations();
                             long l_vid = 1;
                             if (textGrupa.Text != "")
                             {
@@ -1096,7 +1096,7 @@ namespace EvteLin
                     {
                         // If the item being edited is the one being deleted, the edit tab is
                         // cleared first.
-                        if (nov_star == 2 && DataManip.SelectInt64("select pk from stoki where reg_number = '" + starPK + "'") == Convert.ToInt64(dataGridSpravka.Rows[dataGridSpravka.CurrentRow.Index].Cells[0].Value.ToString()))
+                        if (nov_star == 2 && DataManip.SelectString("select reg_number from stoki where pk = '" + starPK + "'") == dataGridSpravka.Rows[dataGridSpravka.CurrentRow.Index].Cells[0].Value.ToString())
                         {
                             // This asks the user for confirmation again before clearing.
                             buttonNew_Click(null, null);
@@ -1576,7 +1576,7 @@ namespace EvteLin
             string prava = checkPrava("3R3P1");
             if (prava == "")
             {
-                long star = DataManip.ConvertPK.RegToPK(dataGridSpravka.Rows[dataGridSpravka.CurrentRow.Index].Cells["STOKA_REG"].Value.ToString());
+                long star = DataManip.SelectInt64("select pk from stoki where reg_number = '" + sqlText(dataGridSpravka.Rows[dataGridSpravka.CurrentRow.Index].Cells["STOKA_REG"].Value.ToString()) + "'");
                 preocenkaForm pr = new preocenkaForm(star);
                 pr.Show();
             }

@@ -1,0 +1,116 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EvteLin.Tests
+{
+    // Partners: their groups tree (GroupKontr), KontragentForm, the phone book and bank accounts.
+    public class KontragentiTests : IDisposable
+    {
+        public KontragentiTests()
+        {
+            Ui.Init();
+            Db.Fresh();
+        }
+
+        public void Dispose()
+        {
+            Ui.CloseAll();
+        }
+
+        static GroupKontr addGroup(string ime, string roditel)
+        {
+            GroupKontr form = Ui.OpenForms().OfType<GroupKontr>().SingleOrDefault() ?? new GroupKontr();
+            Ui.Messages(() => form.Show());
+            Ui.Find<TreeView>(form, "treeStoki").SelectedNode = node(form, roditel);
+            Ui.Find<TextBox>(form, "textElement").Text = ime;
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonAdd").PerformClick()));
+            return form;
+        }
+
+        static TreeNode node(GroupKontr form, string text)
+        {
+            TreeNode root = Ui.Find<TreeView>(form, "treeStoki").Nodes[0];
+            return new[] { root }.Concat(root.Nodes.Cast<TreeNode>()).Concat(root.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())).SingleOrDefault(n => n.Text == text);
+        }
+
+        static void raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        [Fact]
+        public void APartnerIsSavedInAGroupWithAPhoneAndABankAccount()
+        {
+            addGroup("Едро", "0R1. Без група");
+            var kontr = new KontragentForm();
+            var tel = new telefonenUkazForm();
+            var smetki = new BankSmetkiKontrForm();
+            var messages = Ui.Answering(DialogResult.Yes, () =>
+            {
+                kontr.Show();
+                Ui.Find<TabControl>(kontr, "tabMain").SelectedIndex = 1;
+                Ui.Find<ComboBox>(kontr, "comboKontrIme").Text = "Мелница ООД";
+                Ui.Find<ComboBox>(kontr, "comboVidKontr").SelectedIndex = 1;
+                Ui.Find<ComboBox>(kontr, "comboVid").SelectedItem = "0R2. Едро";
+                Ui.Find<Button>(kontr, "button2").PerformClick();
+
+                tel.Show();
+                TabControl tabs = Ui.Find<TabControl>(tel, "tabControl1");
+                tabs.SelectedIndex = 1;
+                Ui.Find<TextBox>(tel, "textImeL").Text = "Иван";
+                Ui.Find<TextBox>(tel, "textImeF").Text = "Петров";
+                Ui.Find<Button>(tel, "buttonSaveLice").PerformClick();
+                tabs.SelectedIndex = 2;
+                raise(tabs.SelectedTab, "OnEnter", EventArgs.Empty);
+                Ui.Find<ComboBox>(tel, "comboLice").SelectedIndex = 0;
+                Ui.Find<TextBox>(tel, "textTelefon").Text = "0888123456";
+                Ui.Find<Button>(tel, "buttonSaveTelefon").PerformClick();
+                tabs.SelectedIndex = 3;
+                Ui.Find<Button>(tel, "buttonLoad").PerformClick();
+
+                smetki.Show();
+                Ui.Find<Button>(smetki, "btnBanki").PerformClick();
+                BankiForm banki = Ui.OpenForms().OfType<BankiForm>().Single();
+                Ui.Find<TextBox>(banki, "textIme").Text = "Банка ДСК";
+                Ui.Find<Button>(banki, "buttonBankAdd").PerformClick();
+                banki.Close();
+                Ui.Find<ComboBox>(smetki, "comboBanki").SelectedItem = "Банка ДСК";
+                Ui.Find<ComboBox>(smetki, "comboKontragent").SelectedItem = "Мелница ООД";
+                Ui.Find<MaskedTextBox>(smetki, "maskedIban").Text = "BG80BNBG96611020345678";
+                Ui.Find<Button>(smetki, "buttonSmetkaAdd").PerformClick();
+                Ui.Find<Button>(smetki, "buttonSave").PerformClick();
+            });
+
+            Assert.Equal(new[] { "Контрагентът е добавен успешно.", "Лицето за връзка е регистрирано успешно.", "Телефонният номер е добавен успешно.",
+                "Сигурни ли сте, че искате да запазите промените?", "Промените са извършени усешно." }, messages);
+            long pk = DataManip.SelectInt64("select pk from kontragenti where ime = 'Мелница ООД'");
+            Assert.Equal(2, DataManip.SelectInt64("select kontragenti_vid_fk from kontragenti where pk = " + pk));
+            Assert.Equal("0888123456", Ui.Find<DataGridView>(tel, "dataTelefoni").Rows[0].Cells[2].Value);
+            Assert.Equal("BG80BNBG96611020345678", DataManip.SelectString("select s.iban from bankovi_smetki s, banki b where s.banki_fk = b.pk and b.ime = 'Банка ДСК' and s.kontragenti_fk = " + pk));
+        }
+
+        [Fact]
+        public void AGroupIsAddedFilledAndDeletedWithItsSubgroups()
+        {
+            DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk) values (3, 0, '0R3', 'Клиент', 1)");
+            GroupKontr form = addGroup("Дребно", "0R1. Без група");
+            addGroup("Квартални", "0R2. Дребно");
+            Assert.NotNull(node(form, "0R3. Квартални"));
+
+            Ui.Find<TreeView>(form, "treeStoki").SelectedNode = node(form, "0R2. Дребно");
+            ListBox izvyn = Ui.Find<ListBox>(form, "listBoxIzvyn");
+            izvyn.SelectedItem = "0R3. Клиент";
+            Ui.Find<Button>(form, "buttonAddStoki").PerformClick();
+            Assert.Equal(new[] { "0R3. Клиент" }, Ui.Find<ListBox>(form, "listBoxVlizashti").Items.Cast<string>());
+
+            Ui.Find<TreeView>(form, "treeStoki").SelectedNode = node(form, "0R2. Дребно");
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonRemove").PerformClick()));
+            Assert.Null(node(form, "0R2. Дребно"));
+            Assert.Equal(0, DataManip.SelectInt("select count(*) from kontragenti_vid where pk > 1"));
+            Assert.Equal(1, DataManip.SelectInt64("select kontragenti_vid_fk from kontragenti where pk = 3"));
+        }
+    }
+}

@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EvteLin.Tests
+{
+    // Goods: StokiForm with its group picker, the barcode search of another screen, revaluation.
+    public class StokiTests : IDisposable
+    {
+        public StokiTests()
+        {
+            Ui.Init();
+            Db.Fresh();
+            DataManip.EditRecord("insert into merni_edinici (pk, is_del, reg_number, ime, iniciali) values (1, 0, '0R1', 'брой', 'бр.')");
+            DataManip.EditRecord("insert into nasha_firma_info (pk, is_del, ime, dds_nomer) values (1, 0, 'Евтелин', 'няма')");
+            GlobalVars.potrebiteli.UserPK = 1;
+        }
+
+        public void Dispose()
+        {
+            Ui.CloseAll();
+        }
+
+        static StokiForm openStoki()
+        {
+            var form = new StokiForm();
+            Ui.Messages(() => form.Show());
+            return form;
+        }
+
+        static List<string> save(StokiForm form, string ime, string kod)
+        {
+            Ui.Find<TabControl>(form, "tabArr").SelectedIndex = 1;
+            Ui.Find<ComboBox>(form, "comboStoki").Text = ime;
+            Ui.Find<TextBox>(form, "textKod").Text = kod;
+            Ui.Find<ComboBox>(form, "comboMerna_ed").Text = "бр.";
+            return Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick());
+        }
+
+        static DataGridViewRow listed(StokiForm form, string ime)
+        {
+            Ui.Find<TabControl>(form, "tabArr").SelectedIndex = 0;
+            Ui.Find<Button>(form, "buttonMake").PerformClick();
+            return Ui.Find<DataGridView>(form, "dataGridSpravka").Rows.Cast<DataGridViewRow>().Single(r => r.Cells["STOKA_IME"].Value.ToString() == ime);
+        }
+
+        [Fact]
+        public void AGoodSavedWithAUnitABarcodeAndAPriceIsFoundByItsBarcode()
+        {
+            StokiForm form = openStoki();
+            Ui.Find<TabControl>(form, "tabArr").SelectedIndex = 1;
+            Ui.Find<TextBox>(form, "txtCena").Text = "2.50";
+            Ui.Find<TextBox>(form, "txtBarkod").Text = "3800000000017";
+            Ui.Find<Button>(form, "btnAddBarkod").PerformClick();
+            Assert.Equal(new[] { "Стоката е регистрирана успешно." }, save(form, "Брашно", "101"));
+
+            DataGridViewRow row = listed(form, "Брашно");
+            Assert.Equal("3800000000017", row.Cells["BARKOD"].Value);
+            Assert.Equal(2.5, row.Cells["CENA"].Value);
+
+            var min = new MinNalichnostiForm();
+            Ui.Messages(() => min.Show());
+            TextBox find = Ui.Find<TextBox>(min, "textFind");
+            find.Text = "3800000000017";
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(find, new object[] { new KeyPressEventArgs('\r') });
+            Assert.Equal(row.Cells["STOKA_REG"].Value + ". Брашно", Ui.Find<ComboBox>(min, "comboStoki").Text);
+        }
+
+        [Fact]
+        public void AGoodAndItsGroupArePickedInTheGroupsTree()
+        {
+            DataManip.EditRecord("insert into stoki_vid (pk, is_del, reg_number, ime, roditel_fk) values (5, 0, '0R5', 'Хлебни', 1)");
+            DataManip.EditRecord("insert into stoki (pk, is_del, reg_number, ime, stoki_vid_fk) values (7, 0, '0R7', 'Хляб', 5)");
+            StokiForm form = openStoki();
+            Ui.Find<TabControl>(form, "tabArr").SelectedIndex = 1;
+            Ui.Find<Button>(form, "buttonFindGroup").PerformClick();
+            ProdajbaStokiGroup picker = Ui.OpenForms().OfType<ProdajbaStokiGroup>().Single();
+            TreeView tree = Ui.Find<TreeView>(picker, "treeGrupi");
+            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "0R5. Хлебни");
+            ListBox goods = Ui.Find<ListBox>(picker, "listStoki");
+            Assert.Equal(new[] { "0R7. Хляб" }, goods.Items.Cast<string>());
+            goods.SelectedIndex = 0;
+            Ui.Find<Button>(picker, "buttonIzberi").PerformClick();
+
+            Assert.Equal("0R7. Хляб", GlobalVars.Prodajbi.stokaTree);
+            Assert.Equal("0R5. Хлебни", Ui.Find<TextBox>(form, "textGrupa").Text);
+            save(form, "Питка", "");
+            Assert.Equal(5, DataManip.SelectInt64("select stoki_vid_fk from stoki where ime = 'Питка'"));
+        }
+
+        [Fact]
+        public void ASecondGoodWithTheSameNameIsRefused()
+        {
+            StokiForm form = openStoki();
+            save(form, "Захар", "200");
+            Assert.Equal(new[] { "Вече съществува стока с такова име, моля въведете ново име на стоката." }, save(form, "Захар", "201"));
+            Assert.Equal(1, DataManip.SelectInt("select count(*) from stoki where ime = 'Захар'"));
+        }
+
+        [Fact]
+        public void ARevaluationChangesThePriceOfTheGoodChosenInTheList()
+        {
+            StokiForm form = openStoki();
+            Ui.Find<TextBox>(form, "txtCena").Text = "3";
+            save(form, "Ориз", "");
+            DataGridView grid = Ui.Find<DataGridView>(form, "dataGridSpravka");
+            grid.CurrentCell = listed(form, "Ориз").Cells["STOKA_IME"];
+            Ui.Find<Button>(form, "buttonPreocenka").PerformClick();
+            preocenkaForm preocenka = Ui.OpenForms().OfType<preocenkaForm>().Single();
+            Assert.Equal("3", Ui.Find<TextBox>(preocenka, "textStaraCena").Text);
+            Ui.Find<TextBox>(preocenka, "textNovaCena").Text = "3.60";
+            Ui.Messages(() => Ui.Find<Button>(preocenka, "buttonSave").PerformClick());
+
+            Assert.Equal(3.6, listed(form, "Ориз").Cells["CENA"].Value);
+        }
+    }
+}
