@@ -95,6 +95,8 @@ namespace EvteLin {
             this.addScreen(this.menuStoki, "Промоции и отстъпки", () => new PromOtstForm());
             this.addScreen(this.menuStoki, "Минимални наличности", () => new MinNalichnostiForm());
             this.addScreen(this.menuStoki, "Клиентски карти", () => new KlientskiKartiForm());
+            this.addScreen(this.menuRevizii, "Ревизия на склад", () => new ReviziqForm());
+            this.addScreen(this.menuRevizii, "Ревизия по баркод", () => new BarkodReviziq());
             this.addScreen(this.menuRevizii, "Ревизия по серийни номера", () => new ReviziqSerialForm());
             this.addScreen(this.menuRevizii, "Брак", () => new Brak());
             this.addScreen(this.menuKasa, "Касови операции", () => new KasoviOperaciiForm());
@@ -104,6 +106,7 @@ namespace EvteLin {
             this.addScreen(this.menuSpravki, "Справка плащания", () => new SpravkaPlashtForm());
             this.addScreen(this.menuSpravki, "Справка дългове", () => new SpravkaDylgoveForm());
             this.addScreen(this.menuSpravki, "Справка баланс по ДДС", () => new SpravkaDDSbalansForm());
+            this.addScreen(this.menuSpravki, "Справка четири цени", () => new SpravkaChetiriCeni());
             this.addScreen(this.menuNastroiki, "Импорт на цени", () => new ImportCeniForm());
             this.addScreen(this.menuNastroiki, "Импорт на контрагенти", () => new ImportKontrForm());
             this.addScreen(this.menuNastroiki, "Импорт на наличности", () => new ImportNalichnosti());
