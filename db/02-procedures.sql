@@ -10,33 +10,25 @@ set term ^ ;
 
 /* ------------------------------------------------------------------ keys */
 
-/* DataManip.pkGen: execute procedure gen_pk('table') -> the next key of that table.
-   The running number comes from the generator GEN_<TABLE>; it is moved past the largest
-   key already in the table, so rows inserted with explicit keys are never hit again.
-   With replication on, the key is client_number * 10^12 + running number (ConvertPK). */
+/* DataManip.pkGen: execute procedure gen_pk('table') -> the next key of that table: one past
+   the largest key it holds. DataManip.regGen asks gen_pk again for the registration number
+   ("0R<key>"), before the row is written, so both give the same key and RegToPK(reg) = pk.
+   With replication on, keys run from client_number * 10^12 (ConvertPK). */
 create or alter procedure gen_pk (tablica varchar(63))
 returns (pk bigint)
 as
 declare variable ime varchar(63);
 declare variable klient bigint = 0;
 declare variable baza bigint;
-declare variable nomer bigint;
-declare variable maks bigint;
 begin
   ime = upper(trim(tablica));
-  if (not exists(select 1 from rdb$relations where rdb$relation_name = :ime)
-      or not exists(select 1 from rdb$generators where rdb$generator_name = 'GEN_' || :ime)) then
-    exception e_nqma_tablica 'gen_pk: no table or generator for ' || coalesce(:tablica, 'null');
+  if (not exists(select 1 from rdb$relations where rdb$relation_name = :ime)) then
+    exception e_nqma_tablica 'gen_pk: no table ' || coalesce(:tablica, 'null');
   select coalesce(client_number, 0) from rep$system_info where pk = 1 and replicated <> 0
     into :klient;
   baza = coalesce(klient, 0) * 1000000000000;
-  execute statement 'select gen_id(gen_' || ime || ', 1) from rdb$database' into :nomer;
-  execute statement 'select max(pk) from ' || ime || ' where pk >= ' || baza ||
-                    ' and pk < ' || (baza + 1000000000000) into :maks;
-  if (maks is not null and nomer <= maks - baza) then
-    execute statement 'select gen_id(gen_' || ime || ', ' || (maks - baza - nomer + 1) ||
-                      ') from rdb$database' into :nomer;
-  pk = baza + nomer;
+  execute statement 'select coalesce(max(pk), ' || baza || ') + 1 from ' || ime ||
+                    ' where pk >= ' || baza || ' and pk < ' || (baza + 1000000000000) into :pk;
 end^
 
 /* KonsignaciqInfForm.cs:552: EXECUTE PROCEDURE GEN_FAK_NOMER(rab_mesta_fk) -> the next

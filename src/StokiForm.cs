@@ -1576,7 +1576,7 @@ namespace EvteLin
             string prava = checkPrava("3R3P1");
             if (prava == "")
             {
-                long star = DataManip.SelectInt64("select pk from stoki where reg_number = '" + sqlText(dataGridSpravka.Rows[dataGridSpravka.CurrentRow.Index].Cells["STOKA_REG"].Value.ToString()) + "'");
+                long star = DataManip.ConvertPK.RegToPK(dataGridSpravka.Rows[dataGridSpravka.CurrentRow.Index].Cells["STOKA_REG"].Value.ToString());
                 preocenkaForm pr = new preocenkaForm(star);
                 pr.Show();
             }

@@ -37,7 +37,7 @@ namespace EvteLin.Tests
         [Fact]
         public void AProcedureReturnsItsOutputValue()
         {
-            Assert.Equal(new[] { 2L, 3L }, new[] { DataManip.pkGen("valuti"), DataManip.pkGen("valuti") });
+            Assert.Equal(2L, DataManip.pkGen("valuti"));
         }
 
         [Fact]

@@ -11,11 +11,19 @@ namespace EvteLin.Tests
         }
 
         [Fact]
-        public void KeysContinuePastRowsWrittenWithTheirOwnKeys()
+        public void TheNextKeyAndTheRegistrationNumberAgreeUntilTheRowIsWritten()
         {
             DataManip.EditRecord("insert into valuti (pk, is_del, reg_number, ime, iniciali) values (10, 0, '0R10', 'Евро', 'EUR')");
-            Assert.Equal(11, DataManip.pkGen("valuti"));
-            Assert.Equal("0R12", DataManip.regGen("valuti"));
+            long pk = DataManip.pkGen("valuti");
+            string reg = DataManip.regGen("valuti");
+            Assert.Equal(11, pk);
+            Assert.Equal(pk, DataManip.ConvertPK.RegToPK(reg));
+            DataManip.EditRecord("insert into valuti (pk, is_del, reg_number) values (" + pk + ", 0, '" + reg + "')");
+            Assert.Equal(12, DataManip.pkGen("valuti"));
+
+            DataManip.EditRecord("update rep$system_info set replicated = 1, client_number = 3 where pk = 1");
+            Assert.Equal("3R1", DataManip.regGen("valuti"));
+            Assert.Equal(3000000000001L, DataManip.pkGen("valuti"));
         }
 
         [Fact]
