@@ -47,17 +47,23 @@ namespace EvteLin.Tests
             Ui.Find<ListBox>(prava, "listUserGroups").SelectedItem = "Касиери";
             Ui.Messages(() => Ui.Find<Button>(prava, "buttonGiveAll").PerformClick());
             TreeView tree = Ui.Find<TreeView>(prava, "treeModuli");
-            TreeNode skriti = tree.Nodes[0].Nodes[6].Nodes[1];   // Други / Достъп до скрити документи: 7R2
-            Assert.Empty(Ui.Messages(() => tree.SelectedNode = skriti));
+            TreeNode preocenka = tree.Nodes[0].Nodes[2].Nodes[2];   // Номенклатури / Преоценка на стока: 3R3
+            Assert.Empty(Ui.Messages(() => tree.SelectedNode = preocenka));
             DataGridView grid = Ui.Find<DataGridView>(prava, "dataPrava");
-            Assert.Equal("7R2P1", grid.Rows[0].Cells[0].Value);
+            Assert.Equal("3R3P1", grid.Rows[0].Cells[0].Value);
             Assert.Equal(true, grid.Rows[0].Cells[2].Value);
             Assert.Empty(Ui.Messages(() => grid.Rows[0].Cells[2].Value = false));
 
-            // What checkPrava counts for this user: the right, through the user's group.
-            string rightOfMaria = "select count(*) from potrebiteli_grupi pg, potr_grupi_prava pgp, vidove_prava vp, potrebiteli p where pgp.potr_grupi_fk = pg.pk and pgp.vidove_prava_fk = vp.pk and vp.kod = '{0}' and p.potr_grupi_fk = pg.pk and p.\"USER\" = 'maria' and pgp.is_del = '0'";
-            Assert.Equal(0, DataManip.SelectInt(string.Format(rightOfMaria, "7R2P1")));
-            Assert.True(DataManip.SelectInt(string.Format(rightOfMaria, "7R1P1")) > 0);
+            // Logged in as maria, the goods screen no longer opens the revaluation of a good.
+            GlobalVars.potrebiteli.UserPK = DataManip.SelectInt64("select pk from potrebiteli where \"USER\" = 'maria'");
+            DataManip.EditRecord("insert into stoki (pk, is_del, reg_number, ime, kod) values (1, 0, '0R1', 'Ориз', '1')");
+            var stoki = new StokiForm();
+            Ui.Messages(() => stoki.Show());
+            Ui.Messages(() => Ui.Find<Button>(stoki, "buttonMake").PerformClick());
+            DataGridView goods = Ui.Find<DataGridView>(stoki, "dataGridSpravka");
+            goods.CurrentCell = goods.Rows[0].Cells["STOKA_IME"];
+            Ui.Messages(() => Ui.Find<Button>(stoki, "buttonPreocenka").PerformClick());
+            Assert.Empty(Ui.OpenForms().OfType<preocenkaForm>());
         }
     }
 }
