@@ -10,33 +10,25 @@ set term ^ ;
 
 /* ------------------------------------------------------------------ keys */
 
-/* DataManip.pkGen: execute procedure gen_pk('table') -> the next key of that table.
-   The running number comes from the generator GEN_<TABLE>; it is moved past the largest
-   key already in the table, so rows inserted with explicit keys are never hit again.
-   With replication on, the key is client_number * 10^12 + running number (ConvertPK). */
+/* DataManip.pkGen: execute procedure gen_pk('table') -> the next key of that table: one past
+   the largest key it holds. DataManip.regGen asks gen_pk again for the registration number
+   ("0R<key>"), before the row is written, so both give the same key and RegToPK(reg) = pk.
+   With replication on, keys run from client_number * 10^12 (ConvertPK). */
 create or alter procedure gen_pk (tablica varchar(63))
 returns (pk bigint)
 as
 declare variable ime varchar(63);
 declare variable klient bigint = 0;
 declare variable baza bigint;
-declare variable nomer bigint;
-declare variable maks bigint;
 begin
   ime = upper(trim(tablica));
-  if (not exists(select 1 from rdb$relations where rdb$relation_name = :ime)
-      or not exists(select 1 from rdb$generators where rdb$generator_name = 'GEN_' || :ime)) then
-    exception e_nqma_tablica 'gen_pk: no table or generator for ' || coalesce(:tablica, 'null');
+  if (not exists(select 1 from rdb$relations where rdb$relation_name = :ime)) then
+    exception e_nqma_tablica 'gen_pk: no table ' || coalesce(:tablica, 'null');
   select coalesce(client_number, 0) from rep$system_info where pk = 1 and replicated <> 0
     into :klient;
   baza = coalesce(klient, 0) * 1000000000000;
-  execute statement 'select gen_id(gen_' || ime || ', 1) from rdb$database' into :nomer;
-  execute statement 'select max(pk) from ' || ime || ' where pk >= ' || baza ||
-                    ' and pk < ' || (baza + 1000000000000) into :maks;
-  if (maks is not null and nomer <= maks - baza) then
-    execute statement 'select gen_id(gen_' || ime || ', ' || (maks - baza - nomer + 1) ||
-                      ') from rdb$database' into :nomer;
-  pk = baza + nomer;
+  execute statement 'select coalesce(max(pk), ' || baza || ') + 1 from ' || ime ||
+                    ' where pk >= ' || baza || ' and pk < ' || (baza + 1000000000000) into :pk;
 end^
 
 /* KonsignaciqInfForm.cs:552: EXECUTE PROCEDURE GEN_FAK_NOMER(rab_mesta_fk) -> the next
@@ -479,12 +471,13 @@ end^
 /* select * from sel_stoki_ceni(skladove_fk, stoki_fk, kolona, ime, broi) (StokiForm.cs:905):
    up to :broi goods (one good, or names containing :ime) with the last purchase price,
    the selling price, the stock in the warehouse (all warehouses when null) in the basic
-   unit, and the batch numbers. :kolona (always null from the form) is not used. */
+   unit, and the batch numbers. :kolona (always null from the form) is not used. The form
+   reads column 0 as the number and column 1 as the name (StokiForm.cs:1297). */
 create or alter procedure sel_stoki_ceni (skladove_fk bigint, stoki_fk bigint, kolona varchar(63),
                                           ime varchar(300), broi integer)
-returns (stoka_pk bigint, stoka_reg varchar(30), stoka_ime varchar(300), stoka_kod varchar(50),
+returns (stoka_reg varchar(30), stoka_ime varchar(300), stoka_kod varchar(50),
          stoka_serien_nomer varchar(2000), dost_cena double precision,
-         prod_cena double precision, nalichni double precision)
+         prod_cena double precision, nalichni double precision, stoka_pk bigint)
 as
 declare variable sme bigint;
 begin
@@ -522,10 +515,10 @@ end^
    selling price, with VAT at 20 % (the rate every document of the code writes). */
 create or alter procedure sel_stoki_ceni_fast (stoki_fk bigint, kolona varchar(63),
                                                ime varchar(300), broi integer)
-returns (stoka_pk bigint, stoka_reg varchar(30), stoka_ime varchar(300), stoka_kod varchar(50),
+returns (stoka_reg varchar(30), stoka_ime varchar(300), stoka_kod varchar(50),
          stoka_serien_nomer varchar(2000), stoka_teglo double precision,
          proizvoditel varchar(200), proizvedeno_v varchar(200), komentar varchar(1000),
-         barkod varchar(50), cena double precision, cena_dds double precision)
+         barkod varchar(50), cena double precision, cena_dds double precision, stoka_pk bigint)
 as
 begin
   for select first (coalesce(:broi, 300)) s.pk, s.reg_number, s.ime, s.kod, s.teglo,

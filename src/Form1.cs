@@ -85,12 +85,18 @@ namespace EvteLin {
             this.menuFiskalen = new ToolStripMenuItem("Фискален принтер");
             this.menuStrip.SuspendLayout();
             base.SuspendLayout();
+            this.addScreen(this.menuStoki, "Стоки", () => new StokiForm());
+            this.addScreen(this.menuStoki, "Контрагенти", () => new KontragentForm());
+            this.addScreen(this.menuStoki, "Групи контрагенти", () => new GroupKontr());
+            this.addScreen(this.menuStoki, "Банкови сметки", () => new BankSmetkiKontrForm());
             this.addScreen(this.menuStoki, "Складове", () => new SkladoveForm());
             this.addScreen(this.menuStoki, "МОЛ на фирмата", () => new MoloveNashiForm());
             this.addScreen(this.menuStoki, "Телефонен указател", () => new telefonenUkazForm());
             this.addScreen(this.menuStoki, "Промоции и отстъпки", () => new PromOtstForm());
             this.addScreen(this.menuStoki, "Минимални наличности", () => new MinNalichnostiForm());
             this.addScreen(this.menuStoki, "Клиентски карти", () => new KlientskiKartiForm());
+            this.addScreen(this.menuRevizii, "Ревизия на склад", () => new ReviziqForm());
+            this.addScreen(this.menuRevizii, "Ревизия по баркод", () => new BarkodReviziq());
             this.addScreen(this.menuRevizii, "Ревизия по серийни номера", () => new ReviziqSerialForm());
             this.addScreen(this.menuRevizii, "Брак", () => new Brak());
             this.addScreen(this.menuKasa, "Касови операции", () => new KasoviOperaciiForm());
@@ -100,6 +106,7 @@ namespace EvteLin {
             this.addScreen(this.menuSpravki, "Справка плащания", () => new SpravkaPlashtForm());
             this.addScreen(this.menuSpravki, "Справка дългове", () => new SpravkaDylgoveForm());
             this.addScreen(this.menuSpravki, "Справка баланс по ДДС", () => new SpravkaDDSbalansForm());
+            this.addScreen(this.menuSpravki, "Справка четири цени", () => new SpravkaChetiriCeni());
             this.addScreen(this.menuNastroiki, "Импорт на цени", () => new ImportCeniForm());
             this.addScreen(this.menuNastroiki, "Импорт на контрагенти", () => new ImportKontrForm());
             this.addScreen(this.menuNastroiki, "Импорт на наличности", () => new ImportNalichnosti());
