@@ -35,9 +35,9 @@ namespace EvteLin
                         
                         string Time = System.DateTime.Now.ToString("HH:mm:ss");
 
-                        // The number drawn at Load (and shown since) is the delivery's key; the
+                        long pk = DataManip.pkGen("dostavki");
+                        // The generated key replaces whatever number the user typed, and the
                         // update path later looks the delivery up by this text.
-                        long pk = Convert.ToInt64(textNomer.Text);
                         textNomer.Text = Convert.ToString(pk);
                         string registerNum = DataManip.ConvertPK.PkToReg(pk);
 

@@ -85,6 +85,8 @@ namespace EvteLin {
             this.menuFiskalen = new ToolStripMenuItem("Фискален принтер");
             this.menuStrip.SuspendLayout();
             base.SuspendLayout();
+            this.addScreen(this.menuProdajbi, "Нова продажба", () => { GlobalVars.Prodajbi.nova = true; return new ProdajbaForm(); });
+            this.addScreen(this.menuDostavki, "Нова доставка", () => { GlobalVars.Dostavki.nova = true; return new DostavkaForm(); });
             this.addScreen(this.menuStoki, "Стоки", () => new StokiForm());
             this.addScreen(this.menuStoki, "Контрагенти", () => new KontragentForm());
             this.addScreen(this.menuStoki, "Групи контрагенти", () => new GroupKontr());
@@ -102,6 +104,7 @@ namespace EvteLin {
             this.addScreen(this.menuKasa, "Касови операции", () => new KasoviOperaciiForm());
             this.addScreen(this.menuKasa, "Оборот по каса", () => new SpravkaDeistviqKasi());
             this.addScreen(this.menuKasa, "Заеми", () => new SpravkaZaemi());
+            this.addScreen(this.menuSpravki, "Справка продажби", () => new SpravkaProdajbi());
             this.addScreen(this.menuSpravki, "Справка връщания", () => new SpravkaVryshtForm());
             this.addScreen(this.menuSpravki, "Справка плащания", () => new SpravkaPlashtForm());
             this.addScreen(this.menuSpravki, "Справка дългове", () => new SpravkaDylgoveForm());

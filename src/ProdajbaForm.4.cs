@@ -53,8 +53,7 @@ namespace EvteLin
                         // Calls made through DataManip run outside it.
                         Command.Connection.Open();
                         user = GlobalVars.potrebiteli.UserPK;
-                        // The number drawn at Load (and shown since) is the sale's key.
-                        prodPK = Convert.ToInt64(textNomer.Text);
+                        prodPK = DataManip.SelectInt64("execute procedure gen_pk('prodajbi')");
                         prodReg = DataManip.ConvertPK.PkToReg(prodPK);
                         // From here on textNomer holds the new sale key. The access-level,
                         // serial-number and payment steps below all find the sale through

@@ -137,7 +137,7 @@ namespace EvteLin
                         //Намираме PK на потребеителя
                         long pkUser = GlobalVars.potrebiteli.UserPK;
                         //Pravim nova snimka i zapisvam ostanalite danni
-                        long pkProd = Convert.ToInt64(textNomer.Text);
+                        long pkProd = DataManip.SelectInt64("execute procedure gen_pk('prodajbi')");
                         string regnoProd = DataManip.ConvertPK.PkToReg(pkProd);
                         textNomer.Text = Convert.ToString(pkProd);
                         Command.CommandText = "insert into prodajbi values ('" +
