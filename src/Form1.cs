@@ -110,6 +110,10 @@ namespace EvteLin {
             this.addScreen(this.menuSpravki, "Справка дългове", () => new SpravkaDylgoveForm());
             this.addScreen(this.menuSpravki, "Справка баланс по ДДС", () => new SpravkaDDSbalansForm());
             this.addScreen(this.menuSpravki, "Справка четири цени", () => new SpravkaChetiriCeni());
+            this.addScreen(this.menuSpravki, "Справка продадени/доставени артикули", () => new SpravkaProdArtikuli());
+            this.addScreen(this.menuSpravki, "Справка фактури", () => new SpravkaFakturi());
+            this.addScreen(this.menuPorychki, "Нова поръчка", () => { GlobalVars.Porychki.nova = true; return new PorychkaForm(); });
+            this.addScreen(this.menuOferti, "Нова оферта", () => { GlobalVars.Oferti.nova = true; return new OfertaForm(); });
             this.addScreen(this.menuNastroiki, "Импорт на цени", () => new ImportCeniForm());
             this.addScreen(this.menuNastroiki, "Импорт на контрагенти", () => new ImportKontrForm());
             this.addScreen(this.menuNastroiki, "Импорт на наличности", () => new ImportNalichnosti());
