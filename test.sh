@@ -12,7 +12,7 @@ prepare $out fresh
 cp "$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: //')"/xunit.runner.console/2.9.3/tools/net48/* $out/
 # The Firebird server that replication and the registration of a copy reach (127.0.0.2).
 fbserver=$(db/fb-server.sh $out/fbserver)
-trap 'kill $fbserver' EXIT
+trap 'kill $fbserver 2> /dev/null || true' EXIT
 log=$(mktemp)
 status=0
 (cd $out && xvfb-run -a mono xunit.console.exe EvteLin.Tests.dll -noappdomain "$@") | tee "$log" || status=$?

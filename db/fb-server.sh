@@ -18,9 +18,10 @@ fi
 FIREBIRD=$dir setsid /usr/sbin/firebird > "$dir/server.log" 2>&1 < /dev/null &
 pid=$!
 for i in $(seq 100); do
+    kill -0 $pid 2> /dev/null || break
     if (exec 3<> /dev/tcp/127.0.0.2/3050) 2> /dev/null; then echo $pid; exit 0; fi
     sleep 0.1
 done
 echo "Firebird server did not start (see $dir/server.log)" >&2
-kill $pid
+kill $pid 2> /dev/null
 exit 1
