@@ -1349,13 +1349,13 @@ namespace EvteLin
 
                         if (checkGroupMesec.Checked)
                         {
-                            s1 += "extract(month from p.data) mesec, ";
+                            s1 += "extract(month from p.data)||'м. '||extract(year from p.data)||'г.' mesec, ";
                             s = "mesec ";
                         }
 
                         if (checkGroupGodina.Checked)
                         {
-                            s1 += "extract(month from p.data) godina, ";
+                            s1 += "extract(year from p.data) godina, ";
                             s = "godina ";
                         }
 

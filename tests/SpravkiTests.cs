@@ -7,7 +7,7 @@ using Xunit;
 
 namespace EvteLin.Tests
 {
-    // The report screens on a sale and two deliveries, partly paid, that the test writes.
+    // The report screens on a sale and two deliveries of one good, partly paid, that the test writes.
     public class SpravkiTests : IDisposable
     {
         public SpravkiTests()
@@ -17,28 +17,35 @@ namespace EvteLin.Tests
             GlobalVars.potrebiteli.UserPK = 1;
             foreach (string row in new[] {
                 "insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')",
-                "insert into rabotni_mesta (pk, is_del, magazini_fk) values (1, 0, 1)",
+                "insert into rabotni_mesta (pk, is_del, rab_mqsto_nomer, magazini_fk) values (1, 0, 1, 1)",
+                "insert into skaldove (pk, is_del, reg_number, ime, magazini_fk) values (1, 0, '0R1', 'Склад', 1)",
+                "insert into merni_edinici (pk, is_del, reg_number, ime, iniciali) values (1, 0, '0R1', 'брой', 'бр.')",
+                "insert into stoki (pk, is_del, reg_number, ime, kod, stoki_vid_fk) values (1, 0, '0R1', 'Захар', 'Z1', 1)",
+                "insert into stoki_merni_ed (pk, is_del, stoki_fk, merni_edinici_fk, osnovna) values (1, 0, 1, 1, 1)",
                 "insert into kasi (pk, is_del, reg_number, nomer, rab_mesta_fk) values (1, 0, '0R1', 1, 1)",
                 "insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')",
                 "insert into kontragenti (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Клиент')",
                 "insert into kontragenti (pk, is_del, reg_number, ime) values (2, 0, '0R2', 'Доставчик')",
-                // The sale: 120 with VAT, 50 paid in the period, 20 after it.
+                // The sale: 2 at 50 (120 with VAT), 50 paid in the period, 20 after it.
                 "insert into smetki (pk, is_del, smetki_za_plashtane, valuti_fk) values (1, 0, 120, 1)",
-                "insert into prodajbi (pk, is_del, data, \"TIME\", kontragenti_fk, magazini_fk, platena, smetka, smetka_dds, \"DANYCHNA OSNOVA\", valuti_fk, slujiteli_fk, smetki_fk) " +
-                    "values (1, 0, '10.12.2025', '10:00', 1, 1, 0, 100, 120, 20, 1, 1, 1)",
-                "insert into prodajbi_list (pk, is_del, prodajbi_fk, kolichestvo, cena, cena_dds) values (1, 0, 1, 2, 100, 120)",
+                "insert into prodajbi (pk, is_del, data, \"TIME\", kontragenti_fk, magazini_fk, platena, prikliuchena, smetka, smetka_dds, \"DANYCHNA OSNOVA\", valuti_fk, potrebiteli_fk, slujiteli_fk, smetki_fk, rab_mesta_fk) " +
+                    "values (1, 0, '10.12.2025', '10:00', 1, 1, 0, 0, 100, 120, 20, 1, 1, 1, 1, 1)",
+                "insert into prodajbi_list (pk, is_del, prodajbi_fk, stoki_fk, skladove_fk, stoki_merni_ed_fk, valuti_fk, kolichestvo, ed_cena, ed_cena_dds, cena, cena_dds, cena_otstypka, cena_dds_otstypka) " +
+                    "values (1, 0, 1, 1, 1, 1, 1, 2, 50, 60, 100, 120, 100, 120)",
                 "insert into plashtaniq (pk, is_del, smetki_fk, data, \"TIME\", nachin, suma, kasi_fk, valuti_fk) values (1, 0, 1, '10.12.2025', '10:05', 1, 50, 1, 1)",
                 "insert into plashtaniq (pk, is_del, smetki_fk, data, \"TIME\", nachin, suma, kasi_fk, valuti_fk) values (2, 0, 1, '20.12.2025', '11:00', 1, 20, 1, 1)",
-                // The deliveries: 60 paid in full, 30 of which 10 paid.
+                // The deliveries: 5 at 10 (60 with VAT) paid in full, 1 at 25 (30) of which 10 paid.
                 "insert into smetki (pk, is_del, smetki_za_plashtane, valuti_fk) values (2, 0, 60, 1)",
-                "insert into dostavki (pk, is_del, data, \"TIME\", kontragenti_fk, magazini_fk, platena, smetka, smetka_dds, danychna_osnova, valuti_fk, rabotnici_fk, smetki_fk) " +
-                    "values (1, 0, '11.12.2025', '09:00', 2, 1, 1, 50, 60, 10, 1, 1, 2)",
-                "insert into dostavki_list (pk, is_del, dostavki_fk, kolichestvo, cena, cena_dds) values (1, 0, 1, 5, 50, 60)",
+                "insert into dostavki (pk, is_del, data, \"TIME\", kontragenti_fk, magazini_fk, platena, prikliuchena, smetka, smetka_dds, danychna_osnova, valuti_fk, potrebiteli_fk, rabotnici_fk, smetki_fk, rabotni_mesta_fk) " +
+                    "values (1, 0, '11.12.2025', '09:00', 2, 1, 1, 0, 50, 60, 10, 1, 1, 1, 2, 1)",
+                "insert into dostavki_list (pk, is_del, dostavki_fk, stoki_fk, skladove_fk, stoki_merni_ed_fk, valuti_fk, kolichestvo, ed_cena, ed_cena_dds, cena, cena_dds, cena_otstypka, cena_otstypka_dds) " +
+                    "values (1, 0, 1, 1, 1, 1, 1, 5, 10, 12, 50, 60, 50, 60)",
                 "insert into plashtaniq (pk, is_del, smetki_fk, data, \"TIME\", nachin, suma, kasi_fk, valuti_fk) values (3, 0, 2, '11.12.2025', '09:30', 1, 60, 1, 1)",
                 "insert into smetki (pk, is_del, smetki_za_plashtane, valuti_fk) values (3, 0, 30, 1)",
-                "insert into dostavki (pk, is_del, data, \"TIME\", kontragenti_fk, magazini_fk, platena, smetka, smetka_dds, danychna_osnova, valuti_fk, rabotnici_fk, smetki_fk) " +
-                    "values (2, 0, '12.12.2025', '09:00', 2, 1, 0, 25, 30, 5, 1, 1, 3)",
-                "insert into dostavki_list (pk, is_del, dostavki_fk, kolichestvo, cena, cena_dds) values (2, 0, 2, 1, 25, 30)",
+                "insert into dostavki (pk, is_del, data, \"TIME\", kontragenti_fk, magazini_fk, platena, prikliuchena, smetka, smetka_dds, danychna_osnova, valuti_fk, potrebiteli_fk, rabotnici_fk, smetki_fk, rabotni_mesta_fk) " +
+                    "values (2, 0, '12.12.2025', '09:00', 2, 1, 0, 0, 25, 30, 5, 1, 1, 1, 3, 1)",
+                "insert into dostavki_list (pk, is_del, dostavki_fk, stoki_fk, skladove_fk, stoki_merni_ed_fk, valuti_fk, kolichestvo, ed_cena, ed_cena_dds, cena, cena_dds, cena_otstypka, cena_otstypka_dds) " +
+                    "values (2, 0, 2, 1, 1, 1, 1, 1, 25, 30, 25, 30, 25, 30)",
                 "insert into plashtaniq (pk, is_del, smetki_fk, data, \"TIME\", nachin, suma, kasi_fk, valuti_fk) values (4, 0, 3, '12.12.2025', '09:30', 1, 10, 1, 1)" })
             {
                 DataManip.EditRecord(row);
@@ -54,14 +61,14 @@ namespace EvteLin.Tests
         {
             var form = new T();
             Assert.Empty(Ui.Messages(() => form.Show()));
-            form.Controls.Find("dateFrom", true).Concat(form.Controls.Find("dateTimeFrom", true)).Cast<DateTimePicker>().Single().Value = from;
-            form.Controls.Find("dateTo", true).Concat(form.Controls.Find("dateTimeTo", true)).Cast<DateTimePicker>().Single().Value = to;
+            new[] { "dateFrom", "dateTimeFrom", "dateTimeStart" }.SelectMany(n => form.Controls.Find(n, true)).Cast<DateTimePicker>().Single().Value = from;
+            new[] { "dateTo", "dateTimeTo", "dateTimeEnd" }.SelectMany(n => form.Controls.Find(n, true)).Cast<DateTimePicker>().Single().Value = to;
             return form;
         }
 
-        static void make(Form form)
+        static void make(Form form, string button = "buttonMake")
         {
-            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonMake").PerformClick()));
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, button).PerformClick()));
         }
 
         // The grid's rows, the given columns of each joined by "|", numbers as the grid shows them.
@@ -135,6 +142,69 @@ namespace EvteLin.Tests
             Assert.Equal(new[] { "Доставка|-25.00|-30.00|-5.00|Не", "Доставка|-50.00|-60.00|-10.00|Да", "Продажба|100.00|120.00|20.00|Не" },
                 rows(form, "dataGridView1", 0, 3, 4, 5, 7).OrderBy(r => r));
             Assert.Equal(new[] { "25|30|5|лв." }, rows(form, "dataGridView2", 0, 1, 2, 3));
+        }
+
+        [Fact]
+        public void TheSalesReportListsTheDocumentsOfThePeriodAndTotalsThemByMonthAndYear()
+        {
+            var form = open<SpravkaProdajbi>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
+            Ui.Find<CheckBox>(form, "checkDost").Checked = true;
+            make(form, "buttonLoadSpravka");
+            Assert.Equal(new[] { "Доставка|1|Доставчик|60.00", "Продажба|1|Клиент|120.00" }, rows(form, "dataGridView1", 0, 1, 5, 9).OrderBy(r => r));
+
+            Ui.Find<CheckBox>(form, "checkGroupMesec").Checked = true;
+            make(form, "buttonLoadSpravka");
+            Assert.Equal(new[] { "Доставка|12м. 2025г.|1|50.00|60.00|лв.", "Продажба|12м. 2025г.|1|100.00|120.00|лв." },
+                rows(form, "dataGridView1", 0, 1, 2, 3, 4, 7).OrderBy(r => r));
+            Ui.Find<CheckBox>(form, "checkGroupMesec").Checked = false; // its handler would untick the year
+            Ui.Find<CheckBox>(form, "checkGroupGodina").Checked = true;
+            make(form, "buttonLoadSpravka");
+            Assert.Equal(new[] { "Доставка|2025|1|60.00", "Продажба|2025|1|120.00" }, rows(form, "dataGridView1", 0, 1, 2, 4).OrderBy(r => r));
+        }
+
+        [Fact]
+        public void TheGoodsReportListsTheGoodsSoldAndDeliveredInThePeriodWithTheirTotals()
+        {
+            var form = open<SpravkaProdArtikuli>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
+            Ui.Find<CheckBox>(form, "checkDost").Checked = true;
+            make(form);
+            Assert.Equal(new[] { "Доставени|Захар|5|1|60.00", "Продадени|Захар|2|1|120.00" }, rows(form, "dataGridView", 0, 2, 3, 5, 20).OrderBy(r => r));
+            Assert.Equal(new[] { "Общо количество: 7", "Обща цена: 150.00", "Обща цена с ДДС: 180.00" },
+                new[] { "labelAllKol", "labelallCena", "labelAllCenaDds" }.Select(l => Ui.Find<Label>(form, l).Text));
+
+            Ui.Find<CheckBox>(form, "checkDost").Checked = false;
+            Ui.Find<CheckBox>(form, "checkGroupStoki").Checked = true;
+            make(form);
+            Assert.Equal(new[] { "Захар|2|100.00|120.00|лв." }, rows(form, "dataGridView", 0, 1, 4, 5, 14));
+        }
+
+        [Fact]
+        public void TheInvoicesReportListsTheInvoicesOrTheCreditNotesOfThePeriod()
+        {
+            foreach (string f in new[] { "1, '0000000001', '10.12.2025', 1, 100, 120", "2, '0000000002', '12.12.2025', 3, 20, 24", "3, '0000000003', '20.12.2025', 4, 10, 12" })
+                DataManip.EditRecord("insert into fakturi (pk, nomer, data, fakturi_vid_fk, stoinost, suma_plashtane, smetki_fk, nachini_plashtane_fk) values (" + f + ", 1, 1)");
+            var form = open<SpravkaFakturi>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
+            make(form);
+            Assert.Equal(new[] { "0000000001|1|Клиент|Център|100.00|120.00|лв.|В брой" }, rows(form, "dataGridFakturi", 0, 2, 5, 6, 7, 8, 9, 10));
+
+            Ui.Find<RadioButton>(form, "radioKreditni").Checked = true;
+            make(form);
+            Assert.Equal(new[] { "0000000002|1|Клиент|20.00|24.00" }, rows(form, "dataGridFakturi", 0, 2, 5, 7, 8));
+        }
+
+        [Fact]
+        public void TheFourPricesReportShowsAGoodsPricesStockAndMovementsInAWarehouse()
+        {
+            foreach (string c in new[] { "1, 1, 70", "2, 2, 9", "3, 1, 65", "4, 1, 60", "5, 1, 55", "6, 1, 50" })
+                DataManip.EditRecord("insert into ceni (pk, ceni_vid_fk, cena, is_del, stoki_fk, stoki_merni_ed_fk, valuti_fk) values (" + c + ", 0, 1, 1, 1)");
+            var form = new SpravkaChetiriCeni();
+            Assert.Empty(Ui.Messages(() => form.Show()));
+            Ui.Find<ComboBox>(form, "comboSklad").SelectedIndex = 0;
+            make(form, "button1");
+            Assert.Equal(new[] { "1|Захар|Z1|25.00|4.00|70.00|65.00|60.00|55.00|6.00|2.00" }, rows(form, "dataGridSpravka", Enumerable.Range(0, 11).ToArray()));
+
+            Ui.Find<CheckBox>(form, "checkDDS").Checked = true;
+            Assert.Equal(new[] { "30|84|78|72|66" }, rows(form, "dataGridSpravka", 3, 5, 6, 7, 8));
         }
 
         [Fact]
