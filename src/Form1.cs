@@ -91,6 +91,8 @@ namespace EvteLin {
             this.addScreen(this.menuStoki, "Контрагенти", () => new KontragentForm());
             this.addScreen(this.menuStoki, "Групи контрагенти", () => new GroupKontr());
             this.addScreen(this.menuStoki, "Банкови сметки", () => new BankSmetkiKontrForm());
+            this.addScreen(this.menuProdajbi, "Бърза продажба", () => { GlobalVars.Prodajbi.nova = true; return new ProdajbaFastForm(); });
+            this.addScreen(this.menuProdajbi, "Хипермаркет", () => { GlobalVars.Prodajbi.nova = true; return new ProdajbaFastForm { hipermarket = true }; });
             this.addScreen(this.menuStoki, "Складове", () => new SkladoveForm());
             this.addScreen(this.menuStoki, "МОЛ на фирмата", () => new MoloveNashiForm());
             this.addScreen(this.menuStoki, "Телефонен указател", () => new telefonenUkazForm());

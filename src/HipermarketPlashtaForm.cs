@@ -58,7 +58,7 @@ namespace EvteLin
         private CheckBox checkKasovaBelejka;
         private SerialPort serPort;
         private IContainer components = null;
-        private HipermarketForm parent;
+        private ProdajbaFastForm parent;
 
         private produkti[] prod_list = new produkti[100];
         private int prod_list_count = 0;
@@ -68,7 +68,7 @@ namespace EvteLin
         private double avans_sum = -1;
         private bool direktenPechat = false;
 
-        public HipermarketPlashtaForm(HipermarketForm form)
+        public HipermarketPlashtaForm(ProdajbaFastForm form)
         {
             InitializeComponent();
             parent = form;
@@ -704,6 +704,8 @@ namespace EvteLin
                             vid_plashtane = 2;
                         else
                             vid_plashtane = 1;
+                        // the fiscal receipt is closed by card when the sale is paid by card
+                        GlobalVars.prodPlasht.karta = radioSkarta.Checked;
 
                         OdbcCommand cmd;
                         OdbcDataReader dr;
@@ -962,7 +964,8 @@ namespace EvteLin
                                     }
                                     
 
-                                    if (!GlobalVars.prodPlasht.karta && this.stringToDouble(textVBroi.Text) == this.stringToDouble(textOstSuma.Text))
+                                    // cash given at or above the sum: the change is handed back, the receipt is closed in cash
+                                    if (!GlobalVars.prodPlasht.karta && this.stringToDouble(textVBroi.Text) >= this.stringToDouble(textOstSuma.Text))
                                     {
                                         fp.CloseReceiptInCash();
                                     }

@@ -117,6 +117,9 @@ namespace EvteLin
   string speed = "";
   string port = "";
   
+  // Hipermarket: the sale is paid in cash with change through HipermarketPlashtaForm
+  public bool hipermarket = false;
+
   public ProdajbaFastForm()
   {
    InitializeComponent();
@@ -127,7 +130,8 @@ namespace EvteLin
   {
    for(int i = 0; i < comboKontragent.Items.Count; i++)
    {
-    if(comboKontragent.Items[i].ToString()==GlobalVars.Prodajbi.klienti.kliendReg)
+    // prodKlientskiForm hands on "reg. name - group", this list holds "reg. name": compared by reg
+    if(GlobalVars.Prodajbi.klienti.kliendReg != null && DataManip.ConvertPK.StringToReg(comboKontragent.Items[i].ToString())==DataManip.ConvertPK.StringToReg(GlobalVars.Prodajbi.klienti.kliendReg))
     {
      comboKontragent.SelectedIndex = i;
      break;
@@ -155,7 +159,7 @@ namespace EvteLin
    if(GlobalVars.Prodajbi.autoPlati)
    {
     GlobalVars.Prodajbi.nova = true;
-    ProdajbaFastForm pForm = new ProdajbaFastForm();
+    ProdajbaFastForm pForm = new ProdajbaFastForm { hipermarket = hipermarket };
     pForm.Show();
     if(this.WindowState==FormWindowState.Maximized)
      pForm.WindowState = FormWindowState.Maximized;
@@ -950,7 +954,10 @@ namespace EvteLin
       prodStoki[prodStokiCount].to_procent = TOprocent;
       prodStokiCount++;
      
+      // Under Mono Rows.Add raises CellValueChanged for each value of the row not complete yet
+      allowDGVchange = false;
       dataGridView.Rows.Add(null,textKolichestvo.Text,null,convertirane.doubleToMoney(edCena,2),textDDSprocent.Text + "%",convertirane.doubleToMoney(edCenaDDS,2),null,textTO.Text,convertirane.doubleToMoney(cena,2),convertirane.doubleToMoney(cenaDDS,2),convertirane.doubleToMoney(cenaTO,2),convertirane.doubleToMoney(cenaDDSTO,2));
+      allowDGVchange = true;
 
       if(glValuta == null)
        glValuta = comboValuti.SelectedItem.ToString();
@@ -961,6 +968,8 @@ namespace EvteLin
       {
        valuta.Items.Add(comboValuti.Items[i].ToString());
       }
+      // Mono inserts an assigned cell, so the old one is removed first.
+      dataGridView.Rows[dataGridView.Rows.Count-1].Cells.RemoveAt(dataGridView.Columns["valuta"].Index);
       dataGridView.Rows[dataGridView.Rows.Count-1].Cells["valuta"] = valuta;
       valuta.Value = comboValuti.Items[comboValuti.SelectedIndex];
      
@@ -970,6 +979,7 @@ namespace EvteLin
       {
        merna_edinica.Items.Add(comboMerniEd.Items[i].ToString());
       }
+      dataGridView.Rows[dataGridView.Rows.Count-1].Cells.RemoveAt(dataGridView.Columns["merna_edinica"].Index);
       dataGridView.Rows[dataGridView.Rows.Count-1].Cells["merna_edinica"] = merna_edinica;
       merna_edinica.Value = comboMerniEd.Items[comboMerniEd.SelectedIndex];
 
@@ -979,6 +989,7 @@ namespace EvteLin
       {
        stoka.Items.Add(comboStoki.Items[i].ToString());
       }
+      dataGridView.Rows[dataGridView.Rows.Count-1].Cells.RemoveAt(0);
       dataGridView.Rows[dataGridView.Rows.Count-1].Cells[0] = stoka;
       stoka.Value = comboStoki.Items[comboStoki.SelectedIndex];
       
@@ -1425,7 +1436,7 @@ namespace EvteLin
      if(serPort.IsOpen)
       serPort.Close();
      
-     ProdajbaPlashtaFastForm pFForm = new ProdajbaPlashtaFastForm(this);
+     Form pFForm = hipermarket ? (Form)new HipermarketPlashtaForm(this) : new ProdajbaPlashtaFastForm(this);
      pFForm.FormClosed+=new FormClosedEventHandler(formEnable3);     
      GlobalVars.Prodajbi.prodPK =Convert.ToInt64(textNomer.Text);
      GlobalVars.Prodajbi.magaziniFK = DataManip.ConvertPK.StringToPK(comboMagazin.Text);
@@ -1514,7 +1525,7 @@ namespace EvteLin
      if(MessageBox.Show("Сигурни ли сте, че искате да заредите нова продажба? Всяка незаписана информация по текущата ще се изтрие!", "Търговска система", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
      {
       GlobalVars.Prodajbi.nova = true;
-      ProdajbaFastForm pForm = new ProdajbaFastForm();
+      ProdajbaFastForm pForm = new ProdajbaFastForm { hipermarket = hipermarket };
       pForm.Show();
       if (this.WindowState == FormWindowState.Maximized)
        pForm.WindowState = FormWindowState.Maximized;
@@ -2387,9 +2398,7 @@ namespace EvteLin
   {
    SearchKlient searchForm = new SearchKlient();
    searchForm.FormClosed += new FormClosedEventHandler(search_FormClosed);
-   searchForm.ShowDialog();
-   string setItem = DataManip.ConvertPK.PkToReg(SearchKlient.GetStokaPK()) + ". " + SearchKlient.GetStokaName();
-   comboKontragent.SelectedItem = setItem;
+   searchForm.ShowDialog(); // search_FormClosed selects the client picked in any way
   }
 
   private void textBox1_TextChanged(object sender, EventArgs e)

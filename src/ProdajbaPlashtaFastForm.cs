@@ -673,6 +673,8 @@ namespace EvteLin
                             platenoS = 2;
                         else
                             platenoS = 1;
+                        // the fiscal receipt is closed by card when the sale is paid by card
+                        GlobalVars.prodPlasht.karta = radioSkarta.Checked;
 
                         if (DataManip.SelectInt(@"select count(o.pk) from oferti o, smetki s where o.smetki_fk = s.pk and s.pk = '" + GlobalVars.Prodajbi.smetki_fk + @"'") > 0)
                         {

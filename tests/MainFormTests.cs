@@ -64,6 +64,8 @@ namespace EvteLin.Tests
             DataManip.EditRecord("insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
             DataManip.EditRecord("insert into skaldove (pk, is_del, reg_number, ime, adres, grad, magazini_fk) values (1, 0, '0R1', 'Склад', 'ул. Рила 1', 'София', 1)");
             DataManip.EditRecord("insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')");
+            // The client of conf/NomenclaturesHipermarket.fennerel, which the till opens with.
+            DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, klient_dost) values (1, 0, '0R1', 'Клиент', 1)");
             var main = new Form1();
             main.Show();
             MenuStrip menu = Ui.Find<MenuStrip>(main, "menuStrip");
