@@ -44,16 +44,9 @@ namespace EvteLin.Tests
             while (!File.Exists("FiscalPrinter.tty")) Thread.Sleep(10);
         }
 
-        // What has reached the device, once no more comes.
         byte[] arrived()
         {
-            long length = -1;
-            for (int i = 0; i < 100 && (length <= 0 || length != new FileInfo(received).Length); i++)
-            {
-                length = new FileInfo(received).Length;
-                Thread.Sleep(50);
-            }
-            return File.ReadAllBytes(received);
+            return Ui.Arrived(received);
         }
 
         // A Datecs frame: 01, length, sequence, command, data, 05, the sum of the bytes from the

@@ -66,16 +66,9 @@ namespace EvteLin.Tests
             Ui.CloseAll();
         }
 
-        // What has reached the device, once no more comes.
         string receipt()
         {
-            long length = -1;
-            for (int i = 0; i < 100 && (length <= 0 || length != new FileInfo(received).Length); i++)
-            {
-                length = new FileInfo(received).Length;
-                Thread.Sleep(50);
-            }
-            return Encoding.GetEncoding(1251).GetString(File.ReadAllBytes(received));
+            return Encoding.GetEncoding(1251).GetString(Ui.Arrived(received));
         }
 
         // A code typed into the barcode box and ended with Enter.

@@ -80,6 +80,23 @@ namespace EvteLin.Tests
             finally { timer.Stop(); timer.Dispose(); }
         }
 
+        /// <summary>
+        /// What has reached the fiscal device stand-in's file, once something came and nothing more
+        /// came for half a second (10 s at the most).
+        /// </summary>
+        public static byte[] Arrived(string file)
+        {
+            long length = 0;
+            for (int i = 0, quiet = 0; i < 200 && quiet < 10; i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                long now = new System.IO.FileInfo(file).Length;
+                quiet = now > 0 && now == length ? quiet + 1 : 0;
+                length = now;
+            }
+            return System.IO.File.ReadAllBytes(file);
+        }
+
         public static IEnumerable<Form> OpenForms()
         {
             return Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
