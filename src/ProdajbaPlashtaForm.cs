@@ -286,6 +286,8 @@ namespace EvteLin
                         else if (this.radioSkarta.Checked) nachinPlat = 3;
                         else if (this.radioBankTransfer.Checked) nachinPlat = 2;
                         else nachinPlat = 1;
+                        // the fiscal receipt is closed by card when the sale is paid by card
+                        GlobalVars.prodPlasht.karta = this.radioSkarta.Checked;
 
                         if (DataManip.SelectInt("select count(o.pk) from oferti o, smetki s where o.smetki_fk = s.pk and s.pk = '" + GlobalVars.Prodajbi.smetki_fk + "'") > 0)
                         {
