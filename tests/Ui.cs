@@ -21,7 +21,25 @@ namespace EvteLin.Tests
             Registry.LocalMachine.CreateSubKey(@"software\odbc\odbc.ini");
         }
 
-        public static void Init() { }
+        [ThreadStatic] static Timer guard;
+        static int answering;
+
+        public static void Init()
+        {
+            if (guard == null)
+            {
+                // A message box that opens outside Messages/Answering (from an event that a test sets
+                // off indirectly) is answered OK, so that it cannot hold the whole run.
+                guard = new Timer { Interval = 500 };
+                guard.Tick += (s, e) =>
+                {
+                    if (answering > 0) return;
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.GetType().Name == "MessageBoxForm" && f.Visible) f.DialogResult = DialogResult.OK;
+                };
+                guard.Start();
+            }
+        }
 
         public static T Find<T>(Form form, string name) where T : Control
         {
@@ -49,8 +67,9 @@ namespace EvteLin.Tests
                 }
             };
             timer.Start();
+            answering++;
             try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
+            finally { answering--; timer.Stop(); timer.Dispose(); }
             return texts;
         }
 
@@ -76,8 +95,9 @@ namespace EvteLin.Tests
                 }
             };
             timer.Start();
+            answering++;
             try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
+            finally { answering--; timer.Stop(); timer.Dispose(); }
         }
 
         /// <summary>
