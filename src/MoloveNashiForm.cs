@@ -69,7 +69,7 @@ namespace EvteLin
                             DataManip.SelectInt64("select pk from slujiteli where reg_number = '" +
                                                   comboSlujitel.Text.Substring(0, comboSlujitel.Text.IndexOf(". ")).Replace("'", "''") + "'");
                         molove[moloveCount].egn = textEGN.Text;
-                        DS.Tables[0].Rows.Add("", molove[moloveCount].ime, molove[moloveCount].egn, molove[moloveCount].slujitel);
+                        DS.Tables[0].Rows.Add(DBNull.Value, molove[moloveCount].ime, molove[moloveCount].egn, molove[moloveCount].slujitel);
                         moloveCount++;
                     }
                     else
@@ -238,7 +238,7 @@ namespace EvteLin
 
                     for (int i = 0; i < moloveCount; i++)
                     {
-                        DataManip.EditRecord("insert into mol_nashi values('" + DataManip.pkGen("mol_nashi") + "', '" +
+                        DataManip.EditRecord("insert into mol_nashi (pk, is_del, reg_number, ime, egn, rabotnici_fk) values('" + DataManip.pkGen("mol_nashi") + "', '0', '" + DataManip.regGen("mol_nashi") + "', '" +
                             molove[i].ime.Replace("'", "''") + "', '" + molove[i].egn.Replace("'", "''") + "', '" + molove[i].slujitel + "')");
                     }
 
