@@ -148,9 +148,9 @@ namespace EvteLin
             {
                 nov_star = 2;
                 
-                molPK = DataManip.SelectInt64("select pk from mol_nashi where reg_number = '" + dataGridMOL.Rows[dataGridMOL.CurrentRow.Index].Cells[0].Value.ToString().Replace("'", "''") + "'");
+                molPK = DataManip.SelectInt64("select pk from mol_nashi where pk = '" + dataGridMOL.Rows[dataGridMOL.CurrentRow.Index].Cells[0].Value.ToString().Replace("'", "''") + "'");
 
-                string slPK = DataManip.SelectString("select m.reg_number||'. '||mime||' '||fime ime from mol_nashi m where m.is_del = '0'");
+                string slPK = DataManip.SelectString("select s.reg_number||'. '||s.mime||' '||s.fime ime from mol_nashi m, slujiteli s where s.pk = m.rabotnici_fk and m.pk = '" + molPK + "'");
                 
                 for (int i = 0; i < comboSlujitel.Items.Count; i++)
                 {

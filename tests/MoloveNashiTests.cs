@@ -40,6 +40,15 @@ namespace EvteLin.Tests
             form = new MoloveNashiForm();
             Assert.Empty(Ui.Messages(() => form.Show()));
             Assert.Equal(new[] { "Мария Колева", "Петя Димова" }, Ui.Find<DataGridView>(form, "dataGridMOL").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+
+            // A saved MOL loaded back, renamed and saved again.
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonLoad").PerformClick()));
+            Assert.Equal("Мария Колева", Ui.Find<TextBox>(form, "textIme").Text);
+            Assert.Equal("0R1. Петя Димова", Ui.Find<ComboBox>(form, "comboSlujitel").Text);
+            Ui.Find<TextBox>(form, "textIme").Text = "Мария Петрова";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonAdd").PerformClick()));
+            Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            Assert.Equal(new[] { "0R1. Мария Петрова", "0R2. Петя Димова" }, DataManip.arrString("select reg_number||'. '||ime mol from mol_nashi where is_del = 0 order by pk"));
         }
     }
 }
