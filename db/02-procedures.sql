@@ -147,6 +147,7 @@ end^
      - goods returned to suppliers (reklamacii_dost_list)
      - write-offs (brak_list)
      + corrections of stocktakes (revizii_list with korigirani = 1: prebroeni - izchisleni)
+     + corrections of serial stocktakes (revizii_serial_list, the same way)
    Lines and documents with is_del = 1 do not count. */
 create or alter procedure gen_nalichnosti (data date, stoki_fk bigint, skladove_fk bigint,
                                            stoki_merni_ed_fk bigint)
@@ -195,6 +196,14 @@ begin
 
   select sum(coalesce(l.prebroeni, 0) - coalesce(l.izchisleni, 0))
     from revizii_list l join revizii r on r.pk = l.revizii_fk
+   where l.is_del = 0 and r.is_del = 0 and l.korigirani = 1
+     and l.stoki_merni_ed_fk = :stoki_merni_ed_fk
+     and (:skladove_fk is null or r.skladove_fk = :skladove_fk) and r.data <= :data
+    into :q;
+  kolichestvo = kolichestvo + coalesce(q, 0);
+
+  select sum(coalesce(l.prebroeni, 0) - coalesce(l.izchisleni, 0))
+    from revizii_serial_list l join revizii_serial r on r.pk = l.revizii_serial_fk
    where l.is_del = 0 and r.is_del = 0 and l.korigirani = 1
      and l.stoki_merni_ed_fk = :stoki_merni_ed_fk
      and (:skladove_fk is null or r.skladove_fk = :skladove_fk) and r.data <= :data
