@@ -1010,8 +1010,10 @@ begin
 end^
 
 /* Every movement of cash in a till (null: all tills), signed: cash payments (nachin 1)
-   on bills of sales and offers in, on bills of deliveries and orders out (each payment
-   once, also when an offer and its sale share the bill), and the till operations of
+   on bills of sales and offers in, on bills of deliveries and orders out, on bills of
+   loans (forgiven ones, is_del 1, too: their payments stay) in for a loan we gave
+   (ot_nas_kym_nas 1), else out (each payment once, also when an offer and its sale share
+   the bill), and the till operations of
    deistviq_kasi (1 move: out of kasa_edno, into kasa_dve; 2 expense out; 3 income in;
    4 shortage out; 5 opening balance in). Used by the three till reports below. */
 create or alter procedure kasa_dvijeniq (kasa bigint)
@@ -1021,10 +1023,12 @@ as
 begin
   for select p.pk, p.kasi_fk, p.data, p."TIME",
              iif(exists(select 1 from prodajbi pr where pr.smetki_fk = p.smetki_fk and pr.is_del = 0)
-                 or exists(select 1 from oferti o where o.smetki_fk = p.smetki_fk and o.is_del = 0),
+                 or exists(select 1 from oferti o where o.smetki_fk = p.smetki_fk and o.is_del = 0)
+                 or exists(select 1 from zaemi z where z.smetki_fk = p.smetki_fk and z.ot_nas_kym_nas = 1),
                  p.suma, -p.suma),
              iif(exists(select 1 from prodajbi pr where pr.smetki_fk = p.smetki_fk and pr.is_del = 0)
-                 or exists(select 1 from oferti o where o.smetki_fk = p.smetki_fk and o.is_del = 0),
+                 or exists(select 1 from oferti o where o.smetki_fk = p.smetki_fk and o.is_del = 0)
+                 or exists(select 1 from zaemi z where z.smetki_fk = p.smetki_fk and z.ot_nas_kym_nas = 1),
                  'Prodajba', 'Dostavka'),
              (select first 1 u.rabotnici_fk from potrebiteli u where u.pk = p.potrebiteli_fk),
              null, p.magazini_fk
@@ -1033,7 +1037,8 @@ begin
          and (   exists(select 1 from prodajbi pr where pr.smetki_fk = p.smetki_fk and pr.is_del = 0)
               or exists(select 1 from oferti o where o.smetki_fk = p.smetki_fk and o.is_del = 0)
               or exists(select 1 from dostavki d where d.smetki_fk = p.smetki_fk and d.is_del = 0)
-              or exists(select 1 from porychki po where po.smetki_fk = p.smetki_fk and po.is_del = 0))
+              or exists(select 1 from porychki po where po.smetki_fk = p.smetki_fk and po.is_del = 0)
+              or exists(select 1 from zaemi z where z.smetki_fk = p.smetki_fk))
       union all
       select a.pk, a.kasa_edno, a.data, a.vreme,
              decode(a.vid_deistvie, 1, -a.pari, 2, -a.pari, 4, -a.pari, a.pari),

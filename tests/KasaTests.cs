@@ -147,6 +147,25 @@ namespace EvteLin.Tests
             Assert.Equal(1, DataManip.SelectInt16("select vyrnat from zaemi where pk = 1"));
         }
 
+        [Fact]
+        public void ALoanRepaidInCashShowsInTheTillsTurnoverInOrOutAsTheLoanWent()
+        {
+            ZaemPlashtaForm form = pay(loans());
+            Ui.Find<TextBox>(form, "textVBroi").Text = "40";
+            Assert.Equal("Плащането е извършено.", Ui.Messages(() => Ui.Find<Button>(form, "buttonPlati").PerformClick()).Single());
+            var report = new SpravkaDeistviqKasi();
+            report.Show();
+            Ui.Find<ComboBox>(report, "comboBox1").SelectedIndex = 1;
+            Ui.Find<DateTimePicker>(report, "dateTimePicker2").Value = DateTime.Today;
+            // A loan we gave comes back into the till; one we took goes out of it.
+            foreach (var loan in new[] { Tuple.Create(1, 40.0), Tuple.Create(0, -40.0) })
+            {
+                DataManip.EditRecord("update zaemi set ot_nas_kym_nas = " + loan.Item1 + " where pk = 1");
+                Assert.Empty(Ui.Messages(() => Ui.Find<Button>(report, "buttonMake").PerformClick()));
+                Assert.Equal(new object[] { 0.0, loan.Item2, loan.Item2 }, Ui.Find<DataGridView>(report, "dataGridSpravka").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["KOL_PARI"].Value));
+            }
+        }
+
         // A sale of two pieces of coffee (five delivered before) on an invoice.
         static void sale()
         {
