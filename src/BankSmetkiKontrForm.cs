@@ -188,7 +188,8 @@ namespace EvteLin
         {
             try
             {
-                if (maskedIban.Text != "" && comboBanki.SelectedIndex > -1)
+                // Under Mono an empty box's Text still holds the mask's literals; the entered characters alone tell.
+                if (maskedIban.MaskedTextProvider.ToString(false, false) != "" && comboBanki.SelectedIndex > -1)
                 {
                     if (nov_star == 1)
                     {
@@ -249,7 +250,7 @@ namespace EvteLin
                     comboKontragent.SelectedIndex = -1;
                     textSmetkaKomentar.Text = "";
                 }
-                else if (maskedIban.Text == "")
+                else if (maskedIban.MaskedTextProvider.ToString(false, false) == "")
                 {
                     MessageBox.Show("Не сте въвели IBAN на сметката.", "Примерна ERP", 
                                     MessageBoxButtons.OK, 

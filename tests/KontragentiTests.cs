@@ -93,6 +93,17 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void AnAccountWithAnEmptyIbanIsRefused()
+        {
+            DataManip.EditRecord("insert into banki (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Банка ДСК')");
+            var smetki = new BankSmetkiKontrForm();
+            smetki.Show();
+            Ui.Find<ComboBox>(smetki, "comboBanki").SelectedItem = "Банка ДСК";
+            Assert.Equal(new[] { "Не сте въвели IBAN на сметката." }, Ui.Messages(() => Ui.Find<Button>(smetki, "buttonSmetkaAdd").PerformClick()));
+            Assert.Empty(Ui.Find<DataGridView>(smetki, "dataGridBankSmetki").Rows);
+        }
+
+        [Fact]
         public void AGroupIsAddedFilledAndDeletedWithItsSubgroups()
         {
             DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk) values (3, 0, '0R3', 'Клиент', 1)");
