@@ -3580,10 +3580,12 @@ namespace EvteLin
                 int counter = 0;
                 GlobalVars.DataTypes.DS.Tables[0].Columns.Add("dataSonita", typeof(string));
                 GlobalVars.DataTypes.DS.Tables[0].Columns.Add("timeSonita", typeof(string));
+                // .NET's bound grid shows columns added to its table, Mono's does not: add them.
+                foreach (DataColumn c in GlobalVars.DataTypes.DS.Tables[0].Columns) if (c.Ordinal >= dataGridView.Columns.Count) dataGridView.Columns.Add(new DataGridViewTextBoxColumn { Name = c.ColumnName, DataPropertyName = c.ColumnName });
                 string[] headers = new string[dataGridView.Columns.Count];
                 for (int i = 0; i < GlobalVars.DataTypes.DS.Tables[0].Rows.Count; i++) {
-                    GlobalVars.DataTypes.DS.Tables[0].Rows[i][23] = ((DateTime)GlobalVars.DataTypes.DS.Tables[0].Rows[i][5]).ToString("yyyyMMdd");
-                    GlobalVars.DataTypes.DS.Tables[0].Rows[i][24] = ((TimeSpan)GlobalVars.DataTypes.DS.Tables[0].Rows[i][6]).ToString("c");
+                    GlobalVars.DataTypes.DS.Tables[0].Rows[i]["dataSonita"] = ((DateTime)GlobalVars.DataTypes.DS.Tables[0].Rows[i][5]).ToString("yyyyMMdd");
+                    GlobalVars.DataTypes.DS.Tables[0].Rows[i]["timeSonita"] = ((TimeSpan)GlobalVars.DataTypes.DS.Tables[0].Rows[i][6]).ToString("c");
                 }
                 foreach (DataGridViewColumn x in dataGridView.Columns)
                 {

@@ -208,6 +208,27 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheGoodsReportIsExportedWithAHeaderOverEachValue()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "evtelin-spravka-" + Guid.NewGuid().ToString("N") + ".xls");
+            var form = open<SpravkaProdArtikuli>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
+            make(form);
+            Assert.Empty(Ui.Messages(() => form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Text == "Експорт към Excel").PerformClick()));
+            SpravkiExportForm export = Ui.OpenForms().OfType<SpravkiExportForm>().Single();
+            Ui.Find<TextBox>(export, "textPath").Text = file;
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(export, "buttonSave").PerformClick()));
+
+            NPOI.SS.UserModel.ISheet sheet;
+            using (var fs = File.OpenRead(file)) sheet = new HSSFWorkbook(fs).GetSheetAt(0);
+            File.Delete(file);
+            var cells = Enumerable.Range(0, sheet.GetRow(2).LastCellNum).Select(c => sheet.GetRow(1).GetCell(c) + "=" + sheet.GetRow(2).GetCell(c)).ToArray();
+            Assert.Equal(27, cells.Length);
+            Assert.Contains("Стока=Захар", cells);
+            Assert.Contains("dataSonita=20251210", cells);
+            Assert.Contains("timeSonita=10:00:00", cells);
+        }
+
+        [Fact]
         public void AReportExportedToExcelReadsBack()
         {
             string file = Path.Combine(Path.GetTempPath(), "evtelin-spravka-" + Guid.NewGuid().ToString("N") + ".xls");
