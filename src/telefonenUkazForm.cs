@@ -34,7 +34,7 @@ namespace EvteLin
                 // Joins contacts to their partner and keeps rows where both are not flagged
                 // deleted; the name column is l_ime, b_ime and f_ime joined by spaces.
                 adapter.SelectCommand.CommandText = "select k.ime, l.l_ime||' '||l.b_ime||' '||l.f_ime ime" +
-                ", l.dlyjnost, l.adres_mestojitelstvo, l.grad, l.adres_rabota, l.dop_inf, l.mail, l.email from " +
+                ", l.dlyjnost, l.adres_mestojitelstvo, l.grad, l.adres_rabota, l.dop_inf, l.mail, l.email, l.reg_number from " +
                     "kontragenti k, lica_za_vryzka l where l.kontragenti_fk = k.pk and " +
                     "l.kontragenti_fk = '" + GlobalVars.TelUkazatel.kontrPK + "' and l.is_del = '0' and k.is_del = '0' ";
                 adapter.Fill(dataSet);
@@ -49,6 +49,7 @@ namespace EvteLin
                 dataLica.Columns[6].HeaderText = "Допълнителна инф.";
                 dataLica.Columns[7].HeaderText = "Адрес поща";
                 dataLica.Columns[8].HeaderText = "Ел. поща";
+                dataLica.Columns[9].Visible = false;
 
                 textKontr.Text = DataManip.SelectString("select ime from kontragenti where pk = " +
                     "'" + GlobalVars.TelUkazatel.kontrPK + "' and is_del = '0'");
@@ -143,7 +144,8 @@ namespace EvteLin
                     DialogResult.Yes)
                 {
                     DataManip.EditRecord("update lica_za_vryzka set is_del = '1' where reg_number" +
-                        " = '" + sqlText(dataLica.Rows[dataLica.CurrentRow.Index].Cells[0].Value.ToString()) + "'");
+                        " = '" + sqlText(dataLica.Rows[dataLica.CurrentRow.Index].Cells[9].Value.ToString()) + "'");
+                    loadLica();
                 }
             }
             catch (Exception ex)

@@ -104,6 +104,23 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ADeletedContactLeavesThePhoneBookAndTheOtherStays()
+        {
+            DataManip.EditRecord("update or insert into kontragenti (pk, is_del, reg_number, ime) values (3, 0, '0R3', 'Мелница ООД')");
+            foreach (string lice in new[] { "1, 0, '0R1', 'Иван'", "2, 0, '0R2', 'Мария'" })
+                DataManip.EditRecord("insert into lica_za_vryzka (pk, is_del, reg_number, l_ime, b_ime, f_ime, kontragenti_fk) values (" + lice + ", 'Г.', 'Петрова', 3)");
+            GlobalVars.TelUkazatel.kontrPK = 3;
+            var tel = new telefonenUkazForm();
+            tel.Show();
+            DataGridView lica = Ui.Find<DataGridView>(tel, "dataLica");
+            lica.CurrentCell = lica.Rows[1].Cells[1];
+            Assert.Equal(new[] { "Сигурни ли сте, че искате да изтриете лицето за връзка \"Мария Г. Петрова\"?" },
+                Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(tel, "buttonDeleteLice").PerformClick()));
+            Assert.Equal("0 1", string.Join(" ", DataManip.arrString("select is_del || '' l from lica_za_vryzka order by pk")));
+            Assert.Equal(new object[] { "Иван Г. Петрова" }, lica.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+        }
+
+        [Fact]
         public void AGroupIsAddedFilledAndDeletedWithItsSubgroups()
         {
             DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk) values (3, 0, '0R3', 'Клиент', 1)");
