@@ -199,11 +199,10 @@ namespace EvteLin
                         prodStokiCount++;
                         // The currency, unit and goods columns are left null here and replaced
                         // with combo box cells after the row exists.
-                        // Under Mono Rows.Add raises CellValueChanged for each value; the row is not
-                        // complete yet, so those calls are kept out as during the load.
+                        // Under Mono Rows.Add raises CellValueChanged for each value; until the combo
+                        // cells below are set the row is not complete, so those calls are kept out.
                         allowDGVchange = false;
                         dataGridView.Rows.Add(null, textKolichestvo.Text, null, doubleToMoney(num, 2), textDDSprocent.Text + "%", doubleToMoney(num2, 2), null, textTO.Text + "%", doubleToMoney(num3, 2), doubleToMoney(num4, 2), doubleToMoney(num5, 2), doubleToMoney(num6, 2), "", kod);
-                        allowDGVchange = true;
                         if (glValuta == null)
                         {
                             glValuta = comboValuti.SelectedItem.ToString();
@@ -250,6 +249,7 @@ namespace EvteLin
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(0);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[0] = dataGridViewComboBoxCell3;
                         dataGridViewComboBoxCell3.Value = comboStoki.Items[comboStoki.SelectedIndex];
+                        allowDGVchange = true;
                         // Shades every second row, counting rows from 1.
                         if (dataGridView.Rows.Count % 2 == 0)
                         {

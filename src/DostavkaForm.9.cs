@@ -371,11 +371,10 @@ namespace EvteLin
                         cellMerna_Ed.Items.Add(xmlTable.Tables[0].Rows[i][2].ToString());
                         DataGridViewComboBoxCell cellValuta = new DataGridViewComboBoxCell();
                         cellValuta.Items.Add(xmlTable.Tables[0].Rows[i][6].ToString());
-                        // Under Mono Rows.Add raises CellValueChanged for each value.
+                        // Under Mono Rows.Add raises CellValueChanged for each value, as do the combo cells below.
                         allowDGVchange = false;
                         dataGridView.Rows.Add(null, xmlTable.Tables[0].Rows[i][1], null, xmlTable.Tables[0].Rows[i][3], xmlTable.Tables[0].Rows[i][4], xmlTable.Tables[0].Rows[i][5], null, xmlTable.Tables[0].Rows[i][7],
                             xmlTable.Tables[0].Rows[i][8], xmlTable.Tables[0].Rows[i][9], xmlTable.Tables[0].Rows[i][10], xmlTable.Tables[0].Rows[i][11], xmlTable.Tables[0].Rows[i][12]);
-                        allowDGVchange = true;
                         // The item, unit and currency cells are replaced with combo cells that
                         // each hold the single loaded value. The value is set after the value is
                         // added to the cell's items, so the grid accepts it.
@@ -389,6 +388,7 @@ namespace EvteLin
                         dataGridView.Rows[i].Cells.RemoveAt(dataGridView.Columns["valuta"].Index);
                         dataGridView.Rows[i].Cells["valuta"] = cellValuta;
                         cellValuta.Value = xmlTable.Tables[0].Rows[i][6].ToString();
+                        allowDGVchange = true;
 
                         prodStoki[prodStokiCount].stoka_ime = (string)xmlTable.Tables[0].Rows[i][0];
                         prodStoki[prodStokiCount].stoka_fk = DataManip.ConvertPK.StringToPK((string)xmlTable.Tables[0].Rows[i][0]);

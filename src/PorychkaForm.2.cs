@@ -372,10 +372,9 @@ namespace EvteLin
                         prodStoki[prodStokiCount].to_procent = to;
                         prodStokiCount++;
                         // Mono raises CellValueChanged for each value Rows.Add sets (.NET sets them
-                        // before the row joins the grid); the handler skips them, as while loading.
+                        // before the row joins the grid) and for each combo cell below; the handler skips them.
                         allowDGVchange = false;
                         dataGridView.Rows.Add(null, textKolichestvo.Text, null, doubleToMoney(cEdBDDS, 2), textDDSprocent.Text + "%", doubleToMoney(cEdSDDS, 2), null, textTO.Text, doubleToMoney(cBDDS, 2), doubleToMoney(cSDDS, 2), doubleToMoney(cTO, 2), doubleToMoney(cTODDS, 2));
-                        allowDGVchange = true;
                         if (glValuta == null) glValuta = comboValuti.SelectedItem.ToString();
                         DataGridViewComboBoxCell valGrid = new DataGridViewComboBoxCell();
                         Command.CommandText = "select iniciali, pk from valuti where is_del = '0'";
@@ -398,6 +397,7 @@ namespace EvteLin
                         while (srok.Read()) stokGridCombo.Items.Add((String)srok["stoka"]);
                         zameniKletka(0, stokGridCombo);
                         stokGridCombo.Value = comboStoki.Items[comboStoki.SelectedIndex];
+                        allowDGVchange = true;
                         srok.Close();
                         Command.Connection.Close();
                         izchisliCeni(comboObshtoValuta.Text);

@@ -954,10 +954,9 @@ namespace EvteLin
       prodStoki[prodStokiCount].to_procent = TOprocent;
       prodStokiCount++;
      
-      // Under Mono Rows.Add raises CellValueChanged for each value of the row not complete yet
+      // Under Mono Rows.Add raises CellValueChanged for each value of the row, not complete until the combo cells below are set
       allowDGVchange = false;
       dataGridView.Rows.Add(null,textKolichestvo.Text,null,convertirane.doubleToMoney(edCena,2),textDDSprocent.Text + "%",convertirane.doubleToMoney(edCenaDDS,2),null,textTO.Text,convertirane.doubleToMoney(cena,2),convertirane.doubleToMoney(cenaDDS,2),convertirane.doubleToMoney(cenaTO,2),convertirane.doubleToMoney(cenaDDSTO,2));
-      allowDGVchange = true;
 
       if(glValuta == null)
        glValuta = comboValuti.SelectedItem.ToString();
@@ -992,6 +991,7 @@ namespace EvteLin
       dataGridView.Rows[dataGridView.Rows.Count-1].Cells.RemoveAt(0);
       dataGridView.Rows[dataGridView.Rows.Count-1].Cells[0] = stoka;
       stoka.Value = comboStoki.Items[comboStoki.SelectedIndex];
+      allowDGVchange = true;
       
       Command.Connection.Close();	 
       if(dataGridView.Rows.Count%2==0)

@@ -154,11 +154,10 @@ namespace EvteLin {
                         prodStoki[prodStokiCount].to_procent = to_proc;
                         prodStoki[prodStokiCount].kod = kod;
                         prodStokiCount++;
-                        // Under Mono Rows.Add raises CellValueChanged for each value; the row is not
-                        // complete yet, so those calls are kept out as during the load.
+                        // Under Mono Rows.Add raises CellValueChanged for each value; until the combo
+                        // cells below are set the row is not complete, so those calls are kept out.
                         allowDGVchange = false;
                         dataGridView.Rows.Add(null, textKolichestvo.Text, null, convertirane.doubleToMoney(ed_cena, 2), textDDSprocent.Text + "%", convertirane.doubleToMoney(ed_cena_dds, 2), null, textTO.Text, convertirane.doubleToMoney(cena, 2), convertirane.doubleToMoney(cena_dds, 2), convertirane.doubleToMoney(cena_to, 2), convertirane.doubleToMoney(cena_toDDS, 2), "", kod);
-                        allowDGVchange = true;
 
                         // glValuta normally comes from the first row. This fallback covers the
                         // case where it was never set.
@@ -187,6 +186,7 @@ namespace EvteLin {
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells.RemoveAt(0);
                         dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[0] = stoki;
                         stoki.Value = comboStoki.Items[ comboStoki.SelectedIndex ];
+                        allowDGVchange = true;
 
                         if (GlobalVars.Nomenclaturi.VidProdajba == "1") {
                             // The "self" sender marks a recursive call made to spill the rest onto

@@ -58,7 +58,7 @@ namespace EvteLin.Tests
             return DataManip.SelectDouble("execute procedure gen_nalichnosti(current_date, " + stoka + ", 1, " + stoka + ")");
         }
 
-        // The sale or delivery screen with a line for each "good quantity unit-price".
+        // The sale or delivery screen with a line for each "good quantity unit-price [currency]".
         static T Document<T>(params string[] lines) where T : Form, new()
         {
             GlobalVars.Prodajbi.nova = GlobalVars.Dostavki.nova = true;
@@ -69,6 +69,7 @@ namespace EvteLin.Tests
             {
                 var stoki = Ui.Find<ComboBox>(form, "comboStoki");
                 stoki.SelectedItem = stoki.Items.Cast<object>().Single(i => i.ToString().EndsWith(line[0]));
+                if (line.Length > 3) Ui.Find<ComboBox>(form, "comboValuti").SelectedItem = line[3];
                 Ui.Find<TextBox>(form, "textKolichestvo").Text = line[1];
                 Ui.Find<TextBox>(form, "textEdCena").Text = line[2];
                 Ui.Find<TextBox>(form, "textDDSprocent").Text = "20";
@@ -178,6 +179,20 @@ namespace EvteLin.Tests
             Ui.Find<TextBox>(plashta, "textVBroi").Text = "30";
             Assert.Equal(new[] { "Плащането е извършено." }, Ui.Messages(() => Ui.Find<Button>(plashta, "buttonPlati").PerformClick()));
             Assert.Equal(new[] { "30 66" }, Rows("execute procedure sel_sum_plashtaniq(" + DataManip.SelectInt64("select smetki_fk from dostavki") + ", 1, current_date)"));
+        }
+
+        [Fact]
+        public void ADeliveryWithALineInEuroKeepsEachLineInItsCurrencyAndTheTotalInLeva()
+        {
+            DataManip.EditRecord("insert into valuti (pk, is_del, reg_number, ime, iniciali) values (2, 0, '0R2', 'Евро', 'EUR')");
+            var form = Document<DostavkaForm>("Захар 5 4", "Брашно 1 2 EUR");
+            var rate = Ui.OpenForms().OfType<DostValKursoveZadai>().Single();
+            Ui.Find<TextBox>(rate, "textbroi1").Text = "1";
+            Ui.Find<TextBox>(rate, "textProdava").Text = "2";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(rate, "buttonEnter").PerformClick()));
+            Ui.Answering(DialogResult.No, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            Assert.Equal(new[] { "1 20 24", "2 2 2.4" }, Rows("select valuti_fk, cena, cena_dds from dostavki_list order by stoki_fk"));
+            Assert.Equal(new[] { "1 24 28.8" }, Rows("select valuti_fk, smetka, smetka_dds from dostavki"));
         }
 
         [Fact]
