@@ -204,7 +204,7 @@ namespace EvteLin
                         // An unpaid sale becomes paid again when its live payments add up to
                         // exactly obshto, for example two payments of 50 against a total of 100.
                         // The comparison uses exact double equality.
-                        if (DataManip.SelectInt16("select p.platena from prodajbi p where p.pk = '" + SqlText(textNomer.Text) + "'") == 0)
+                        if ((platena = DataManip.SelectInt16("select p.platena from prodajbi p where p.pk = '" + SqlText(textNomer.Text) + "'")) == 0)
                         {
                             // With no live payments, sum returns NULL, which becomes "" here, so
                             // the second query is skipped.
@@ -220,8 +220,8 @@ namespace EvteLin
 
                         date = DateTime.Now.ToString("HH:mm:ss");
                         
-                        // platena is written from the field, so any value set earlier in this
-                        // session is kept unless the check above changes it.
+                        // platena is written from the field: the stored flag that the check above
+                        // reads (0 once changed items dropped the payments), or 1 set there.
                         DataManip.EditRecord("update prodajbi set data = '" + SqlText(dateTime.Text) + "', kontragenti_fk = '"
                         + DataManip.ConvertPK.StringToPK(comboKontragent.Text) + "', magazini_fk = '" + DataManip.ConvertPK.StringToPK(comboMagazin.Text)
                         + "', smetka = '" + convertirane.doubleToString(smetkaTO) + "', smetka_dds = '" + convertirane.doubleToString(obshto) + "', nomer_dokument = '" + komentarSql

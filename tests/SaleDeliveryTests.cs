@@ -106,6 +106,21 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void APaidSaleSavedAgainUnchangedStaysPaid()
+        {
+            DataManip.EditRecord("update kontragenti set nachin_plashtane_fk = 2");
+            var form = Document<ProdajbaForm>("Захар 2 10", "Брашно 3 5");
+            Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            var plashta = Ui.OpenForms().OfType<ProdajbaPlashtaForm>().Single();
+            Ui.Find<ComboBox>(plashta, "comboMagazini").SelectedIndex = 0;
+            Ui.Find<ComboBox>(plashta, "comboKasi").SelectedIndex = 0;
+            Ui.Answering(DialogResult.No, () => Ui.Find<Button>(plashta, "buttonPlati").PerformClick());
+            Assert.Equal(new[] { "Промените към продажба " + Ui.Find<TextBox>(form, "textNomer").Text + " са запазени успешно." },
+                Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()));
+            Assert.Equal(new[] { "1 1 0" }, Rows("select p.platena, s.platena, pl.is_del from prodajbi p, smetki s, plashtaniq pl where s.pk = p.smetki_fk and pl.smetki_fk = s.pk"));
+        }
+
+        [Fact]
         public void APartnerWhoPaysByBankTransferHasItPresetForTheSale()
         {
             DataManip.EditRecord("update kontragenti set nachin_plashtane_fk = 2");
