@@ -58,7 +58,7 @@ namespace EvteLin.Tests
             return DataManip.SelectDouble("execute procedure gen_nalichnosti(current_date, " + stoka + ", 1, " + stoka + ")");
         }
 
-        // The sale or delivery screen with a line for each "good quantity unit-price".
+        // The sale or delivery screen with a line for each "good quantity unit-price [currency]".
         static T Document<T>(params string[] lines) where T : Form, new()
         {
             GlobalVars.Prodajbi.nova = GlobalVars.Dostavki.nova = true;
@@ -69,6 +69,7 @@ namespace EvteLin.Tests
             {
                 var stoki = Ui.Find<ComboBox>(form, "comboStoki");
                 stoki.SelectedItem = stoki.Items.Cast<object>().Single(i => i.ToString().EndsWith(line[0]));
+                if (line.Length > 3) Ui.Find<ComboBox>(form, "comboValuti").SelectedItem = line[3];
                 Ui.Find<TextBox>(form, "textKolichestvo").Text = line[1];
                 Ui.Find<TextBox>(form, "textEdCena").Text = line[2];
                 Ui.Find<TextBox>(form, "textDDSprocent").Text = "20";
@@ -102,6 +103,21 @@ namespace EvteLin.Tests
             // The Tremol receipt (Tremol.FP frames: open, an article a line, close in cash, cut), once no more comes.
             Assert.Matches(new Regex("^\x02..0[^\n]*\n\x02..1Захар;Б;12\\.00;2\\.00;0\\.00;1..\n\x02..1Брашно;Б;6\\.00;3\\.00;0\\.00;1..\n\x02..6..\n\x02..\\)..\n$", RegexOptions.Singleline),
                 Encoding.GetEncoding(1251).GetString(Ui.Arrived(received)));
+        }
+
+        [Fact]
+        public void APaidSaleSavedAgainUnchangedStaysPaid()
+        {
+            DataManip.EditRecord("update kontragenti set nachin_plashtane_fk = 2");
+            var form = Document<ProdajbaForm>("Захар 2 10", "Брашно 3 5");
+            Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            var plashta = Ui.OpenForms().OfType<ProdajbaPlashtaForm>().Single();
+            Ui.Find<ComboBox>(plashta, "comboMagazini").SelectedIndex = 0;
+            Ui.Find<ComboBox>(plashta, "comboKasi").SelectedIndex = 0;
+            Ui.Answering(DialogResult.No, () => Ui.Find<Button>(plashta, "buttonPlati").PerformClick());
+            Assert.Equal(new[] { "Промените към продажба " + Ui.Find<TextBox>(form, "textNomer").Text + " са запазени успешно." },
+                Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()));
+            Assert.Equal(new[] { "1 1 0" }, Rows("select p.platena, s.platena, pl.is_del from prodajbi p, smetki s, plashtaniq pl where s.pk = p.smetki_fk and pl.smetki_fk = s.pk"));
         }
 
         [Fact]
@@ -178,6 +194,20 @@ namespace EvteLin.Tests
             Ui.Find<TextBox>(plashta, "textVBroi").Text = "30";
             Assert.Equal(new[] { "Плащането е извършено." }, Ui.Messages(() => Ui.Find<Button>(plashta, "buttonPlati").PerformClick()));
             Assert.Equal(new[] { "30 66" }, Rows("execute procedure sel_sum_plashtaniq(" + DataManip.SelectInt64("select smetki_fk from dostavki") + ", 1, current_date)"));
+        }
+
+        [Fact]
+        public void ADeliveryWithALineInEuroKeepsEachLineInItsCurrencyAndTheTotalInLeva()
+        {
+            DataManip.EditRecord("insert into valuti (pk, is_del, reg_number, ime, iniciali) values (2, 0, '0R2', 'Евро', 'EUR')");
+            var form = Document<DostavkaForm>("Захар 5 4", "Брашно 1 2 EUR");
+            var rate = Ui.OpenForms().OfType<DostValKursoveZadai>().Single();
+            Ui.Find<TextBox>(rate, "textbroi1").Text = "1";
+            Ui.Find<TextBox>(rate, "textProdava").Text = "2";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(rate, "buttonEnter").PerformClick()));
+            Ui.Answering(DialogResult.No, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            Assert.Equal(new[] { "1 20 24", "2 2 2.4" }, Rows("select valuti_fk, cena, cena_dds from dostavki_list order by stoki_fk"));
+            Assert.Equal(new[] { "1 24 28.8" }, Rows("select valuti_fk, smetka, smetka_dds from dostavki"));
         }
 
         [Fact]
