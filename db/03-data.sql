@@ -1,7 +1,8 @@
 /*
   EvteLin ERP - the rows a new database needs before its first start.
-  No demo data: only switches, lookups the code addresses by fixed keys, and the first
-  user, without whom DB_Login cannot log in (it reads "select pk from potrebiteli").
+  No demo data: only switches, lookups the code addresses by fixed keys, the rows the shipped
+  settings name, and the first user, without whom DB_Login cannot log in (it reads
+  "select pk from potrebiteli").
 */
 
 /* Replication off: regGen gives "0R<key>", gen_pk gives keys without a client part. */
@@ -59,13 +60,26 @@ insert into vidove_prava (pk, is_del, reg_number, kod, pravo) values (8, 0, '0R8
 insert into vidove_prava (pk, is_del, reg_number, kod, pravo) values (9, 0, '0R9', '7R3P1', 'Промяна на фактури');
 insert into vidove_prava (pk, is_del, reg_number, kod, pravo) values (10, 0, '0R10', '7R4P1', 'Промяна на цени в бързи продажби');
 
+/* The shop, workplace, warehouse, employee and client that conf/Nomenclatures*.fennerel name as
+   0R1, the workplace's till (the payment screens list kasi) and its invoice book numbering from 1
+   (gen_fak_nomer, SpravkaFakturi's credit notes). Addresses: MinNalichnostiForm and SkladoveForm
+   read them as strings. */
+insert into magazini (pk, is_del, reg_number, ime, adres, grad) values (1, 0, '0R1', 'Магазин', 'Адрес', 'Град');
+insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1);
+insert into kasi (pk, is_del, reg_number, nomer, ime, rab_mesta_fk) values (1, 0, '0R1', 1, 'Каса 1', 1);
+insert into skaldove (pk, is_del, reg_number, ime, magazini_fk, adres, grad) values (1, 0, '0R1', 'Склад', 1, 'Адрес', 'Град');
+insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Служител', '1');
+insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, zabrana, klient_dost)
+  values (1, 0, '0R1', 'Клиент', 1, 0, 1);
+insert into fakturi_kochani (pk, is_del, reg_number, start_nomer, rab_mesta_fk) values (1, 0, '0R1', 1, 1);
+
 /* The first user. DB_Login_Start.cs:76 needs a row in potrebiteli (key below 2 marks the
    admin session) and User_Login.cs:26 then offers the password "admin". The group holds
-   every right above. */
+   every right above; its employee is the one above (UsersForm lists users with their employee). */
 insert into potrebiteli_grupi (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Администратори');
 insert into potr_grupi_prava (pk, is_del, reg_number, potr_grupi_fk, vidove_prava_fk)
   select pk, 0, '0R' || pk, 1, pk from vidove_prava;
 insert into potrebiteli (pk, is_del, reg_number, "USER", rabotnici_fk, parola, potr_grupi_fk, pravo_syzdava, kol_09)
-  values (1, 0, '0R1', 'admin', null, 'admin', 1, 1, null);
+  values (1, 0, '0R1', 'admin', 1, 'admin', 1, 1, null);
 
 commit;

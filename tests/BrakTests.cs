@@ -13,9 +13,9 @@ namespace EvteLin.Tests
             Ui.Init();
             Db.Fresh();
             // A shop, its warehouse and an employee; coffee (key 7), five pieces delivered.
-            DataManip.EditRecord("insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
-            DataManip.EditRecord("insert into skaldove (pk, is_del, reg_number, ime, magazini_fk) values (1, 0, '0R1', 'Склад', 1)");
-            DataManip.EditRecord("insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')");
+            DataManip.EditRecord("update or insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
+            DataManip.EditRecord("update or insert into skaldove (pk, is_del, reg_number, ime, magazini_fk) values (1, 0, '0R1', 'Склад', 1)");
+            DataManip.EditRecord("update or insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')");
             DataManip.EditRecord("insert into merni_edinici (pk, is_del, reg_number, ime, iniciali) values (1, 0, '0R1', 'брой', 'бр.')");
             DataManip.EditRecord("insert into stoki (pk, is_del, reg_number, ime) values (7, 0, '0R7', 'Кафе')");
             DataManip.EditRecord("insert into stoki_merni_ed (pk, is_del, reg_number, stoki_fk, merni_edinici_fk, osnovna) values (7, 0, '0R7', 7, 1, 1)");
@@ -76,7 +76,7 @@ namespace EvteLin.Tests
         [Fact]
         public void ABatchCountedToNothingIsNoLongerInStock()
         {
-            DataManip.EditRecord("insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
+            DataManip.EditRecord("update or insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
             DataManip.EditRecord("insert into serial_nums (pk, is_del, reg_number, stoki_fk, ser_pravila) values (1, 0, '0R1', 7, 'П1')");
             GlobalVars.potrebiteli.UserName = "admin";
             var form = new ReviziqSerialForm();

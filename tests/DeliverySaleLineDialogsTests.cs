@@ -14,11 +14,11 @@ namespace EvteLin.Tests
             Ui.Init();
             GlobalVars.potrebiteli.UserName = "admin";
             Db.Fresh();
-            DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, klient_dost) values (1, 0, '0R1', 'Мебели', 1, 3)");
-            DataManip.EditRecord("insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
-            DataManip.EditRecord("insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
-            DataManip.EditRecord("insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Петя', 'Димова')");
-            DataManip.EditRecord("insert into skaldove (pk, is_del, reg_number, ime, magazini_fk) values (1, 0, '0R1', 'Склад', 1)");
+            DataManip.EditRecord("update or insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, klient_dost) values (1, 0, '0R1', 'Мебели', 1, 3)");
+            DataManip.EditRecord("update or insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
+            DataManip.EditRecord("update or insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
+            DataManip.EditRecord("update or insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Петя', 'Димова')");
+            DataManip.EditRecord("update or insert into skaldove (pk, is_del, reg_number, ime, magazini_fk) values (1, 0, '0R1', 'Склад', 1)");
             DataManip.EditRecord("insert into stoki (pk, is_del, reg_number, ime, materialna) values (1, 0, '0R1', 'Хладилник', 1)");
             DataManip.EditRecord("insert into merni_edinici (pk, is_del, reg_number, ime, iniciali) values (1, 0, '0R1', 'брой', 'бр.')");
             DataManip.EditRecord("insert into stoki_merni_ed (pk, is_del, stoki_fk, merni_edinici_fk, osnovna) values (1, 0, 1, 1, 1)");

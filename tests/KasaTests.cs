@@ -14,12 +14,14 @@ namespace EvteLin.Tests
             Ui.Init();
             GlobalVars.potrebiteli.UserName = "admin";
             Db.Fresh();
-            // A shop with one workplace, one till (key 5, second in the till lists) and one employee.
-            DataManip.EditRecord("insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
-            DataManip.EditRecord("insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
+            // A shop with one workplace, one till (key 5 in place of the seeded 1, second in the till
+            // lists) and one employee.
+            DataManip.EditRecord("update or insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
+            DataManip.EditRecord("update or insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
+            DataManip.EditRecord("delete from kasi where pk = 1");
             DataManip.EditRecord("insert into kasi (pk, is_del, reg_number, nomer, ime, rab_mesta_fk) values (5, 0, '0R5', 1, 'Каса 1', 1)");
-            DataManip.EditRecord("insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')");
-            DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Клиент')");
+            DataManip.EditRecord("update or insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')");
+            DataManip.EditRecord("update or insert into kontragenti (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Клиент')");
             DataManip.EditRecord("insert into nasha_firma_info (pk, is_del, reg_number, ime, vidove_firmi_fk, bulstat) values (1, 0, '0R1', 'Евтелин', 4, '123456789')");
         }
 
@@ -150,7 +152,7 @@ namespace EvteLin.Tests
         // A sale of two pieces of coffee (five delivered before) on an invoice.
         static void sale()
         {
-            DataManip.EditRecord("insert into skaldove (pk, is_del, reg_number, ime, magazini_fk) values (1, 0, '0R1', 'Склад', 1)");
+            DataManip.EditRecord("update or insert into skaldove (pk, is_del, reg_number, ime, magazini_fk) values (1, 0, '0R1', 'Склад', 1)");
             DataManip.EditRecord("insert into merni_edinici (pk, is_del, reg_number, ime, iniciali) values (1, 0, '0R1', 'брой', 'бр.')");
             DataManip.EditRecord("insert into stoki (pk, is_del, reg_number, ime) values (7, 0, '0R7', 'Кафе')");
             DataManip.EditRecord("insert into stoki_merni_ed (pk, is_del, reg_number, stoki_fk, merni_edinici_fk, osnovna) values (7, 0, '0R7', 7, 1, 1)");
@@ -223,7 +225,7 @@ namespace EvteLin.Tests
         public void ACreditNoteOnAChosenInvoiceIsNumberedInTheChosenInvoiceBook()
         {
             sale();
-            DataManip.EditRecord("insert into fakturi_kochani (pk, is_del, reg_number, kochan, start_nomer, rab_mesta_fk) values (1, 0, '0R1', 'Б', 1000, 1)");
+            DataManip.EditRecord("update or insert into fakturi_kochani (pk, is_del, reg_number, kochan, start_nomer, rab_mesta_fk) values (1, 0, '0R1', 'Б', 1000, 1)");
             var inf = new KreditnoIzvInfForm("1000");
             inf.Show();
             Assert.Equal("0000001000", Ui.Find<TextBox>(inf, "textNomer").Text);

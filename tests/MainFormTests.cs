@@ -56,16 +56,31 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheQuickSaleAndTheBarcodeRevisionOpenOnANewDatabase()
+        {
+            Db.Fresh();
+            GlobalVars.potrebiteli.UserName = "admin";
+            var main = new Form1();
+            main.Show();
+            var entries = Ui.Find<MenuStrip>(main, "menuStrip").Items.OfType<ToolStripMenuItem>().SelectMany(g => g.DropDownItems.OfType<ToolStripMenuItem>());
+            foreach (string text in new[] { "Бърза продажба", "Ревизия по баркод" })
+            {
+                Assert.Empty(Ui.Messages(() => entries.Single(e => e.Text == text).PerformClick()));
+                Ui.Messages(() => Ui.OpenForms().Single().Close());
+            }
+        }
+
+        [Fact]
         public void EachMenuEntryOpensItsScreenAndClosingItBringsTheMainFormBack()
         {
             Db.Fresh();
             // The shop, workplace, warehouse and employee that conf/Nomenclatures.fennerel names.
-            DataManip.EditRecord("insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
-            DataManip.EditRecord("insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
-            DataManip.EditRecord("insert into skaldove (pk, is_del, reg_number, ime, adres, grad, magazini_fk) values (1, 0, '0R1', 'Склад', 'ул. Рила 1', 'София', 1)");
-            DataManip.EditRecord("insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')");
+            DataManip.EditRecord("update or insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
+            DataManip.EditRecord("update or insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
+            DataManip.EditRecord("update or insert into skaldove (pk, is_del, reg_number, ime, adres, grad, magazini_fk) values (1, 0, '0R1', 'Склад', 'ул. Рила 1', 'София', 1)");
+            DataManip.EditRecord("update or insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')");
             // The client of conf/NomenclaturesHipermarket.fennerel, which the till opens with.
-            DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, klient_dost) values (1, 0, '0R1', 'Клиент', 1)");
+            DataManip.EditRecord("update or insert into kontragenti (pk, is_del, reg_number, ime, klient_dost) values (1, 0, '0R1', 'Клиент', 1)");
             var main = new Form1();
             main.Show();
             MenuStrip menu = Ui.Find<MenuStrip>(main, "menuStrip");

@@ -16,10 +16,10 @@ namespace EvteLin.Tests
             // chairs of 25 in warehouse 1 (300 and 60 with VAT), one deleted line.
             DataManip.EditRecord("insert into nasha_firma_info (pk, is_del, ime, vidove_firmi_fk, bulstat, dds_nomer, sedalishte_adres, grad) values (1, 0, 'Евтелин', 5, '200100200', 'BG200100200', 'ул. Рила 1', 'София')");
             DataManip.EditRecord("insert into mol_nashi (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Мария Колева')");
-            DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Мебели')");
+            DataManip.EditRecord("update or insert into kontragenti (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Мебели')");
             DataManip.EditRecord("insert into firmi (pk, is_del, ime, vidove_firmi_fk, kontragenti_fk, bulstat, nomer_dds, sedalishte_adres, sedalishte_grad) values (1, 0, 'Мебели', 4, 1, '100200300', 'BG100200300', 'ул. Витоша 5', 'Пловдив')");
             DataManip.EditRecord("insert into mol_kontr (pk, is_del, reg_number, ime, kontragenti_fk) values (1, 0, '0R1', 'Иван Петров', 1)");
-            DataManip.EditRecord("insert into slujiteli (pk, is_del, mime, fime) values (1, 0, 'Петя', 'Димова')");
+            DataManip.EditRecord("update or insert into slujiteli (pk, is_del, mime, fime) values (1, 0, 'Петя', 'Димова')");
             DataManip.EditRecord("insert into smetki (pk, is_del, smetki_za_plashtane, valuti_fk) values (7, 0, 360, 1)");
             DataManip.EditRecord("insert into oferti (pk, is_del, data, kontragenti_fk, validna_ot, validna_do, platena, smetka, smetka_dds, valuti_fk, rabotnici_fk, rabotni_mesta_fk, smetki_fk) values (1, 0, '10.03.2026', 1, '10.03.2026', '10.04.2026', 0, 300, 360, 1, 1, 1, 7)");
             DataManip.EditRecord("insert into merni_edinici (pk, is_del, iniciali) values (1, 0, 'бр.')");

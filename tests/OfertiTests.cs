@@ -22,13 +22,13 @@ namespace EvteLin.Tests
             Db.Fresh();
             // Two clients, a shop with a workplace and a till, an employee, a warehouse, and two
             // goods by the piece: a table at 100 and a chair at 25.
-            DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, klient_dost) values (1, 0, '0R1', 'Мебели', 1, 1)");
+            DataManip.EditRecord("update or insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, klient_dost) values (1, 0, '0R1', 'Мебели', 1, 1)");
             DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, klient_dost) values (2, 0, '0R2', 'Дърводелец', 1, 3)");
-            DataManip.EditRecord("insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
-            DataManip.EditRecord("insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
-            DataManip.EditRecord("insert into kasi (pk, is_del, reg_number, nomer, ime, rab_mesta_fk) values (1, 0, '0R1', 1, 'Каса 1', 1)");
-            DataManip.EditRecord("insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')");
-            DataManip.EditRecord("insert into skaldove (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Склад')");
+            DataManip.EditRecord("update or insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
+            DataManip.EditRecord("update or insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
+            DataManip.EditRecord("update or insert into kasi (pk, is_del, reg_number, nomer, ime, rab_mesta_fk) values (1, 0, '0R1', 1, 'Каса 1', 1)");
+            DataManip.EditRecord("update or insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')");
+            DataManip.EditRecord("update or insert into skaldove (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Склад')");
             DataManip.EditRecord("insert into merni_edinici (pk, is_del, reg_number, ime, iniciali) values (1, 0, '0R1', 'брой', 'бр.')");
             DataManip.EditRecord("insert into stoki (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Маса')");
             DataManip.EditRecord("insert into stoki (pk, is_del, reg_number, ime) values (2, 0, '0R2', 'Стол')");

@@ -22,17 +22,18 @@ namespace EvteLin.Tests
         }
 
         /// <summary>
-        /// A shop with a workplace, a till (key 5), an employee and a warehouse; a supplier with
+        /// A shop with a workplace, a till (key 5 in place of the seeded 1), an employee and a warehouse; a supplier with
         /// his company, MOL and bank account; our company and its MOL; coffee and tea by the piece.
         /// </summary>
         internal static void Lists()
         {
-            DataManip.EditRecord("insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
-            DataManip.EditRecord("insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
+            DataManip.EditRecord("update or insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
+            DataManip.EditRecord("update or insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
+            DataManip.EditRecord("delete from kasi where pk = 1");
             DataManip.EditRecord("insert into kasi (pk, is_del, reg_number, nomer, ime, rab_mesta_fk) values (5, 0, '0R5', 1, 'Каса 1', 1)");
-            DataManip.EditRecord("insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')");
-            DataManip.EditRecord("insert into skaldove (pk, is_del, reg_number, ime, magazini_fk) values (1, 0, '0R1', 'Склад', 1)");
-            DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, klient_dost) values (1, 0, '0R1', 'Доставчик', 1, 2)");
+            DataManip.EditRecord("update or insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')");
+            DataManip.EditRecord("update or insert into skaldove (pk, is_del, reg_number, ime, magazini_fk) values (1, 0, '0R1', 'Склад', 1)");
+            DataManip.EditRecord("update or insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, klient_dost) values (1, 0, '0R1', 'Доставчик', 1, 2)");
             DataManip.EditRecord("insert into firmi (pk, is_del, reg_number, ime, vidove_firmi_fk, kontragenti_fk, bulstat) values (1, 0, '0R1', 'Доставчик', 4, 1, '111')");
             DataManip.EditRecord("insert into mol_kontr (pk, is_del, reg_number, ime, kontragenti_fk) values (1, 0, '0R1', 'Петър Колев', 1)");
             DataManip.EditRecord("insert into banki (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Банка')");

@@ -21,7 +21,7 @@ namespace EvteLin.Tests
         [Fact]
         public void TheDeliveryInvoiceShowsTheInvoiceAndItsPartiesFromTheDatabase()
         {
-            DataManip.EditRecord("insert into kontragenti (pk, is_del, ime) values (1, 0, 'Доставчик')");
+            DataManip.EditRecord("update or insert into kontragenti (pk, is_del, ime) values (1, 0, 'Доставчик')");
             DataManip.EditRecord("insert into firmi (pk, is_del, ime, vidove_firmi_fk, kontragenti_fk) values (1, 0, 'Доставчик', 4, 1)");
             DataManip.EditRecord("insert into nasha_firma_info (pk, is_del, ime, vidove_firmi_fk) values (1, 0, 'Евтелин', 1)");
             DataManip.EditRecord("insert into smetki (pk, is_del, smetki_za_plashtane) values (1, 0, 120)");

@@ -21,8 +21,8 @@ namespace EvteLin.Tests
             DataManip.EditRecord("insert into stoki_merni_ed (pk, is_del, stoki_fk, merni_edinici_fk) values (1, 0, 1, 1)");
             DataManip.EditRecord("insert into stoki_merni_ed (pk, is_del, stoki_fk, merni_edinici_fk) values (2, 0, 1, 2)");
             DataManip.EditRecord("insert into stoki_merni_ed (pk, is_del, stoki_fk, merni_edinici_fk) values (3, 0, 2, 1)");
-            DataManip.EditRecord("insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
-            DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk) values (1, 0, '0R1', 'Мебели', 1)");
+            DataManip.EditRecord("update or insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
+            DataManip.EditRecord("update or insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk) values (1, 0, '0R1', 'Мебели', 1)");
         }
 
         public void Dispose()
@@ -174,7 +174,7 @@ namespace EvteLin.Tests
             DataManip.EditRecord("insert into firmi (pk, is_del, ime, vidove_firmi_fk, kontragenti_fk, bulstat, nomer_dds, sedalishte_adres, sedalishte_grad) values (1, 0, 'Мебели', 4, 1, '100200300', 'BG100200300', 'ул. Витоша 5', 'Пловдив')");
             DataManip.EditRecord("insert into mol_kontr (pk, is_del, reg_number, ime, kontragenti_fk) values (1, 0, '0R1', 'Иван Петров', 1)");
             DataManip.EditRecord("insert into mol_nashi (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Мария Колева')");
-            DataManip.EditRecord("insert into slujiteli (pk, is_del, mime, fime) values (1, 0, 'Петя', 'Димова')");
+            DataManip.EditRecord("update or insert into slujiteli (pk, is_del, mime, fime) values (1, 0, 'Петя', 'Димова')");
             DataManip.EditRecord("insert into smetki (pk, is_del, smetki_za_plashtane, valuti_fk) values (3, 0, 120, 1)");
             DataManip.EditRecord("insert into dostavki (pk, is_del, data, kontragenti_fk, platena, smetka_dds, valuti_fk, rabotnici_fk, smetki_fk, rabotni_mesta_fk) values (1, 0, '10.03.2026', 1, 0, 120, 1, 1, 3, 1)");
             GlobalVars.DostStokova.dostavkaPK = 1;

@@ -16,10 +16,10 @@ namespace EvteLin.Tests
             // Sale 1 to the company "Мебели" ООД: two lines of 48 and 72 with VAT, one deleted line;
             // the last invoice of the books has number 41.
             DataManip.EditRecord("insert into nasha_firma_info (pk, is_del, ime, vidove_firmi_fk, bulstat, dds_nomer, sedalishte_adres, grad) values (1, 0, 'Евтелин', 5, '200100200', 'BG200100200', 'ул. Рила 1', 'София')");
-            DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Мебели')");
+            DataManip.EditRecord("update or insert into kontragenti (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Мебели')");
             DataManip.EditRecord("insert into firmi (pk, is_del, ime, vidove_firmi_fk, kontragenti_fk, bulstat, nomer_dds, sedalishte_adres, sedalishte_grad) values (1, 0, 'Мебели', 4, 1, '100200300', 'BG100200300', 'ул. Витоша 5', 'Пловдив')");
             DataManip.EditRecord("insert into mol_nashi (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Мария Колева')");
-            DataManip.EditRecord("insert into slujiteli (pk, is_del, mime, fime) values (1, 0, 'Петя', 'Димова')");
+            DataManip.EditRecord("update or insert into slujiteli (pk, is_del, mime, fime) values (1, 0, 'Петя', 'Димова')");
             DataManip.EditRecord("insert into smetki (pk, is_del, smetki_za_plashtane, valuti_fk) values (1, 0, 120, 1)");
             DataManip.EditRecord("insert into prodajbi (pk, is_del, data, kontragenti_fk, platena, smetka, smetka_dds, \"DANYCHNA OSNOVA\", valuti_fk, slujiteli_fk, smetki_fk, rab_mesta_fk) values (1, 0, '10.03.2026', 1, 1, 100, 120, 20, 1, 1, 1, 1)");
             DataManip.EditRecord("insert into prodajbi_list (pk, is_del, prodajbi_fk, cena_otstypka, cena_dds_otstypka) values (1, 0, 1, 40, 48)");

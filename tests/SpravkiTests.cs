@@ -16,15 +16,15 @@ namespace EvteLin.Tests
             Db.Fresh();
             GlobalVars.potrebiteli.UserPK = 1;
             foreach (string row in new[] {
-                "insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')",
-                "insert into rabotni_mesta (pk, is_del, rab_mqsto_nomer, magazini_fk) values (1, 0, 1, 1)",
-                "insert into skaldove (pk, is_del, reg_number, ime, magazini_fk) values (1, 0, '0R1', 'Склад', 1)",
+                "update or insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')",
+                "update or insert into rabotni_mesta (pk, is_del, rab_mqsto_nomer, magazini_fk) values (1, 0, 1, 1)",
+                "update or insert into skaldove (pk, is_del, reg_number, ime, magazini_fk) values (1, 0, '0R1', 'Склад', 1)",
                 "insert into merni_edinici (pk, is_del, reg_number, ime, iniciali) values (1, 0, '0R1', 'брой', 'бр.')",
                 "insert into stoki (pk, is_del, reg_number, ime, kod, stoki_vid_fk) values (1, 0, '0R1', 'Захар', 'Z1', 1)",
                 "insert into stoki_merni_ed (pk, is_del, stoki_fk, merni_edinici_fk, osnovna) values (1, 0, 1, 1, 1)",
-                "insert into kasi (pk, is_del, reg_number, nomer, rab_mesta_fk) values (1, 0, '0R1', 1, 1)",
-                "insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')",
-                "insert into kontragenti (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Клиент')",
+                "update or insert into kasi (pk, is_del, reg_number, nomer, rab_mesta_fk) values (1, 0, '0R1', 1, 1)",
+                "update or insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')",
+                "update or insert into kontragenti (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Клиент')",
                 "insert into kontragenti (pk, is_del, reg_number, ime) values (2, 0, '0R2', 'Доставчик')",
                 // The sale: 2 at 50 (120 with VAT), 50 paid in the period, 20 after it.
                 "insert into smetki (pk, is_del, smetki_za_plashtane, valuti_fk) values (1, 0, 120, 1)",

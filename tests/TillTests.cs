@@ -27,16 +27,16 @@ namespace EvteLin.Tests
             GlobalVars.potrebiteli.UserName = "admin";
             GlobalVars.Prodajbi.nova = true;
             // The shop, workplace, warehouse and employee (admin's) of conf/NomenclaturesHipermarket, a till.
-            DataManip.EditRecord("insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
-            DataManip.EditRecord("insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
-            DataManip.EditRecord("insert into skaldove (pk, is_del, reg_number, ime, magazini_fk) values (1, 0, '0R1', 'Склад', 1)");
-            DataManip.EditRecord("insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')");
+            DataManip.EditRecord("update or insert into magazini (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Център')");
+            DataManip.EditRecord("update or insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1)");
+            DataManip.EditRecord("update or insert into skaldove (pk, is_del, reg_number, ime, magazini_fk) values (1, 0, '0R1', 'Склад', 1)");
+            DataManip.EditRecord("update or insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Иван', 'Петров')");
             DataManip.EditRecord("update potrebiteli set rabotnici_fk = 1 where pk = 1");
-            DataManip.EditRecord("insert into kasi (pk, is_del, reg_number, nomer, ime, rab_mesta_fk) values (1, 0, '0R1', 1, 'Каса 1', 1)");
+            DataManip.EditRecord("update or insert into kasi (pk, is_del, reg_number, nomer, ime, rab_mesta_fk) values (1, 0, '0R1', 1, 'Каса 1', 1)");
             // Six clients with a sale each: SearchKlient's quick buttons.
             for (int i = 1; i <= 6; i++)
             {
-                DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, klient_dost) values (" + i + ", 0, '0R" + i + "', 'Клиент " + i + "', 1, 1)");
+                DataManip.EditRecord("update or insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, klient_dost) values (" + i + ", 0, '0R" + i + "', 'Клиент " + i + "', 1, 1)");
                 DataManip.EditRecord("insert into prodajbi (pk, is_del, kontragenti_fk) values (" + (100 + i) + ", 0, " + i + ")");
             }
             // Bread and milk in pieces, each with a barcode and a price.
