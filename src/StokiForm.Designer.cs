@@ -87,6 +87,7 @@ namespace EvteLin
             this.Cena = new System.Windows.Forms.Label();
             this.ME = new System.Windows.Forms.Label();
             this.comboMerna_ed = new System.Windows.Forms.ComboBox();
+            this.buttonOpenMerniEd = new System.Windows.Forms.Button();
             this.buttonNew = new System.Windows.Forms.Button();
             this.buttonDreha = new System.Windows.Forms.Button();
             this.buttonGenNomer = new System.Windows.Forms.Button();
@@ -555,6 +556,7 @@ namespace EvteLin
             this.tabStoka.Controls.Add(this.Cena);
             this.tabStoka.Controls.Add(this.ME);
             this.tabStoka.Controls.Add(this.comboMerna_ed);
+            this.tabStoka.Controls.Add(this.buttonOpenMerniEd);
             this.tabStoka.Controls.Add(this.buttonNew);
             this.tabStoka.Controls.Add(this.buttonDreha);
             this.tabStoka.Controls.Add(this.buttonGenNomer);
@@ -791,8 +793,18 @@ namespace EvteLin
             this.comboMerna_ed.FormattingEnabled = true;
             this.comboMerna_ed.Location = new System.Drawing.Point(473, 29);
             this.comboMerna_ed.Name = "comboMerna_ed";
-            this.comboMerna_ed.Size = new System.Drawing.Size(88, 21);
+            this.comboMerna_ed.Size = new System.Drawing.Size(64, 21);
             this.comboMerna_ed.TabIndex = 23;
+            // 
+            // buttonOpenMerniEd
+            // 
+            this.buttonOpenMerniEd.Image = global::EvteLin.Properties.Resources.add_small;
+            this.buttonOpenMerniEd.Location = new System.Drawing.Point(539, 29);
+            this.buttonOpenMerniEd.Name = "buttonOpenMerniEd";
+            this.buttonOpenMerniEd.Size = new System.Drawing.Size(22, 21);
+            this.buttonOpenMerniEd.TabIndex = 35;
+            this.buttonOpenMerniEd.UseVisualStyleBackColor = true;
+            this.buttonOpenMerniEd.Click += new System.EventHandler(this.buttonOpenMerniEd_Click);
             // 
             // buttonNew
             // 
@@ -1201,6 +1213,7 @@ namespace EvteLin
         private System.Windows.Forms.Label Cena;
         private System.Windows.Forms.Label ME;
         private System.Windows.Forms.ComboBox comboMerna_ed;
+        private System.Windows.Forms.Button buttonOpenMerniEd;
         private System.Windows.Forms.GroupBox groupBoxBarkod;
         private System.Windows.Forms.ListBox listBarkod;
         private System.Windows.Forms.TextBox txtBarkod;

@@ -70,6 +70,25 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void AUnitAddedFromTheGoodsScreenIsTheUnitOfANewGood()
+        {
+            StokiForm form = openStoki();
+            Ui.Find<TabControl>(form, "tabArr").SelectedIndex = 1;
+            Ui.Find<Button>(form, "buttonOpenMerniEd").PerformClick();
+            StokiMerniEdForm units = Ui.OpenForms().OfType<StokiMerniEdForm>().Single();
+            Ui.Find<TextBox>(units, "textIme").Text = "килограм";
+            Ui.Find<TextBox>(units, "textIniciali").Text = "кг";
+            Ui.Find<Button>(units, "buttonADD").PerformClick();
+            Assert.Contains("Мерната единица беше запаметена успешно.", Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(units, "button1").PerformClick()));
+            Ui.Find<Button>(units, "buttonClose").PerformClick();
+
+            Ui.Find<ComboBox>(form, "comboStoki").Text = "Брашно";
+            Ui.Find<ComboBox>(form, "comboMerna_ed").SelectedItem = "кг";
+            Assert.Equal(new[] { "Стоката е регистрирана успешно." }, Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()));
+            Assert.Equal("кг", DataManip.SelectString("select me.iniciali from stoki s, stoki_merni_ed sm, merni_edinici me where sm.stoki_fk = s.pk and sm.merni_edinici_fk = me.pk and s.ime = 'Брашно'"));
+        }
+
+        [Fact]
         public void AGoodAndItsGroupArePickedInTheGroupsTree()
         {
             DataManip.EditRecord("insert into stoki_vid (pk, is_del, reg_number, ime, roditel_fk) values (5, 0, '0R5', 'Хлебни', 1)");
