@@ -220,14 +220,14 @@ create table stoki_ezici (
   merna_ed   varchar(50)
 );
 
-/* StokiForm.cs:561 and :675 (9 values). formula is read as (short). */
+/* StokiForm.cs:561, :675 and :696 (9 values, formula before kolichestvo). formula is read as (short). */
 create table barkod (
   pk                bigint not null primary key,
   is_del            smallint default 0,
   reg_number        varchar(30),
   barkod            varchar(50),
-  kolichestvo       double precision,
   formula           smallint,
+  kolichestvo       double precision,
   stoki_merni_ed_fk bigint,
   mnojitel          bigint,
   komentar          varchar(500)

@@ -143,5 +143,29 @@ namespace EvteLin.Tests
             // Paid by card: the rest of the receipt (-1) by card, then closed.
             Assert.Matches(new Regex("^\x02..01;0000;0;0;1..\n\x02..1Мляко;Б;2\\.35;1\\.00;0\\.00;1..\n\x02..51;-1\\.00;1;0..\n\x02..8..\n\x02..\\)..\n$", RegexOptions.Singleline), receipt());
         }
+
+        [Fact]
+        public void TwoOfAGoodMadeOnTheGoodsScreenAreSoldByItsBarcode()
+        {
+            DataManip.EditRecord("insert into nasha_firma_info (pk, is_del, ime, dds_nomer) values (1, 0, 'Евтелин', 'няма')");
+            var stoki = new StokiForm();
+            Ui.Messages(() => stoki.Show());
+            Ui.Find<TabControl>(stoki, "tabArr").SelectedIndex = 1;
+            Ui.Find<ComboBox>(stoki, "comboStoki").Text = "Брашно";
+            Ui.Find<ComboBox>(stoki, "comboMerna_ed").Text = "бр.";
+            Ui.Find<TextBox>(stoki, "txtCena").Text = "2.50";
+            Ui.Find<TextBox>(stoki, "txtBarkod").Text = "3800000000017";
+            Ui.Find<Button>(stoki, "btnAddBarkod").PerformClick();
+            Assert.Equal(new[] { "Стоката е регистрирана успешно." }, Ui.Messages(() => Ui.Find<Button>(stoki, "buttonSave").PerformClick()));
+
+            var form = new ProdajbaFastForm();
+            Assert.Empty(Ui.Messages(() => form.Show()));
+            Ui.Find<ComboBox>(form, "comboKontragent").SelectedIndex = 0;
+            scan(form, "x2");
+            scan(form, "3800000000017");
+            DataGridViewRow line = Ui.Find<DataGridView>(form, "dataGridView").Rows.Cast<DataGridViewRow>().Single();
+            Assert.EndsWith(". Брашно", line.Cells[0].Value.ToString());
+            Assert.Equal("2", line.Cells[1].Value);
+        }
     }
 }
