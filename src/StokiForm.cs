@@ -320,6 +320,7 @@ namespace EvteLin
                     };
               
                 }
+                s.Close();
 
                 this.WindowState = FormWindowState.Maximized;
                 OdbcCommand parts = new OdbcCommand("", con);
