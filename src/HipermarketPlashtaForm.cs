@@ -820,6 +820,7 @@ namespace EvteLin
                                 while (dr.Read())
                                 {
                                     prod_list[prod_list_count].ime = dr["ime"].ToString().Replace("\t", "");
+                                    prod_list[prod_list_count].valutaIni = (string)dr["ini2"];
                                     prod_list[prod_list_count].kolichestvo = (double)dr["kolichestvo"];
                                     prod_list[prod_list_count].merni_ed = (string)dr["merni_ed"];
 
@@ -905,6 +906,7 @@ namespace EvteLin
                                     while (dr.Read())
                                     {
                                         prod_list[prod_list_count].ime = dr["ime"].ToString().Replace("\t", "");
+                                        prod_list[prod_list_count].valutaIni = (string)dr["ini2"];
                                         prod_list[prod_list_count].kolichestvo = (double)dr["kolichestvo"];
                                         prod_list[prod_list_count].merni_ed = (string)dr["merni_ed"];
                                         prod_list[prod_list_count].to_procent = Convert.ToDouble((float)dr["otstypka_procent"]);
@@ -1025,6 +1027,7 @@ namespace EvteLin
                                 while (dr.Read())
                                 {
                                     prod_list[prod_list_count].ime = (string)dr["ime"];
+                                    prod_list[prod_list_count].valutaIni = (string)dr["ini2"];
                                     prod_list[prod_list_count].kolichestvo = (double)dr["kolichestvo"];
                                     prod_list[prod_list_count].merni_ed = (string)dr["merni_ed"];
 
@@ -1249,6 +1252,7 @@ namespace EvteLin
                 while (dr.Read())
                 {
                     prod_list[prod_list_count].ime = (string)dr["ime"];
+                    prod_list[prod_list_count].valutaIni = (string)dr["ini2"];
                     prod_list[prod_list_count].kolichestvo = (double)dr["kolichestvo"];
                     prod_list[prod_list_count].merni_ed = (string)dr["merni_ed"];
 

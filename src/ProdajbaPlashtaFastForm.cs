@@ -780,6 +780,7 @@ namespace EvteLin
                                     while (reader.Read())
                                     {
                                         prod_list[prod_list_count].ime = reader["ime"].ToString().Replace("\t", "");
+                                        prod_list[prod_list_count].valutaIni = (string)reader["ini2"];
                                         prod_list[prod_list_count].kolichestvo = (double)reader["kolichestvo"];
                                         prod_list[prod_list_count].merni_ed = (string)reader["merni_ed"];
                                         if ((string)reader["ini2"] == (string)reader["iniciali"])
@@ -867,6 +868,7 @@ namespace EvteLin
                                     while (reader.Read())
                                     {
                                         prod_list[prod_list_count].ime = reader["ime"].ToString().Replace("\t", "");
+                                        prod_list[prod_list_count].valutaIni = (string)reader["ini2"];
                                         prod_list[prod_list_count].kolichestvo = (double)reader["kolichestvo"];
                                         prod_list[prod_list_count].merni_ed = (string)reader["merni_ed"];
                                         prod_list[prod_list_count].to_procent = Convert.ToDouble((float)reader["otstypka_procent"]);
@@ -987,6 +989,7 @@ namespace EvteLin
                                 while (reader.Read())
                                 {
                                     prod_list[prod_list_count].ime = (string)reader["ime"];
+                                    prod_list[prod_list_count].valutaIni = (string)reader["ini2"];
                                     prod_list[prod_list_count].kolichestvo = (double)reader["kolichestvo"];
                                     prod_list[prod_list_count].merni_ed = (string)reader["merni_ed"];
                                     if ((string)reader["ini2"] == (string)reader["iniciali"])
@@ -1227,6 +1230,7 @@ namespace EvteLin
                 while (reader.Read())
                 {
                     prod_list[prod_list_count].ime = (string)reader["ime"];
+                    prod_list[prod_list_count].valutaIni = (string)reader["ini2"];
                     prod_list[prod_list_count].kolichestvo = (double)reader["kolichestvo"];
                     prod_list[prod_list_count].merni_ed = (string)reader["merni_ed"];
                     if ((string)reader["ini2"] == (string)reader["iniciali"])

@@ -401,6 +401,7 @@ namespace EvteLin
                                     if (Convert.ToDouble(readArt["ed_cena_dds"]) > 0)
                                     {
                                         this.prod_list[this.prod_list_count].ime = (string)readArt["ime"];
+                                        this.prod_list[this.prod_list_count].valutaIni = (string)readArt["ini2"];
                                         this.prod_list[this.prod_list_count].kolichestvo = (double)readArt["kolichestvo"];
                                         this.prod_list[this.prod_list_count].merni_ed = (string)readArt["merni_ed"];
                                         this.prod_list[this.prod_list_count].to_procent = Convert.ToDouble((float)readArt["otstypka_procent"]);
@@ -516,6 +517,7 @@ namespace EvteLin
                                     while (readArt.Read())
                                     {
                                         this.prod_list[this.prod_list_count].ime = readArt["ime"].ToString().Replace("\t", "");
+                                        this.prod_list[this.prod_list_count].valutaIni = (string)readArt["ini2"];
                                         this.prod_list[this.prod_list_count].kolichestvo = (double)readArt["kolichestvo"];
                                         this.prod_list[this.prod_list_count].merni_ed = (string)readArt["merni_ed"];
                                         this.prod_list[this.prod_list_count].to_procent = Convert.ToDouble((float)readArt["otstypka_procent"]);
@@ -640,6 +642,7 @@ namespace EvteLin
                                 while (readArt.Read())
                                 {
                                     this.prod_list[this.prod_list_count].ime = (string)readArt["ime"];
+                                    this.prod_list[this.prod_list_count].valutaIni = (string)readArt["ini2"];
                                     this.prod_list[this.prod_list_count].kolichestvo = (double)readArt["kolichestvo"];
                                     this.prod_list[this.prod_list_count].merni_ed = (string)readArt["merni_ed"];
 
@@ -896,6 +899,7 @@ namespace EvteLin
                 while (readArt.Read())
                 {
                     this.prod_list[this.prod_list_count].ime = (string)readArt["ime"];
+                    this.prod_list[this.prod_list_count].valutaIni = (string)readArt["ini2"];
                     this.prod_list[this.prod_list_count].kolichestvo = (double)readArt["kolichestvo"];
                     this.prod_list[this.prod_list_count].merni_ed = (string)readArt["merni_ed"];
 

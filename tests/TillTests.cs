@@ -167,5 +167,26 @@ namespace EvteLin.Tests
             Assert.EndsWith(". Брашно", line.Cells[0].Value.ToString());
             Assert.Equal("2", line.Cells[1].Value);
         }
+
+        [Fact]
+        public void ARateAskedForALineInAnotherCurrencyIsSaved()
+        {
+            DataManip.EditRecord("insert into valuti (pk, is_del, reg_number, ime, iniciali) values (10, 0, '0R10', 'Евро', 'EUR')");
+            DataManip.EditRecord("update ceni set valuti_fk = 10 where pk = 2");
+            var form = new ProdajbaFastForm();
+            Assert.Empty(Ui.Messages(() => form.Show()));
+            Ui.Find<ComboBox>(form, "comboKontragent").SelectedIndex = 0;
+            scan(form, "3800002");
+            scan(form, "3800001");
+            // The till asks the rate for the sale in leva with a line in euro; it is left unset.
+            Ui.OpenForms().OfType<DostValKursoveZadai>().Single().Close();
+            var plashtane = pay<ProdajbaPlashtaFastForm>(form);
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(plashtane, "buttonPlati").PerformClick()));
+
+            var kurs = Ui.OpenForms().OfType<FiscKursoveZadai>().Single();
+            Ui.Find<TextBox>(kurs, "textProdava").Text = "1,9558";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(kurs, "buttonEnter").PerformClick()));
+            Assert.Equal(1.9558, DataManip.SelectDouble("select kurs_prodava from valutni_kursove where pyrva_valuti_fk = 10 and vtora_valuti_fk = 1 and data = current_date"));
+        }
     }
 }
