@@ -38,7 +38,7 @@ namespace EvteLin.Tests
         // Sets the printer model and starts the device on the port that the settings name.
         void printer(string model)
         {
-            File.WriteAllText(conf, shipped.Replace("Datecs FP-60", model));
+            File.WriteAllText(conf, shipped.Replace("Tremol", model));
             File.Delete("FiscalPrinter.tty");
             device = Process.Start(AppDomain.CurrentDomain.BaseDirectory + "../../../../stubs/fiscal-device/fiscal-device", "FiscalPrinter.tty " + received);
             while (!File.Exists("FiscalPrinter.tty")) Thread.Sleep(10);
