@@ -81,7 +81,6 @@ namespace EvteLin.Tests
         [Fact]
         public void ASaleOfTwoGoodsIsSavedLowersTheStockAndIsPaidInCashWithItsReceipt()
         {
-            File.WriteAllText(confs[3], shipped[3].Replace("Datecs FP-60", "Tremol"));
             File.WriteAllText(confs[2], "-Magazin\n0R1\n-Kasa\n0R1\n-Avtomat\n1\n");
             File.Delete("FiscalPrinter.tty");
             device = Process.Start(AppDomain.CurrentDomain.BaseDirectory + "../../../../stubs/fiscal-device/fiscal-device", "FiscalPrinter.tty " + received);

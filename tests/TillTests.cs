@@ -15,8 +15,6 @@ namespace EvteLin.Tests
     // hypermarket, in cash with change through HipermarketPlashtaForm; receipts on a Tremol printer.
     public class TillTests : IDisposable
     {
-        const string conf = "conf/FiscalPrinter.fennerel";
-        readonly string shipped = File.ReadAllText(conf);
         readonly string received = Path.GetTempFileName();
         readonly Process device;
 
@@ -49,8 +47,6 @@ namespace EvteLin.Tests
                 DataManip.EditRecord("insert into barkod (pk, is_del, barkod, kolichestvo, formula, stoki_merni_ed_fk) values (" + pk + ", 0, '380000" + pk + "', 1, 0, " + pk + ")");
                 DataManip.EditRecord("insert into ceni (pk, is_del, ime, ceni_vid_fk, stoki_merni_ed_fk, cena, valuti_fk) values (" + pk + ", 0, 'Продажна', 1, " + pk + ", " + stoka.Item3 + ", 1)");
             }
-            // The receipts go to the device stand-in as to a Tremol printer.
-            File.WriteAllText(conf, shipped.Replace("Datecs FP-60", "Tremol"));
             File.Delete("FiscalPrinter.tty");
             device = Process.Start(AppDomain.CurrentDomain.BaseDirectory + "../../../../stubs/fiscal-device/fiscal-device", "FiscalPrinter.tty " + received);
             while (!File.Exists("FiscalPrinter.tty")) Thread.Sleep(10);
@@ -62,7 +58,6 @@ namespace EvteLin.Tests
             device.WaitForExit();
             File.Delete("FiscalPrinter.tty");
             File.Delete(received);
-            File.WriteAllText(conf, shipped);
             Ui.CloseAll();
         }
 
