@@ -171,10 +171,9 @@ namespace EvteLin.Tests
             var form = new ProdajbaFastForm();
             Assert.Empty(Ui.Messages(() => form.Show()));
             Ui.Find<ComboBox>(form, "comboKontragent").SelectedIndex = 0;
-            scan(form, "3800002");
+            // A sale in leva (its first line's currency) with a line in euro.
             scan(form, "3800001");
-            // The till asks the rate for the sale in leva with a line in euro; it is left unset.
-            Ui.OpenForms().OfType<DostValKursoveZadai>().Single().Close();
+            scan(form, "3800002");
             var plashtane = pay<ProdajbaPlashtaFastForm>(form);
             Assert.Empty(Ui.Messages(() => Ui.Find<Button>(plashtane, "buttonPlati").PerformClick()));
 
