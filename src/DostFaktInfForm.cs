@@ -388,21 +388,6 @@ namespace EvteLin
             PerformLayout();
         }
 
-        /// <summary>Adds the first column of each row of the query to the combo and selects the first.</summary>
-        private void napylni(ComboBox combo, string sql, object value)
-        {
-            com.CommandText = sql;
-            com.Parameters.Clear();
-            if (value != null)
-                com.Parameters.AddWithValue("@p", value);
-            OdbcDataReader reader = com.ExecuteReader();
-            while (reader.Read())
-                combo.Items.Add(Convert.ToString(reader[0]));
-            reader.Close();
-            if (combo.Items.Count > 0)
-                combo.SelectedIndex = 0;
-        }
-
         private void DostFaktInfForm_Load(object sender, EventArgs e)
         {
             try
@@ -413,40 +398,15 @@ namespace EvteLin
                 com.Connection = con;
                 com.Connection.Open();
 
-                // The supplier is the order's counterparty; its company record gives the printed
-                // name, EIK, VAT number, address and city.
-                long kontr = 0;
-                com.CommandText = "select k.pk, k.ime from kontragenti k, porychki p where p.kontragenti_fk = k.pk and p.pk = ?";
-                com.Parameters.Clear();
-                com.Parameters.AddWithValue("@pk", porPK);
-                OdbcDataReader reader = com.ExecuteReader();
-                if (reader.Read())
-                {
-                    kontr = (long)reader["pk"];
-                    textIzdIme.Text = Convert.ToString(reader["ime"]);
-                }
-                reader.Close();
-                com.CommandText = "select f.ime, v.init, f.bulstat, f.nomer_dds, f.sedalishte_adres, f.sedalishte_grad " +
-                    "from firmi f, vidove_firmi v where f.vidove_firmi_fk = v.pk and f.is_del = 0 and f.kontragenti_fk = ?";
-                com.Parameters.Clear();
-                com.Parameters.AddWithValue("@pk", kontr);
-                reader = com.ExecuteReader();
-                if (reader.Read())
-                {
-                    textIzdIme.Text = Convert.ToString(reader["init"]) == "ЕТ" ? "ЕТ \"" + reader["ime"] + "\"" : "\"" + reader["ime"] + "\" " + reader["init"];
-                    textIzdEik.Text = Convert.ToString(reader["bulstat"]);
-                    textIzdDDS.Text = Convert.ToString(reader["nomer_dds"]);
-                    textIzdAdres.Text = Convert.ToString(reader["sedalishte_adres"]);
-                    textIzdGrad.Text = Convert.ToString(reader["sedalishte_grad"]);
-                }
-                reader.Close();
-                napylni(comboDostMol, "select reg_number||'. '||ime from mol_kontr where is_del = 0 and kontragenti_fk = ? order by pk", kontr);
-                napylni(comboBanka, "select reg_number||'. '||iban from bankovi_smetki where is_del = 0 and kontragenti_fk = ? order by pk", kontr);
+                // The supplier is the order's counterparty, with its company record.
+                long kontr = ProdFaktInfForm.kontragent(com, "porychki", porPK, ime => textIzdIme.Text = ime, textIzdEik, textIzdDDS, textIzdAdres, textIzdGrad);
+                ProdFaktInfForm.napylni(com, comboDostMol, "select reg_number||'. '||ime from mol_kontr where is_del = 0 and kontragenti_fk = ? order by pk", kontr);
+                ProdFaktInfForm.napylni(com, comboBanka, "select reg_number||'. '||iban from bankovi_smetki where is_del = 0 and kontragenti_fk = ? order by pk", kontr);
 
                 // The recipient is our company.
                 com.CommandText = "select bulstat, dds_nomer, sedalishte_adres, grad from nasha_firma_info where is_del = 0";
                 com.Parameters.Clear();
-                reader = com.ExecuteReader();
+                OdbcDataReader reader = com.ExecuteReader();
                 if (reader.Read())
                 {
                     textPolEik.Text = Convert.ToString(reader["bulstat"]);
@@ -458,12 +418,12 @@ namespace EvteLin
                 com.CommandText = "select nf.ime, v.init from nasha_firma_info nf, vidove_firmi v where nf.vidove_firmi_fk = v.pk and nf.is_del = 0";
                 reader = com.ExecuteReader();
                 if (reader.Read())
-                    textPolIme.Text = Convert.ToString(reader["init"]) == "ЕТ" ? "ЕТ \"" + reader["ime"] + "\"" : "\"" + reader["ime"] + "\" " + reader["init"];
+                    textPolIme.Text = ProdFaktInfForm.imeFirma(reader["ime"], reader["init"]);
                 reader.Close();
-                napylni(comboNashMol, "select reg_number||'. '||ime from mol_nashi where is_del = 0 order by pk", null);
+                ProdFaktInfForm.napylni(com, comboNashMol, "select reg_number||'. '||ime from mol_nashi where is_del = 0 order by pk");
 
                 // Payment methods in key order, so the key is the index + 1.
-                napylni(comboNachin, "select nachin from nachini_plashtaniq order by pk", null);
+                ProdFaktInfForm.napylni(com, comboNachin, "select nachin from nachini_plashtaniq order by pk");
                 com.Connection.Close();
             }
             catch (Exception ex)

@@ -440,20 +440,8 @@ namespace EvteLin
                     "from nasha_firma_info nf left join vidove_firmi v on v.pk = nf.vidove_firmi_fk", con))
                 {
                     con.Open();
-                    OdbcDataReader reader = com.ExecuteReader();
-                    if (reader.Read())
-                    {
-                        // A sole trader's type goes before the quoted name, any other type after it.
-                        if (reader["init"].ToString() == "ЕТ")
-                            textIzdIme.Text = "ЕТ \"" + reader["ime"] + "\"";
-                        else
-                            textIzdIme.Text = ("\"" + reader["ime"] + "\" " + reader["init"]).Trim();
-                        textIzdEik.Text = reader["bulstat"].ToString();
-                        textIzdDDS.Text = reader["dds_nomer"].ToString();
-                        textIzdAdres.Text = reader["sedalishte_adres"].ToString();
-                        textIzdGrad.Text = reader["grad"].ToString();
-                    }
-                    reader.Close();
+                    // A company of no type is printed as "X", with no space after.
+                    ProdFaktInfForm.firma(com, ime => textIzdIme.Text = ime.Trim(), textIzdEik, textIzdDDS, textIzdAdres, textIzdGrad);
 
                     long rabMesta = GlobalVars.KreditnoDebitno.rabMesta;
                     if (kochan != null)
@@ -468,7 +456,7 @@ namespace EvteLin
                     }
                     else
                         com.CommandText = "select nomer from fakturi where fakturi_vid_fk is distinct from 3 and is_del = 0 order by pk";
-                    reader = com.ExecuteReader();
+                    OdbcDataReader reader = com.ExecuteReader();
                     while (reader.Read())
                         comboFaktura.Items.Add(reader["nomer"].ToString());
                     reader.Close();

@@ -375,7 +375,7 @@ namespace EvteLin
 
                 com.CommandText = "select ime from kontragenti where pk = ?";
                 com.Parameters.AddWithValue("@pk", kontr);
-                // The counterparty's key stays bound for its company record and MOLs below.
+                // The counterparty's key stays bound for its company record below.
                 textKlient.Text = Convert.ToString(com.ExecuteScalar());
 
                 com.CommandText = "select f.ime, v.init, f.bulstat, f.sedalishte_adres, f.sedalishte_grad " +
@@ -383,23 +383,14 @@ namespace EvteLin
                 OdbcDataReader reader = com.ExecuteReader();
                 if (reader.Read())
                 {
-                    if (Convert.ToString(reader["init"]) == "ЕТ")
-                        textKlient.Text = "ЕТ \"" + reader["ime"] + "\"";
-                    else
-                        textKlient.Text = "\"" + reader["ime"] + "\" " + reader["init"];
+                    textKlient.Text = ProdFaktInfForm.imeFirma(reader["ime"], reader["init"]);
                     textEGN.Text = Convert.ToString(reader["bulstat"]);
                     textAdres.Text = Convert.ToString(reader["sedalishte_adres"]);
                     textGrad.Text = Convert.ToString(reader["sedalishte_grad"]);
                 }
                 reader.Close();
 
-                com.CommandText = "select ime from mol_kontr where is_del = 0 and kontragenti_fk = ? order by pk";
-                reader = com.ExecuteReader();
-                while (reader.Read())
-                    comboPredstavitel.Items.Add(Convert.ToString(reader["ime"]));
-                reader.Close();
-                if (comboPredstavitel.Items.Count > 0)
-                    comboPredstavitel.SelectedIndex = 0;
+                ProdFaktInfForm.napylni(com, comboPredstavitel, "select ime from mol_kontr where is_del = 0 and kontragenti_fk = ? order by pk", kontr);
 
                 com.CommandText = "select o.data, o.validna_ot, o.validna_do, s.mime||' '||s.fime slujitel " +
                     "from oferti o left join slujiteli s on s.pk = o.rabotnici_fk where o.pk = ?";
@@ -419,15 +410,7 @@ namespace EvteLin
                 reader.Close();
 
                 // Our bank accounts are optional.
-                com.CommandText = "select bs.reg_number||'. '||b.ime||' '||bs.iban from bankovi_smetki bs, banki b " +
-                    "where bs.banki_fk = b.pk and bs.is_del = 0 and bs.nasha_kontr = 1 order by bs.pk";
-                com.Parameters.Clear();
-                reader = com.ExecuteReader();
-                while (reader.Read())
-                    comboBanka.Items.Add(Convert.ToString(reader[0]));
-                reader.Close();
-                if (comboBanka.Items.Count > 0)
-                    comboBanka.SelectedIndex = 0;
+                ProdFaktInfForm.napylni(com, comboBanka, ProdFaktInfForm.nashiSmetki);
                 com.Connection.Close();
             }
             catch (Exception ex)

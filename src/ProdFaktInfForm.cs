@@ -569,6 +569,12 @@ namespace EvteLin
         /// </summary>
         protected void napylni(ComboBox combo, string sql, params object[] values)
         {
+            napylni(com, combo, sql, values);
+        }
+
+        /// <summary>napylni on the given command (open), for the other document dialogs.</summary>
+        internal static void napylni(OdbcCommand com, ComboBox combo, string sql, params object[] values)
+        {
             com.CommandText = sql;
             com.Parameters.Clear();
             foreach (object value in values)
@@ -593,11 +599,61 @@ namespace EvteLin
         }
 
         /// <summary>The company name as printed: ЕТ "X" for a sole trader, "X" ООД for the others.</summary>
-        protected static string imeFirma(object ime, object vid)
+        internal static string imeFirma(object ime, object vid)
         {
             if (Convert.ToString(vid) == "ЕТ")
                 return "ЕТ \"" + ime + "\"";
             return "\"" + ime + "\" " + vid;
+        }
+
+        /// <summary>Our bank accounts, as "reg. bank IBAN" in key order.</summary>
+        internal const string nashiSmetki = "select bs.reg_number||'. '||b.ime||' '||bs.iban from bankovi_smetki bs, banki b " +
+            "where bs.banki_fk = b.pk and bs.is_del = 0 and bs.nasha_kontr = 1 order by bs.pk";
+
+        /// <summary>
+        /// Reads the first row of the command (open, its query and values set), a company as its
+        /// name, type, EIK, VAT number, address and city in that order: the printed name goes to
+        /// ime, the others to the text of their controls. No row leaves them as they are.
+        /// </summary>
+        internal static void firma(OdbcCommand com, Action<string> ime, Control eik, Control dds, Control adres, Control grad)
+        {
+            OdbcDataReader reader = com.ExecuteReader();
+            if (reader.Read())
+            {
+                ime(imeFirma(reader[0], reader[1]));
+                eik.Text = Convert.ToString(reader[2]);
+                dds.Text = Convert.ToString(reader[3]);
+                adres.Text = Convert.ToString(reader[4]);
+                grad.Text = Convert.ToString(reader[5]);
+            }
+            reader.Close();
+        }
+
+        /// <summary>
+        /// The counterparty of row pk of the table dokument: its name goes to ime, then, when it
+        /// has a company record, the printed name, EIK, VAT number, address and city (firma).
+        /// Returns its key, 0 for none.
+        /// </summary>
+        internal static long kontragent(OdbcCommand com, string dokument, long pk, Action<string> ime, Control eik, Control dds, Control adres, Control grad)
+        {
+            long kontr = 0;
+            com.CommandText = "select k.pk, k.ime from kontragenti k, " + dokument + " p where p.kontragenti_fk = k.pk and p.pk = ?";
+            com.Parameters.Clear();
+            com.Parameters.AddWithValue("@pk", pk);
+            OdbcDataReader reader = com.ExecuteReader();
+            if (reader.Read())
+            {
+                kontr = (long)reader["pk"];
+                ime(Convert.ToString(reader["ime"]));
+            }
+            reader.Close();
+
+            com.CommandText = "select f.ime, v.init, f.bulstat, f.nomer_dds, f.sedalishte_adres, f.sedalishte_grad " +
+                "from firmi f, vidove_firmi v where f.vidove_firmi_fk = v.pk and f.is_del = 0 and f.kontragenti_fk = ?";
+            com.Parameters.Clear();
+            com.Parameters.AddWithValue("@pk", kontr);
+            firma(com, ime, eik, dds, adres, grad);
+            return kontr;
         }
 
         private void ProdFaktInfForm_Load(object sender, EventArgs e)
@@ -609,58 +665,21 @@ namespace EvteLin
                 com.Connection.Open();
                 zaredi();
 
-                // The recipient is the sale's counterparty; its company record, when there is one,
-                // gives the printed name, EIK, VAT number, address and city.
-                long kontr = 0;
-                com.CommandText = "select k.pk, k.ime from kontragenti k, " + dokument + " p where p.kontragenti_fk = k.pk and p.pk = ?";
-                com.Parameters.Clear();
-                com.Parameters.AddWithValue("@pk", prodPK);
-                OdbcDataReader reader = com.ExecuteReader();
-                if (reader.Read())
-                {
-                    kontr = (long)reader["pk"];
-                    comboPolIme.Items.Add(Convert.ToString(reader["ime"]));
-                    comboPolIme.SelectedIndex = 0;
-                }
-                reader.Close();
-
-                com.CommandText = "select f.ime, v.init, f.bulstat, f.nomer_dds, f.sedalishte_adres, f.sedalishte_grad " +
-                    "from firmi f, vidove_firmi v where f.vidove_firmi_fk = v.pk and f.is_del = 0 and f.kontragenti_fk = ?";
-                com.Parameters.Clear();
-                com.Parameters.AddWithValue("@pk", kontr);
-                reader = com.ExecuteReader();
-                if (reader.Read())
-                {
-                    comboPolIme.SelectedIndex = comboPolIme.Items.Add(imeFirma(reader["ime"], reader["init"]));
-                    comboPolEik.Text = Convert.ToString(reader["bulstat"]);
-                    textPolDDS.Text = Convert.ToString(reader["nomer_dds"]);
-                    textPolAdres.Text = Convert.ToString(reader["sedalishte_adres"]);
-                    comboPolGrad.Text = Convert.ToString(reader["sedalishte_grad"]);
-                }
-                reader.Close();
+                // The recipient is the sale's counterparty; the issuer is our company.
+                long kontr = kontragent(com, dokument, prodPK, ime => comboPolIme.SelectedIndex = comboPolIme.Items.Add(ime),
+                    comboPolEik, textPolDDS, textPolAdres, comboPolGrad);
                 napylni(comboPolMol, "select reg_number||'. '||ime from mol_kontr where is_del = 0 and kontragenti_fk = ? order by pk", kontr);
 
-                // The issuer is our company.
                 com.CommandText = "select nf.ime, v.init, nf.bulstat, nf.dds_nomer, nf.sedalishte_adres, nf.grad " +
                     "from nasha_firma_info nf, vidove_firmi v where nf.vidove_firmi_fk = v.pk and nf.is_del = 0";
                 com.Parameters.Clear();
-                reader = com.ExecuteReader();
-                if (reader.Read())
-                {
-                    comboIzdIme.SelectedIndex = comboIzdIme.Items.Add(imeFirma(reader["ime"], reader["init"]));
-                    comboIzdEik.Text = Convert.ToString(reader["bulstat"]);
-                    textIzdDDS.Text = Convert.ToString(reader["dds_nomer"]);
-                    textIzdAdres.Text = Convert.ToString(reader["sedalishte_adres"]);
-                    comboIzdGrad.Text = Convert.ToString(reader["grad"]);
-                }
-                reader.Close();
+                firma(com, ime => comboIzdIme.SelectedIndex = comboIzdIme.Items.Add(ime), comboIzdEik, textIzdDDS, textIzdAdres, comboIzdGrad);
                 napylni(comboIzdMol, "select reg_number||'. '||ime from mol_nashi where is_del = 0 order by pk");
 
                 // Payment methods in key order, so the key is the index + 1; our bank accounts are
                 // optional.
                 napylni(comboNachin, "select nachin from nachini_plashtaniq order by pk");
-                napylni(comboBanka, "select bs.reg_number||'. '||b.ime||' '||bs.iban from bankovi_smetki bs, banki b " +
-                    "where bs.banki_fk = b.pk and bs.is_del = 0 and bs.nasha_kontr = 1 order by bs.pk");
+                napylni(comboBanka, nashiSmetki);
                 comboBanka.SelectedIndex = -1;
 
                 com.CommandText = "select s.mime||' '||s.fime from slujiteli s, " + dokument + " p where p." + dokSlujitel + " = s.pk and p.pk = ?";
@@ -674,7 +693,7 @@ namespace EvteLin
                     com.CommandText = "select * from fakturi where pk = ?";
                     com.Parameters.Clear();
                     com.Parameters.AddWithValue("@pk", otPK);
-                    reader = com.ExecuteReader();
+                    OdbcDataReader reader = com.ExecuteReader();
                     if (reader.Read())
                     {
                         textFakNomer.Text = Convert.ToString(reader["nomer"]);
