@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 
 namespace EvteLin
@@ -10,12 +9,8 @@ namespace EvteLin
     /// Viewer form that prints the warranty card of the goods it is given, from the details
     /// GaranciqInfForm left in GlobalVars.Garanciq.
     /// </summary>
-    public class GaranciqForm : Form
+    public class GaranciqForm : ReportViewerForm
     {
-        private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
-        private CrystalDecisions.CrystalReports.Engine.ReportDocument reportDocument;
-        private System.ComponentModel.IContainer components = null;
-
         private List<string> stoki;
 
         public GaranciqForm(List<string> stoki)
@@ -24,49 +19,10 @@ namespace EvteLin
             this.stoki = stoki;
         }
 
-        private CrystalDecisions.Shared.ParameterField addParameter(string name, string value)
-        {
-            try
-            {
-                CrystalDecisions.Shared.ParameterField param = new CrystalDecisions.Shared.ParameterField();
-                CrystalDecisions.Shared.ParameterDiscreteValue dv = new ParameterDiscreteValue();
-                param.Name = name;
-                dv.Value = value;
-                param.CurrentValues.Add(dv);
-
-                return param;
-            }
-            catch (Exception error)
-            {
-                MessageBox.Show(error.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return null;
-            }
-        }
-
         private void GaranciqForm_Load(object sender, EventArgs e)
         {
             try
             {
-                reportDocument.Load(System.AppDomain.CurrentDomain.BaseDirectory + "Reports\\Garancionna_Karta.rpt");
-                TableLogOnInfos myLogOnInfos = new TableLogOnInfos();
-                TableLogOnInfo myLogOnInfo = new TableLogOnInfo();
-                ConnectionInfo myConnectionInfo = new ConnectionInfo();
-
-                myConnectionInfo.ServerName = "FENNEREL Soft";
-                if (GlobalVars.DataBase.IPAddress != "")
-                    myConnectionInfo.DatabaseName = GlobalVars.DataBase.IPAddress + ":" + GlobalVars.DataBase.dbPath;
-                else
-                    myConnectionInfo.DatabaseName = "";
-                myConnectionInfo.UserID = "SYSDBA";
-                myConnectionInfo.Password = "masterkey";
-
-                foreach (CrystalDecisions.CrystalReports.Engine.Table table in reportDocument.Database.Tables)
-                {
-                    myLogOnInfo = table.LogOnInfo;
-                    myLogOnInfo.ConnectionInfo = myConnectionInfo;
-                    table.ApplyLogOnInfo(myLogOnInfo);
-                }
-
                 CrystalDecisions.Shared.ParameterFields pfs = new CrystalDecisions.Shared.ParameterFields();
                 pfs.Add(addParameter("NOMER", GlobalVars.Garanciq.Nomer));
                 pfs.Add(addParameter("KLIENT_IME", GlobalVars.Garanciq.KLIENT_IME));
@@ -89,9 +45,7 @@ namespace EvteLin
                 }
                 pfs.Add(stokiParam);
 
-                crystalReportViewer1.ParameterFieldInfo = pfs;
-                crystalReportViewer1.LogOnInfo = myLogOnInfos;
-                crystalReportViewer1.ReportSource = reportDocument;
+                showReport("Garancionna_Karta.rpt", pfs, null);
             }
             catch (Exception error)
             {
@@ -99,32 +53,9 @@ namespace EvteLin
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
-            this.reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
             this.SuspendLayout();
-            // 
-            // crystalReportViewer1
-            // 
-            this.crystalReportViewer1.ActiveViewIndex = -1;
-            this.crystalReportViewer1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.crystalReportViewer1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.crystalReportViewer1.Location = new System.Drawing.Point(0, 0);
-            this.crystalReportViewer1.Name = "crystalReportViewer1";
-            this.crystalReportViewer1.SelectionFormula = "";
-            this.crystalReportViewer1.Size = new System.Drawing.Size(784, 562);
-            this.crystalReportViewer1.TabIndex = 0;
-            this.crystalReportViewer1.ViewTimeSelectionFormula = "";
             // 
             // GaranciqForm
             // 

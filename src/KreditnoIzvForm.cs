@@ -1,9 +1,6 @@
 using System;
-using System.ComponentModel;
 using System.Data.Odbc;
-using System.Drawing;
 using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 
 namespace EvteLin
@@ -12,109 +9,28 @@ namespace EvteLin
     /// Shows the credit note GlobalVars.KreditnoDebitno.faktPK of the sale
     /// GlobalVars.KreditnoDebitno.prodPK (SpravkaFakturi, VryshtaniqForm, KreditnoIzvInfForm).
     /// </summary>
-    public class KreditnoIzvForm : Form
+    public class KreditnoIzvForm : ReportViewerForm
     {
-        private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
-        private ReportDocument reportDocument;
-        private IContainer components = null;
-
         public KreditnoIzvForm()
         {
             InitializeComponent();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
-            this.reportDocument = new ReportDocument();
-            this.SuspendLayout();
-            // 
-            // crystalReportViewer1
-            // 
-            this.crystalReportViewer1.ActiveViewIndex = -1;
-            this.crystalReportViewer1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.crystalReportViewer1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.crystalReportViewer1.Location = new System.Drawing.Point(0, 0);
-            this.crystalReportViewer1.Name = "crystalReportViewer1";
-            this.crystalReportViewer1.SelectionFormula = "";
-            this.crystalReportViewer1.Size = new System.Drawing.Size(784, 562);
-            this.crystalReportViewer1.TabIndex = 0;
-            this.crystalReportViewer1.ViewTimeSelectionFormula = "";
-            // 
-            // KreditnoIzvForm
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(784, 562);
-            this.Controls.Add(this.crystalReportViewer1);
-            this.Name = "KreditnoIzvForm";
-            this.Text = "Кредитно известие";
-            this.Load += new EventHandler(KreditnoIzvForm_Load);
-            this.ResumeLayout(false);
-        }
-
-        /// <summary>
-        /// Builds a single-value report parameter. On failure it shows the error and returns null.
-        /// </summary>
-        private ParameterField addParameter(string name, string value)
-        {
-            try
-            {
-                ParameterField paramField = new ParameterField();
-                ParameterDiscreteValue discreteValue = new ParameterDiscreteValue();
-                paramField.Name = name;
-                discreteValue.Value = value;
-                paramField.CurrentValues.Add(discreteValue);
-                return paramField;
-            }
-            catch (Exception e)
-            {
-                MessageBox.Show(e.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return null;
-            }
         }
 
         private void KreditnoIzvForm_Load(object sender, EventArgs e)
         {
             try
             {
-                reportDocument.Load(AppDomain.CurrentDomain.BaseDirectory + "Reports\\kreditno_izvestie.rpt");
-
-                TableLogOnInfos tableLogonInfos = new TableLogOnInfos();
-                TableLogOnInfo tableLogonInfo = new TableLogOnInfo();
-                ConnectionInfo connectionInfo = new ConnectionInfo();
-                connectionInfo.ServerName = "FENNEREL Soft";
-                if (GlobalVars.DataBase.IPAddress != "")
-                    connectionInfo.DatabaseName = GlobalVars.DataBase.IPAddress + ":" + GlobalVars.DataBase.dbPath;
-                else
-                    connectionInfo.DatabaseName = "";
-                connectionInfo.UserID = "SYSDBA";
-                connectionInfo.Password = "masterkey";
-                foreach (Table table in reportDocument.Database.Tables)
-                {
-                    tableLogonInfo = table.LogOnInfo;
-                    tableLogonInfo.ConnectionInfo = connectionInfo;
-                    table.ApplyLogOnInfo(tableLogonInfo);
-                }
-
                 OdbcConnection conn = new OdbcConnection(GlobalVars.DataBase.conStr);
                 OdbcCommand comm = new OdbcCommand("select * from fakturi where pk = ?", conn);
                 comm.Parameters.AddWithValue("@pk", GlobalVars.KreditnoDebitno.faktPK);
                 comm.Connection.Open();
                 OdbcDataReader reader = comm.ExecuteReader();
+                ParameterFields fields = null;
+                string formula = null;
                 if (reader.Read())
                 {
                     Convertirane conv = new Convertirane();
-                    ParameterFields fields = new ParameterFields();
+                    fields = new ParameterFields();
                     double stoinost = reader["stoinost"] == DBNull.Value ? 0 : (double)reader["stoinost"];
                     double suma = reader["suma_plashtane"] == DBNull.Value ? 0 : (double)reader["suma_plashtane"];
                     long smetki = (long)reader["smetki_fk"];
@@ -146,20 +62,34 @@ namespace EvteLin
                     comm.Parameters.AddWithValue("@smetki_fk", smetki);
                     fields.Add(addParameter("kym_faktura", Convert.ToString(comm.ExecuteScalar())));
 
-                    crystalReportViewer1.SelectionFormula = "{fakturi.pk} = " + GlobalVars.KreditnoDebitno.faktPK + " and {prodajbi.pk} = " + GlobalVars.KreditnoDebitno.prodPK;
-                    crystalReportViewer1.ParameterFieldInfo = fields;
+                    formula = "{fakturi.pk} = " + GlobalVars.KreditnoDebitno.faktPK + " and {prodajbi.pk} = " + GlobalVars.KreditnoDebitno.prodPK;
                 }
                 else
                     reader.Close();
                 comm.Connection.Close();
 
-                crystalReportViewer1.LogOnInfo = tableLogonInfos;
-                crystalReportViewer1.ReportSource = reportDocument;
+                showReport("kreditno_izvestie.rpt", fields, formula);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // KreditnoIzvForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(784, 562);
+            this.Controls.Add(this.crystalReportViewer1);
+            this.Name = "KreditnoIzvForm";
+            this.Text = "Кредитно известие";
+            this.Load += new EventHandler(KreditnoIzvForm_Load);
+            this.ResumeLayout(false);
         }
     }
 }

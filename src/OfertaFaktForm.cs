@@ -1,8 +1,6 @@
 using System;
 using System.Data.Odbc;
 using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 
 namespace EvteLin
 {
@@ -10,60 +8,17 @@ namespace EvteLin
     /// Viewer form that prints the invoice of the offer in GlobalVars.OfertaFaktura.ofertaPK: the
     /// invoice on the offer's account, with the offer's lines.
     /// </summary>
-    public class OfertaFaktForm : Form
+    public class OfertaFaktForm : ReportViewerForm
     {
-        private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
-        private CrystalDecisions.CrystalReports.Engine.ReportDocument reportDocument;
-        private System.ComponentModel.IContainer components = null;
-
         public OfertaFaktForm()
         {
             InitializeComponent();
-        }
-
-        private CrystalDecisions.Shared.ParameterField addParameter(string name, string value)
-        {
-            try
-            {
-                CrystalDecisions.Shared.ParameterField param = new CrystalDecisions.Shared.ParameterField();
-                CrystalDecisions.Shared.ParameterDiscreteValue dv = new ParameterDiscreteValue();
-                param.Name = name;
-                dv.Value = value;
-                param.CurrentValues.Add(dv);
-
-                return param;
-            }
-            catch (Exception error)
-            {
-                MessageBox.Show(error.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return null;
-            }
         }
 
         private void OfertaFaktForm_Load(object sender, EventArgs e)
         {
             try
             {
-                reportDocument.Load(System.AppDomain.CurrentDomain.BaseDirectory + "Reports\\Danychna_Faktura_Oferta.rpt");
-                TableLogOnInfos myLogOnInfos = new TableLogOnInfos();
-                TableLogOnInfo myLogOnInfo = new TableLogOnInfo();
-                ConnectionInfo myConnectionInfo = new ConnectionInfo();
-
-                myConnectionInfo.ServerName = "FENNEREL Soft";
-                if (GlobalVars.DataBase.IPAddress != "")
-                    myConnectionInfo.DatabaseName = GlobalVars.DataBase.IPAddress + ":" + GlobalVars.DataBase.dbPath;
-                else
-                    myConnectionInfo.DatabaseName = "";
-                myConnectionInfo.UserID = "SYSDBA";
-                myConnectionInfo.Password = "masterkey";
-
-                foreach (CrystalDecisions.CrystalReports.Engine.Table table in reportDocument.Database.Tables)
-                {
-                    myLogOnInfo = table.LogOnInfo;
-                    myLogOnInfo.ConnectionInfo = myConnectionInfo;
-                    table.ApplyLogOnInfo(myLogOnInfo);
-                }
-
                 // The invoice on the offer's account, with its MOLs, payment method and bank account.
                 OdbcConnection conn = new OdbcConnection(GlobalVars.DataBase.conStr);
                 OdbcCommand comm = new OdbcCommand("select f.nomer, f.data, f.pol_ime, f.pol_bulstat, f.pol_dds_nomer, f.pol_adres, f.pol_grad, " +
@@ -76,9 +31,11 @@ namespace EvteLin
                 comm.Parameters.AddWithValue("@pk", GlobalVars.OfertaFaktura.ofertaPK);
                 comm.Connection.Open();
                 OdbcDataReader reader = comm.ExecuteReader();
+                CrystalDecisions.Shared.ParameterFields pfs = null;
+                string formula = null;
                 if (reader.Read())
                 {
-                    CrystalDecisions.Shared.ParameterFields pfs = new CrystalDecisions.Shared.ParameterFields();
+                    pfs = new CrystalDecisions.Shared.ParameterFields();
                     pfs.Add(addParameter("FakturaNomer", Convert.ToString(reader["nomer"])));
                     pfs.Add(addParameter("data", ((DateTime)reader["data"]).ToString("dd.MM.yyyy")));
                     pfs.Add(addParameter("pol_ime", Convert.ToString(reader["pol_ime"])));
@@ -110,14 +67,12 @@ namespace EvteLin
                     pfs.Add(addParameter("slovom", slovom.moneySlovom(suma)));
                     pfs.Add(addParameter("dds_stavka", suma - Convert.ToDouble(reader["stoinost"]) > 0 ? "20" : "0"));
 
-                    crystalReportViewer1.ParameterFieldInfo = pfs;
                     // The lines are those of the offer, without the deleted ones.
-                    crystalReportViewer1.SelectionFormula = "{oferti.pk} = " + GlobalVars.OfertaFaktura.ofertaPK + " and {oferti_list.is_del} = 0";
+                    formula = "{oferti.pk} = " + GlobalVars.OfertaFaktura.ofertaPK + " and {oferti_list.is_del} = 0";
                 }
                 reader.Close();
                 comm.Connection.Close();
-                crystalReportViewer1.LogOnInfo = myLogOnInfos;
-                crystalReportViewer1.ReportSource = reportDocument;
+                showReport("Danychna_Faktura_Oferta.rpt", pfs, formula);
             }
             catch (Exception error)
             {
@@ -125,32 +80,9 @@ namespace EvteLin
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
-            this.reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
             this.SuspendLayout();
-            // 
-            // crystalReportViewer1
-            // 
-            this.crystalReportViewer1.ActiveViewIndex = -1;
-            this.crystalReportViewer1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.crystalReportViewer1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.crystalReportViewer1.Location = new System.Drawing.Point(0, 0);
-            this.crystalReportViewer1.Name = "crystalReportViewer1";
-            this.crystalReportViewer1.SelectionFormula = "";
-            this.crystalReportViewer1.Size = new System.Drawing.Size(784, 562);
-            this.crystalReportViewer1.TabIndex = 0;
-            this.crystalReportViewer1.ViewTimeSelectionFormula = "";
             // 
             // OfertaFaktForm
             // 

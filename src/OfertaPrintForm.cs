@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 
 namespace EvteLin
 {
@@ -9,60 +7,17 @@ namespace EvteLin
     /// Viewer form that prints the offer in GlobalVars.OfertaFaktura.ofertaPK with its lines, from
     /// the details OfertaPrintInfoForm left in GlobalVars.OfertaFaktura.
     /// </summary>
-    public class OfertaPrintForm : Form
+    public class OfertaPrintForm : ReportViewerForm
     {
-        private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
-        private CrystalDecisions.CrystalReports.Engine.ReportDocument reportDocument;
-        private System.ComponentModel.IContainer components = null;
-
         public OfertaPrintForm()
         {
             InitializeComponent();
-        }
-
-        private CrystalDecisions.Shared.ParameterField addParameter(string name, string value)
-        {
-            try
-            {
-                CrystalDecisions.Shared.ParameterField param = new CrystalDecisions.Shared.ParameterField();
-                CrystalDecisions.Shared.ParameterDiscreteValue dv = new ParameterDiscreteValue();
-                param.Name = name;
-                dv.Value = value;
-                param.CurrentValues.Add(dv);
-
-                return param;
-            }
-            catch (Exception error)
-            {
-                MessageBox.Show(error.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return null;
-            }
         }
 
         private void OfertaPrintForm_Load(object sender, EventArgs e)
         {
             try
             {
-                reportDocument.Load(System.AppDomain.CurrentDomain.BaseDirectory + "Reports\\Oferta.rpt");
-                TableLogOnInfos myLogOnInfos = new TableLogOnInfos();
-                TableLogOnInfo myLogOnInfo = new TableLogOnInfo();
-                ConnectionInfo myConnectionInfo = new ConnectionInfo();
-
-                myConnectionInfo.ServerName = "FENNEREL Soft";
-                if (GlobalVars.DataBase.IPAddress != "")
-                    myConnectionInfo.DatabaseName = GlobalVars.DataBase.IPAddress + ":" + GlobalVars.DataBase.dbPath;
-                else
-                    myConnectionInfo.DatabaseName = "";
-                myConnectionInfo.UserID = "SYSDBA";
-                myConnectionInfo.Password = "masterkey";
-
-                foreach (CrystalDecisions.CrystalReports.Engine.Table table in reportDocument.Database.Tables)
-                {
-                    myLogOnInfo = table.LogOnInfo;
-                    myLogOnInfo.ConnectionInfo = myConnectionInfo;
-                    table.ApplyLogOnInfo(myLogOnInfo);
-                }
-
                 CrystalDecisions.Shared.ParameterFields pfs = new CrystalDecisions.Shared.ParameterFields();
                 pfs.Add(addParameter("klient", GlobalVars.OfertaFaktura.klient));
                 pfs.Add(addParameter("predstavitel", GlobalVars.OfertaFaktura.predstavitel));
@@ -82,11 +37,8 @@ namespace EvteLin
                 // The note is printed only when asked for.
                 pfs.Add(addParameter("zabelejka", GlobalVars.OfertaFaktura.ifZabelejka ? GlobalVars.OfertaFaktura.komentar : ""));
 
-                crystalReportViewer1.ParameterFieldInfo = pfs;
                 // The lines are those of the offer, without the deleted ones.
-                crystalReportViewer1.SelectionFormula = "{oferti.pk} = " + GlobalVars.OfertaFaktura.ofertaPK + " and {oferti_list.is_del} = 0";
-                crystalReportViewer1.LogOnInfo = myLogOnInfos;
-                crystalReportViewer1.ReportSource = reportDocument;
+                showReport("Oferta.rpt", pfs, "{oferti.pk} = " + GlobalVars.OfertaFaktura.ofertaPK + " and {oferti_list.is_del} = 0");
             }
             catch (Exception error)
             {
@@ -94,32 +46,9 @@ namespace EvteLin
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
-            this.reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
             this.SuspendLayout();
-            // 
-            // crystalReportViewer1
-            // 
-            this.crystalReportViewer1.ActiveViewIndex = -1;
-            this.crystalReportViewer1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.crystalReportViewer1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.crystalReportViewer1.Location = new System.Drawing.Point(0, 0);
-            this.crystalReportViewer1.Name = "crystalReportViewer1";
-            this.crystalReportViewer1.SelectionFormula = "";
-            this.crystalReportViewer1.Size = new System.Drawing.Size(784, 562);
-            this.crystalReportViewer1.TabIndex = 0;
-            this.crystalReportViewer1.ViewTimeSelectionFormula = "";
             // 
             // OfertaPrintForm
             // 

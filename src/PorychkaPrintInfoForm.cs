@@ -2,7 +2,6 @@ using System;
 using System.Data.Odbc;
 using System.Drawing;
 using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 
 namespace EvteLin
@@ -13,7 +12,7 @@ namespace EvteLin
     /// conditions are put into GlobalVars.PorFaktura and shown with the order's goods in the
     /// report below.
     /// </summary>
-    public class PorychkaPrintInfoForm : Form
+    public class PorychkaPrintInfoForm : ReportViewerForm
     {
         private Label labelKlient;
         private Label labelPredstavitel;
@@ -28,23 +27,10 @@ namespace EvteLin
         private DateTimePicker dateJelana;
         private TextBox textUslovie;
         private Button buttonPrint;
-        private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
-        private ReportDocument reportDocument;
-        private System.ComponentModel.IContainer components = null;
 
         public PorychkaPrintInfoForm()
         {
             InitializeComponent();
-        }
-
-        private ParameterField addParameter(string name, string value)
-        {
-            ParameterField param = new ParameterField();
-            ParameterDiscreteValue dv = new ParameterDiscreteValue();
-            param.Name = name;
-            dv.Value = value;
-            param.CurrentValues.Add(dv);
-            return param;
         }
 
         private void PorychkaPrintInfoForm_Load(object sender, EventArgs e)
@@ -103,24 +89,6 @@ namespace EvteLin
                 GlobalVars.PorFaktura.jelana_data = dateJelana.Value.Date;
                 GlobalVars.PorFaktura.Uslovie = textUslovie.Text;
 
-                reportDocument.Load(System.AppDomain.CurrentDomain.BaseDirectory + "Reports\\Porychka.rpt");
-                TableLogOnInfos myLogOnInfos = new TableLogOnInfos();
-                TableLogOnInfo myLogOnInfo = new TableLogOnInfo();
-                ConnectionInfo myConnectionInfo = new ConnectionInfo();
-                myConnectionInfo.ServerName = "FENNEREL Soft";
-                if (GlobalVars.DataBase.IPAddress != "")
-                    myConnectionInfo.DatabaseName = GlobalVars.DataBase.IPAddress + ":" + GlobalVars.DataBase.dbPath;
-                else
-                    myConnectionInfo.DatabaseName = "";
-                myConnectionInfo.UserID = "SYSDBA";
-                myConnectionInfo.Password = "masterkey";
-                foreach (CrystalDecisions.CrystalReports.Engine.Table table in reportDocument.Database.Tables)
-                {
-                    myLogOnInfo = table.LogOnInfo;
-                    myLogOnInfo.ConnectionInfo = myConnectionInfo;
-                    table.ApplyLogOnInfo(myLogOnInfo);
-                }
-
                 ParameterFields pfs = new ParameterFields();
                 pfs.Add(addParameter("klient", GlobalVars.PorFaktura.klient));
                 pfs.Add(addParameter("predstavitel", GlobalVars.PorFaktura.predstavitel));
@@ -128,25 +96,13 @@ namespace EvteLin
                 pfs.Add(addParameter("nai_kysno", GlobalVars.PorFaktura.nai_kysno.ToString("dd.MM.yyyy")));
                 pfs.Add(addParameter("jelana_data", GlobalVars.PorFaktura.jelana_data.ToString("dd.MM.yyyy")));
                 pfs.Add(addParameter("uslovie", GlobalVars.PorFaktura.Uslovie));
-                crystalReportViewer1.ParameterFieldInfo = pfs;
                 // The lines are those of the order, without the deleted ones.
-                crystalReportViewer1.SelectionFormula = "{porychki.pk} = " + GlobalVars.PorFaktura.PorPK + " and {porychki_fk.is_del} = 0";
-                crystalReportViewer1.LogOnInfo = myLogOnInfos;
-                crystalReportViewer1.ReportSource = reportDocument;
+                showReport("Porychka.rpt", pfs, "{porychki.pk} = " + GlobalVars.PorFaktura.PorPK + " and {porychki_fk.is_del} = 0");
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
@@ -164,8 +120,6 @@ namespace EvteLin
             this.dateJelana = new System.Windows.Forms.DateTimePicker();
             this.textUslovie = new System.Windows.Forms.TextBox();
             this.buttonPrint = new System.Windows.Forms.Button();
-            this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
-            this.reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
             this.SuspendLayout();
             // 
             // labelKlient
@@ -269,17 +223,12 @@ namespace EvteLin
             // 
             // crystalReportViewer1
             // 
-            this.crystalReportViewer1.ActiveViewIndex = -1;
             this.crystalReportViewer1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.crystalReportViewer1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.crystalReportViewer1.Location = new System.Drawing.Point(0, 96);
-            this.crystalReportViewer1.Name = "crystalReportViewer1";
-            this.crystalReportViewer1.SelectionFormula = "";
             this.crystalReportViewer1.Size = new System.Drawing.Size(784, 466);
             this.crystalReportViewer1.TabIndex = 7;
-            this.crystalReportViewer1.ViewTimeSelectionFormula = "";
             // 
             // PorychkaPrintInfoForm
             // 

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 
 namespace EvteLin
 {
@@ -9,60 +7,17 @@ namespace EvteLin
     /// Viewer form that prints the proforma invoice of the sale in GlobalVars.ProdFaktura.prodPK
     /// from the details ProdProfInfForm left in GlobalVars.proformaFakt.
     /// </summary>
-    public class ProdProfForm : Form
+    public class ProdProfForm : ReportViewerForm
     {
-        private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
-        private CrystalDecisions.CrystalReports.Engine.ReportDocument reportDocument;
-        private System.ComponentModel.IContainer components = null;
-
         public ProdProfForm()
         {
             InitializeComponent();
-        }
-
-        private CrystalDecisions.Shared.ParameterField addParameter(string name, string value)
-        {
-            try
-            {
-                CrystalDecisions.Shared.ParameterField param = new CrystalDecisions.Shared.ParameterField();
-                CrystalDecisions.Shared.ParameterDiscreteValue dv = new ParameterDiscreteValue();
-                param.Name = name;
-                dv.Value = value;
-                param.CurrentValues.Add(dv);
-
-                return param;
-            }
-            catch (Exception error)
-            {
-                MessageBox.Show(error.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return null;
-            }
         }
 
         private void ProdProfForm_Load(object sender, EventArgs e)
         {
             try
             {
-                reportDocument.Load(System.AppDomain.CurrentDomain.BaseDirectory + "Reports\\Proforma_Faktura.rpt");
-                TableLogOnInfos myLogOnInfos = new TableLogOnInfos();
-                TableLogOnInfo myLogOnInfo = new TableLogOnInfo();
-                ConnectionInfo myConnectionInfo = new ConnectionInfo();
-
-                myConnectionInfo.ServerName = "FENNEREL Soft";
-                if (GlobalVars.DataBase.IPAddress != "")
-                    myConnectionInfo.DatabaseName = GlobalVars.DataBase.IPAddress + ":" + GlobalVars.DataBase.dbPath;
-                else
-                    myConnectionInfo.DatabaseName = "";
-                myConnectionInfo.UserID = "SYSDBA";
-                myConnectionInfo.Password = "masterkey";
-
-                foreach (CrystalDecisions.CrystalReports.Engine.Table table in reportDocument.Database.Tables)
-                {
-                    myLogOnInfo = table.LogOnInfo;
-                    myLogOnInfo.ConnectionInfo = myConnectionInfo;
-                    table.ApplyLogOnInfo(myLogOnInfo);
-                }
-
                 CrystalDecisions.Shared.ParameterFields pfs = new CrystalDecisions.Shared.ParameterFields();
                 pfs.Add(addParameter("izd_ime", GlobalVars.proformaFakt.izdIme));
                 pfs.Add(addParameter("izd_eik", GlobalVars.proformaFakt.izdEik));
@@ -86,11 +41,8 @@ namespace EvteLin
                 pfs.Add(addParameter("priel", GlobalVars.proformaFakt.priel));
                 pfs.Add(addParameter("izdal", GlobalVars.proformaFakt.izdal));
 
-                crystalReportViewer1.ParameterFieldInfo = pfs;
                 // The lines are those of the sale, without the deleted ones.
-                crystalReportViewer1.SelectionFormula = "{prodajbi.pk} = " + GlobalVars.ProdFaktura.prodPK + " and {prodajbi_list.is_del} = 0";
-                crystalReportViewer1.LogOnInfo = myLogOnInfos;
-                crystalReportViewer1.ReportSource = reportDocument;
+                showReport("Proforma_Faktura.rpt", pfs, "{prodajbi.pk} = " + GlobalVars.ProdFaktura.prodPK + " and {prodajbi_list.is_del} = 0");
             }
             catch (Exception error)
             {
@@ -98,32 +50,9 @@ namespace EvteLin
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
-            this.reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
             this.SuspendLayout();
-            // 
-            // crystalReportViewer1
-            // 
-            this.crystalReportViewer1.ActiveViewIndex = -1;
-            this.crystalReportViewer1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.crystalReportViewer1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.crystalReportViewer1.Location = new System.Drawing.Point(0, 0);
-            this.crystalReportViewer1.Name = "crystalReportViewer1";
-            this.crystalReportViewer1.SelectionFormula = "";
-            this.crystalReportViewer1.Size = new System.Drawing.Size(784, 562);
-            this.crystalReportViewer1.TabIndex = 0;
-            this.crystalReportViewer1.ViewTimeSelectionFormula = "";
             // 
             // ProdProfForm
             // 

@@ -1,8 +1,6 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 
 namespace EvteLin
@@ -12,7 +10,7 @@ namespace EvteLin
     /// the date and the employee that ReviziqForm hands on in GlobalVars.Revizii, and the MOL of the
     /// warehouse. "Направи" keeps them in GlobalVars.Revizii and shows the protocol.
     /// </summary>
-    public class ReviziqProtInfForm : Form
+    public class ReviziqProtInfForm : ReportViewerForm
     {
         private Panel panelInf;
         private Label label1;
@@ -24,22 +22,10 @@ namespace EvteLin
         private TextBox textSlujitel;
         private ComboBox comboMol;
         private Button buttonMake;
-        private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
-        private ReportDocument reportDocument;
-        private IContainer components = null;
 
         public ReviziqProtInfForm()
         {
             InitializeComponent();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
@@ -54,8 +40,6 @@ namespace EvteLin
             this.textSlujitel = new TextBox();
             this.comboMol = new ComboBox();
             this.buttonMake = new Button();
-            this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
-            this.reportDocument = new ReportDocument();
             this.panelInf.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -143,13 +127,7 @@ namespace EvteLin
             // 
             // crystalReportViewer1
             // 
-            this.crystalReportViewer1.ActiveViewIndex = -1;
-            this.crystalReportViewer1.BorderStyle = BorderStyle.FixedSingle;
-            this.crystalReportViewer1.Dock = DockStyle.Fill;
-            this.crystalReportViewer1.Name = "crystalReportViewer1";
-            this.crystalReportViewer1.SelectionFormula = "";
             this.crystalReportViewer1.TabIndex = 6;
-            this.crystalReportViewer1.ViewTimeSelectionFormula = "";
             // 
             // ReviziqProtInfForm
             // 
@@ -185,19 +163,6 @@ namespace EvteLin
             }
         }
 
-        /// <summary>
-        /// Builds a single-value report parameter.
-        /// </summary>
-        private ParameterField addParameter(string name, string value)
-        {
-            ParameterField paramField = new ParameterField();
-            ParameterDiscreteValue discreteValue = new ParameterDiscreteValue();
-            paramField.Name = name;
-            discreteValue.Value = value;
-            paramField.CurrentValues.Add(discreteValue);
-            return paramField;
-        }
-
         private void buttonMake_Click(object sender, EventArgs e)
         {
             try
@@ -207,34 +172,13 @@ namespace EvteLin
                 GlobalVars.Revizii.slujitel = textSlujitel.Text;
                 GlobalVars.Revizii.mol = comboMol.Text;
 
-                reportDocument.Load(AppDomain.CurrentDomain.BaseDirectory + "Reports\\protokol_reviziq.rpt");
-                TableLogOnInfos tableLogonInfos = new TableLogOnInfos();
-                TableLogOnInfo tableLogonInfo;
-                ConnectionInfo connectionInfo = new ConnectionInfo();
-                connectionInfo.ServerName = "FENNEREL Soft";
-                if (GlobalVars.DataBase.IPAddress != "")
-                    connectionInfo.DatabaseName = GlobalVars.DataBase.IPAddress + ":" + GlobalVars.DataBase.dbPath;
-                else
-                    connectionInfo.DatabaseName = "";
-                connectionInfo.UserID = "SYSDBA";
-                connectionInfo.Password = "masterkey";
-                foreach (Table table in reportDocument.Database.Tables)
-                {
-                    tableLogonInfo = table.LogOnInfo;
-                    tableLogonInfo.ConnectionInfo = connectionInfo;
-                    table.ApplyLogOnInfo(tableLogonInfo);
-                }
-
                 ParameterFields fields = new ParameterFields();
                 fields.Add(addParameter("firma", DataManip.SelectString("select first 1 ime from nasha_firma_info")));
                 fields.Add(addParameter("sklad", GlobalVars.Revizii.sklad));
                 fields.Add(addParameter("data", GlobalVars.Revizii.data));
                 fields.Add(addParameter("slujitel", GlobalVars.Revizii.slujitel));
                 fields.Add(addParameter("mol", GlobalVars.Revizii.mol));
-                crystalReportViewer1.ParameterFieldInfo = fields;
-                crystalReportViewer1.SelectionFormula = "{revizii.pk} = " + GlobalVars.Revizii.reviziiPK;
-                crystalReportViewer1.LogOnInfo = tableLogonInfos;
-                crystalReportViewer1.ReportSource = reportDocument;
+                showReport("protokol_reviziq.rpt", fields, "{revizii.pk} = " + GlobalVars.Revizii.reviziiPK);
             }
             catch (Exception ex)
             {
