@@ -598,6 +598,27 @@ namespace EvteLin
                     combo.SelectedIndex = i;
         }
 
+        /// <summary>
+        /// The parameters a stock receipt (stokovi_razpiski) takes from the dialog after its bank
+        /// account: the two MOLs, the issuer, the recipient and the place (the issuer's city).
+        /// </summary>
+        protected void razpiskaStrani()
+        {
+            com.Parameters.AddWithValue("@izd_mol", DataManip.ConvertPK.StringToPK(comboIzdMol.Text));
+            com.Parameters.AddWithValue("@pol_mol", DataManip.ConvertPK.StringToPK(comboPolMol.Text));
+            com.Parameters.AddWithValue("@izd_ime", comboIzdIme.Text);
+            com.Parameters.AddWithValue("@izd_adres", textIzdAdres.Text);
+            com.Parameters.AddWithValue("@izd_grad", comboIzdGrad.Text);
+            com.Parameters.AddWithValue("@izd_bulstat", comboIzdEik.Text);
+            com.Parameters.AddWithValue("@izd_dds", textIzdDDS.Text);
+            com.Parameters.AddWithValue("@pol_ime", comboPolIme.Text);
+            com.Parameters.AddWithValue("@pol_adres", textPolAdres.Text);
+            com.Parameters.AddWithValue("@pol_grad", comboPolGrad.Text);
+            com.Parameters.AddWithValue("@pol_bulstat", comboPolEik.Text);
+            com.Parameters.AddWithValue("@pol_dds", textPolDDS.Text);
+            com.Parameters.AddWithValue("@mqsto", comboIzdGrad.Text);
+        }
+
         /// <summary>The company name as printed: ЕТ "X" for a sole trader, "X" ООД for the others.</summary>
         internal static string imeFirma(object ime, object vid)
         {
