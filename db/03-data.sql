@@ -68,7 +68,7 @@ insert into magazini (pk, is_del, reg_number, ime, adres, grad) values (1, 0, '0
 insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (1, 0, '0R1', 1, 1);
 insert into kasi (pk, is_del, reg_number, nomer, ime, rab_mesta_fk) values (1, 0, '0R1', 1, 'Каса 1', 1);
 insert into skaldove (pk, is_del, reg_number, ime, magazini_fk, adres, grad) values (1, 0, '0R1', 'Склад', 1, 'Адрес', 'Град');
-insert into slujiteli (pk, is_del, reg_number, mime, fime) values (1, 0, '0R1', 'Служител', '1');
+insert into slujiteli (pk, is_del, reg_number, mime, fime, egn) values (1, 0, '0R1', 'Служител', '1', '');
 insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, zabrana, klient_dost)
   values (1, 0, '0R1', 'Клиент', 1, 0, 1);
 insert into fakturi_kochani (pk, is_del, reg_number, start_nomer, rab_mesta_fk) values (1, 0, '0R1', 1, 1);

@@ -3580,9 +3580,7 @@ namespace EvteLin
                 int counter = 0;
                 GlobalVars.DataTypes.DS.Tables[0].Columns.Add("dataSonita", typeof(string));
                 GlobalVars.DataTypes.DS.Tables[0].Columns.Add("timeSonita", typeof(string));
-                // .NET's bound grid shows columns added to its table, Mono's does not: add them.
-                foreach (DataColumn c in GlobalVars.DataTypes.DS.Tables[0].Columns) if (c.Ordinal >= dataGridView.Columns.Count) dataGridView.Columns.Add(new DataGridViewTextBoxColumn { Name = c.ColumnName, DataPropertyName = c.ColumnName });
-                string[] headers = new string[dataGridView.Columns.Count];
+                string[] headers = new string[GlobalVars.DataTypes.DS.Tables[0].Columns.Count];
                 for (int i = 0; i < GlobalVars.DataTypes.DS.Tables[0].Rows.Count; i++) {
                     GlobalVars.DataTypes.DS.Tables[0].Rows[i]["dataSonita"] = ((DateTime)GlobalVars.DataTypes.DS.Tables[0].Rows[i][5]).ToString("yyyyMMdd");
                     GlobalVars.DataTypes.DS.Tables[0].Rows[i]["timeSonita"] = ((TimeSpan)GlobalVars.DataTypes.DS.Tables[0].Rows[i][6]).ToString("c");
@@ -3591,6 +3589,8 @@ namespace EvteLin
                 {
                     headers[counter++] = x.HeaderText;
                 }
+                // .NET's bound grid shows the columns added to its table under their names, Mono's does not: take those names.
+                for (; counter < headers.Length; counter++) headers[counter] = GlobalVars.DataTypes.DS.Tables[0].Columns[counter].ColumnName;
                 GlobalVars.DataTypes.cols = headers;
                 SpravkiExportForm WF = new SpravkiExportForm();
                 WF.Show();

@@ -208,7 +208,7 @@ namespace EvteLin.Tests
         }
 
         [Fact]
-        public void TheGoodsReportIsExportedWithAHeaderOverEachValue()
+        public void TheGoodsReportIsExportedWithAHeaderOverEachValueAndMadeAgain()
         {
             string file = Path.Combine(Path.GetTempPath(), "evtelin-spravka-" + Guid.NewGuid().ToString("N") + ".xls");
             var form = open<SpravkaProdArtikuli>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
@@ -226,6 +226,10 @@ namespace EvteLin.Tests
             Assert.Contains("Стока=Захар", cells);
             Assert.Contains("dataSonita=20251210", cells);
             Assert.Contains("timeSonita=10:00:00", cells);
+
+            make(form);
+            Assert.Equal(new[] { "Номер", "Стока", "Кол.", "МЕ" }, Ui.Find<DataGridView>(form, "dataGridView").Columns.Cast<DataGridViewColumn>().Take(4).Select(c => c.HeaderText));
+            Assert.Equal(new[] { "Захар|2|бр." }, rows(form, "dataGridView", 1, 2, 3));
         }
 
         [Fact]
