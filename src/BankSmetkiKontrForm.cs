@@ -278,14 +278,15 @@ namespace EvteLin
         }
 
         /// <summary>
-        /// Loads the selected grid row into the input fields and switches the add button to update
+        /// Loads the selected saved grid row into the input fields and switches the add button to update
         /// mode for that row's key.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
             try
             {
-                if (dataGridBankSmetki.CurrentRow.Index > -1)
+                if (dataGridBankSmetki.CurrentRow.Index > -1 &&
+                    ((DataRowView)dataGridBankSmetki.CurrentRow.DataBoundItem).Row.RowState != DataRowState.Added)
                 {
                     nov_star = 2;
                     smetkaPK = Convert.ToInt64(dataGridBankSmetki.Rows[dataGridBankSmetki.CurrentRow.Index].Cells[0].Value.ToString());
@@ -345,8 +346,8 @@ namespace EvteLin
 
 
         /// <summary>
-        /// Records the selected row's key for a soft delete on save and removes the row from the
-        /// grid.
+        /// Records the selected saved row's key for a soft delete on save, or drops a pending row
+        /// from the pending list, and removes the row from the grid.
         /// </summary>
         private void buttonSmetkaRemove_Click(object sender, EventArgs e)
         {
@@ -354,12 +355,29 @@ namespace EvteLin
             {
                 if (dataGridBankSmetki.Rows.Count > 0 && dataGridBankSmetki.CurrentRow.Index > -1)
                 {
-                    // deletedPK holds 50 keys between saves.
-                    deletedPK[deletedPKcount] = Convert.ToInt64(dataGridBankSmetki.Rows[dataGridBankSmetki.CurrentRow.Index].Cells[0].Value.ToString());
-                    deletedPKcount++;
+                    DataRow row = ((DataRowView)dataGridBankSmetki.CurrentRow.DataBoundItem).Row;
+                    if (row.RowState == DataRowState.Added)
+                    {
+                        int idx = 0;
+                        foreach (DataRow r in DS.Tables[0].Rows)
+                        {
+                            if (r == row)
+                                break;
+                            if (r.RowState == DataRowState.Added)
+                                idx++;
+                        }
+                        for (int j = idx; j < smetkiCount - 1; j++)
+                            Smetki[j] = Smetki[j + 1];
+                        smetkiCount--;
+                    }
+                    else
+                    {
+                        // deletedPK holds 50 keys between saves.
+                        deletedPK[deletedPKcount] = Convert.ToInt64(dataGridBankSmetki.Rows[dataGridBankSmetki.CurrentRow.Index].Cells[0].Value.ToString());
+                        deletedPKcount++;
+                    }
 
-                    DS.Tables[0].Rows.RemoveAt(dataGridBankSmetki.CurrentRow.Index);
-                    smetkiCount--;
+                    DS.Tables[0].Rows.Remove(row);
                 }
             }
             catch (Exception ex)

@@ -104,6 +104,23 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ASavedAccountRemovedBesideANewOneLeavesTheNewOneToBeSaved()
+        {
+            DataManip.EditRecord("insert into banki (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Банка ДСК')");
+            DataManip.EditRecord("insert into bankovi_smetki (pk, is_del, reg_number, ime, iban, banki_fk, nasha_kontr) values (1, 0, '0R1', 'Стара', 'BG11BNBG96611020345678', 1, 1)");
+            var smetki = new BankSmetkiKontrForm();
+            smetki.Show();
+            Ui.Find<ComboBox>(smetki, "comboBanki").SelectedItem = "Банка ДСК";
+            Ui.Find<MaskedTextBox>(smetki, "maskedIban").Text = "BG80BNBG96611020345678";
+            Ui.Find<Button>(smetki, "buttonSmetkaAdd").PerformClick();
+            DataGridView grid = Ui.Find<DataGridView>(smetki, "dataGridBankSmetki");
+            grid.CurrentCell = grid.Rows[0].Cells[1];
+            Ui.Find<Button>(smetki, "buttonSmetkaRemove").PerformClick();
+            Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(smetki, "buttonSave").PerformClick());
+            Assert.Equal(new[] { "BG80BNBG96611020345678" }, DataManip.arrString("select iban from bankovi_smetki where is_del = 0"));
+        }
+
+        [Fact]
         public void ADeletedContactLeavesThePhoneBookAndTheOtherStays()
         {
             DataManip.EditRecord("update or insert into kontragenti (pk, is_del, reg_number, ime) values (3, 0, '0R3', 'Мелница ООД')");
