@@ -126,9 +126,9 @@ namespace EvteLin
                         {
                             
                             // The count is stored as an int because new rows are added with the
-                            // int 1. A value typed by hand would not be an int, and this cast
-                            // would then throw.
-                            dataBarkodove.Rows[i].Cells[2].Value = (int)dataBarkodove.Rows[i].Cells[2].Value + 1;
+                            // int 1. A value typed by hand is held as text, so the value is
+                            // converted before it is incremented.
+                            dataBarkodove.Rows[i].Cells[2].Value = Convert.ToInt32(dataBarkodove.Rows[i].Cells[2].Value) + 1;
                         }
                         else
                         {
@@ -136,6 +136,7 @@ namespace EvteLin
                         }
 
                     }
+                    textbarkod.Clear();
                 }
             }
             catch (Exception error)

@@ -142,5 +142,20 @@ namespace EvteLin.Tests
             Assert.Equal(2.0, DataManip.SelectDouble("execute procedure gen_nalichnosti(current_date, 7, 1, 7)"));
             Assert.Equal(1.0, DataManip.SelectDouble("execute procedure gen_nalichnosti(current_date, 8, 1, 8)"));
         }
+
+        [Fact]
+        public void EachScanIsTypedIntoAnEmptyBox()
+        {
+            var form = new BarkodReviziq();
+            Assert.Empty(Ui.Messages(() => form.Show()));
+            var barkod = Ui.Find<TextBox>(form, "textbarkod");
+            MethodInfo onKeyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (string code in new[] { "380007", "380008" })
+            {
+                barkod.AppendText(code);
+                Assert.Empty(Ui.Messages(() => onKeyPress.Invoke(barkod, new object[] { new KeyPressEventArgs('\r') })));
+            }
+            Assert.Equal(new object[] { "380007", "380008" }, Ui.Find<DataGridView>(form, "dataBarkodove").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
+        }
     }
 }
