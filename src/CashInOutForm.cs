@@ -55,6 +55,7 @@ namespace EvteLin
                 sr.ReadLine();
                 string FPFile = sr.ReadLine();
                 Convertirane fConv = new Convertirane();
+                decimal.Parse(textSuma.Text.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                 StreamWriter ini = File.CreateText(FPFile);
                 // 0 means deposit and 1 means withdrawal in that command.
                 int InOut = radioIn.Checked ? 0 : 1;
@@ -68,12 +69,19 @@ namespace EvteLin
                 // On Tremol the direction is carried by the sign of the amount, so a withdrawal is
                 // sent as a negative sum.
                 decimal suma = radioIn.Checked ? decimal.Parse(this.textSuma.Text) : decimal.Parse("-" + this.textSuma.Text);
-                // The serial port is opened here and given to the driver, but only the driver port
-                // is closed afterwards. The port is also not closed if an error occurs.
+                // The serial port is opened here and given to the driver, and it is closed
+                // afterwards, also if an error occurs.
                 sp.Open();
-                fp.OpenPort(sp, 5);
-                fp.OfficialSums(1, "0000", '0', suma, "");
-                fp.ClosePort();
+                try
+                {
+                    fp.OpenPort(sp, 5);
+                    fp.OfficialSums(1, "0000", '0', suma, "");
+                    fp.ClosePort();
+                }
+                finally
+                {
+                    sp.Close();
+                }
             }
             
             }
