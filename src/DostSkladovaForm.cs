@@ -142,7 +142,8 @@ namespace EvteLin
 
                     // Параметри за банкова сметка
 
-                    Int64 mpsPK = Convert.ToInt64(DataManip.SelectString("select sr.mps_fk from dostavki p, stokovi_razpiski sr, smetki s where p.smetki_fk = s.pk and sr.smetki_fk = s.pk and p.pk = '" + GlobalVars.DostStokova.dostavkaPK + "'"));
+                    string mpsStr = DataManip.SelectString("select sr.mps_fk from dostavki p, stokovi_razpiski sr, smetki s where p.smetki_fk = s.pk and sr.smetki_fk = s.pk and p.pk = '" + GlobalVars.DostStokova.dostavkaPK + "'");
+                    Int64 mpsPK = String.IsNullOrEmpty(mpsStr) ? 0 : Convert.ToInt64(mpsStr);
 
                     // The bank query below builds its value into the SQL text, so the earlier "?"
                     // parameter is cleared.
