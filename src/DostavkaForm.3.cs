@@ -238,8 +238,8 @@ namespace EvteLin
                         // multiplied by it.
                         if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + sqlText(this.dataGridView.Rows[StokaKolichestvo].Cells["valuta"].Value.ToString()) + "' and c.iniciali ='" + sqlText(Valuta) + "'and a.data = '" + sqlText(this.dateTime.Text) + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
                         {
-                            // Unlike the count query above, this select does not filter on is_del.
-                            string strSQL = "select a.kurs_prodava from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + sqlText(this.dataGridView.Rows[StokaKolichestvo].Cells["valuta"].Value.ToString()) + "' and c.iniciali ='" + sqlText(Valuta) + "'and a.data = '" + sqlText(this.dateTime.Text) + "'";
+                            // Like the count query above, this select filters on is_del.
+                            string strSQL = "select a.kurs_prodava from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + sqlText(this.dataGridView.Rows[StokaKolichestvo].Cells["valuta"].Value.ToString()) + "' and c.iniciali ='" + sqlText(Valuta) + "'and a.data = '" + sqlText(this.dateTime.Text) + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'";
                             num2 = DataManip.SelectDouble(strSQL);
                             // For example, a cena of 50 with a stored kurs_prodava of 1.95583 adds
                             // 97.79 to smetka.

@@ -358,7 +358,7 @@ namespace EvteLin
                 {
                     if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + quoteSql(dataGridView.Rows[i].Cells["valuta"].Value.ToString()) + "' and c.iniciali ='" + quoteSql(valutaTeWo) + "'and a.data = '" + dateTime.Text + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
                     {
-                        double kurs = DataManip.SelectDouble("select a.kurs_prodava from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + quoteSql(dataGridView.Rows[i].Cells["valuta"].Value.ToString()) + "' and c.iniciali ='" + quoteSql(valutaTeWo) + "'and a.data = '" + dateTime.Text + "'");
+                        double kurs = DataManip.SelectDouble("select a.kurs_prodava from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + quoteSql(dataGridView.Rows[i].Cells["valuta"].Value.ToString()) + "' and c.iniciali ='" + quoteSql(valutaTeWo) + "'and a.data = '" + dateTime.Text + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'");
                         // A direct rate multiplies: a line total of 100 at a rate of 1.95 becomes
                         // 195. Only the total-with-tax column is converted here.
                         dataGridView.Rows[i].Cells["cena_dds_to"].Value = prodStoki[i].cena_dds_to * kurs;

@@ -263,7 +263,7 @@ namespace EvteLin
      {
       if(DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '"+dataGridView.Rows[i].Cells["valuta"].Value.ToString()+"' and c.iniciali ='"+Valuta+"'and a.data = '"+dateTime.Text+"' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'")>0)
       {
-       double Value = DataManip.SelectDouble("select a.kurs_prodava from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '"+dataGridView.Rows[i].Cells["valuta"].Value.ToString()+"' and c.iniciali ='"+Valuta+"'and a.data = '"+dateTime.Text+"'");
+       double Value = DataManip.SelectDouble("select a.kurs_prodava from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '"+dataGridView.Rows[i].Cells["valuta"].Value.ToString()+"' and c.iniciali ='"+Valuta+"'and a.data = '"+dateTime.Text+"' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'");
        smetka+= prodStoki[i].cena * Value;
        smetkaTO+=prodStoki[i].cena_to * Value;
        smetka_dds+= prodStoki[i].cena_dds * Value;
