@@ -280,24 +280,29 @@ namespace EvteLin
                     x = 0;
                     for (; x < comboMagazin.Items.Count; x++)
                     {
-                        // When the shop matches, the reader is swapped for a second query. That
+                        // After the shop is matched, the reader is swapped for a second query. That
                         // query carries the staff, workplace, deadline and document fields that
                         // the loops below read.
                         if (Convert.ToString((string)reader["mreg"]) == comboMagazin.Items[x].ToString().Substring(0, comboMagazin.Items[x].ToString().IndexOf('.')))
                         {
+                            // The shop's handler runs a query of its own on this command, clears
+                            // its parameters and closes the connection.
                             reader.Close();
                             comboMagazin.SelectedIndex = x;
-                            Command.CommandText = "select d.pk, d.data, d.kontragenti_fk, d.magazini_fk, d.platena, d.smetka, d.smetka_dds, d.dds_procent, d.DANYCHNA_OSNOVA danychna_osnova, d.kraen_srok_plashtane, d.valuti_fk, v.iniciali, d.prikliuchena, d.rabotnici_fk, s.reg_number sreg, r.reg_number rreg, m.reg_number mreg, d.rabotni_mesta_fk, d.nomer_dokument from dostavki d, valuti v, slujiteli s, rabotni_mesta r, magazini m where d.pk = ? and d.valuti_fk = v.pk and d.magazini_fk = m.pk and d.rabotnici_fk = s.pk and d.rabotni_mesta_fk = r.pk";
-
-                            // The connection may already be open at this point. It is opened only
-                            // if it is closed, because opening an open connection throws.
-                            if (Command.Connection.State == System.Data.ConnectionState.Closed)
-                                Command.Connection.Open();
-                            reader = Command.ExecuteReader();
-                            reader.Read();
                             break;
                         }
                     }
+                    if (!reader.IsClosed) reader.Close();
+                    Command.Parameters.Clear();
+                    Command.Parameters.AddWithValue("pk", GlobalVars.Dostavki.staraDostPK);
+                    Command.CommandText = "select d.pk, d.data, d.kontragenti_fk, d.magazini_fk, d.platena, d.smetka, d.smetka_dds, d.dds_procent, d.DANYCHNA_OSNOVA danychna_osnova, d.kraen_srok_plashtane, d.valuti_fk, v.iniciali, d.prikliuchena, d.rabotnici_fk, s.reg_number sreg, r.reg_number rreg, m.reg_number mreg, d.rabotni_mesta_fk, d.nomer_dokument from dostavki d, valuti v, slujiteli s, rabotni_mesta r, magazini m where d.pk = ? and d.valuti_fk = v.pk and d.magazini_fk = m.pk and d.rabotnici_fk = s.pk and d.rabotni_mesta_fk = r.pk";
+
+                    // The connection may already be open at this point. It is opened only
+                    // if it is closed, because opening an open connection throws.
+                    if (Command.Connection.State == System.Data.ConnectionState.Closed)
+                        Command.Connection.Open();
+                    reader = Command.ExecuteReader();
+                    reader.Read();
                     
                     x = 0;
                     for (; x < comboSlujitel.Items.Count; x++)
@@ -469,6 +474,8 @@ namespace EvteLin
                                 break;
                             }
 
+                        if (mernaEdCell.Items.Count == 0)
+                            mernaEdCell.Items.Add(prodStoki[prodStokiCount].merna_ed);
                         mernaEdCell.Value = mernaEdCell.Items[selectIndex3];
 
                         reader.Close();

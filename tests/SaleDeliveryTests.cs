@@ -178,6 +178,25 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ADeliveryOfAnotherShopThanTheSettingsNameOpensWithItsWorkplace()
+        {
+            DataManip.EditRecord("insert into magazini (pk, is_del, reg_number, ime) values (2, 0, '0R2', 'Запад')");
+            DataManip.EditRecord("insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (2, 0, '0R2', 2, 2)");
+            var form = Document<DostavkaForm>("Захар 10 4");
+            Ui.Find<ComboBox>(form, "comboMagazin").SelectedItem = "0R2. Запад";
+            Ui.Find<ComboBox>(form, "comboRabMqsto").SelectedIndex = 0;
+            Ui.Answering(DialogResult.No, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            File.WriteAllText(confs[1], shipped[1]);
+
+            GlobalVars.Dostavki.nova = false;
+            GlobalVars.Dostavki.staraDostPK = DataManip.SelectInt64("select pk from dostavki");
+            var opened = new DostavkaForm();
+            Assert.Empty(Ui.Messages(() => opened.Show()));
+            Assert.Equal("0R2. 2", Ui.Find<ComboBox>(opened, "comboRabMqsto").Text);
+            Assert.Equal(new[] { "0R1. Захар 10 48.00" }, Redove(opened));
+        }
+
+        [Fact]
         public void ADeliveryOfTwoGoodsRaisesTheStockAndIsPaidInPart()
         {
             var form = Document<DostavkaForm>("Захар 10 4", "Брашно 20 2");
