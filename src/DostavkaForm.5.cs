@@ -69,10 +69,9 @@ namespace EvteLin
             {
                 comboMerniEd.SelectedIndex = 0;
             }
-            // An empty net price becomes 0. From here on the net price field is never empty, so
-            // the price-with-VAT branch below is reached only when the net text is not empty,
-            // which it now always is.
-            if (textEdCena.Text == "")
+            // When both price fields are empty, the net price becomes 0. Otherwise an empty net
+            // price leaves the price-with-VAT branch below to compute the net price.
+            if (textEdCena.Text == "" && textEd_cena_dds.Text == "")
             {
                 textEdCena.Text = "0";
             }
@@ -428,13 +427,13 @@ namespace EvteLin
                             }
                         }
                     }
-                    else if (Convert.ToInt32(selectScalar("select count(*) from stoki a, stoki_merni_ed b, ceni c where c.magazini_fk is null and c.kontragenti_fk is null and c.ceni_vid_fk <> '1' and b.stoki_fk = a.pk and c.stoki_merni_ed_fk = b.pk and a.reg_number = ?", comboStoki.Text.Substring(0, comboStoki.Text.IndexOf(". ")))) > 0)
+                    else if (Convert.ToInt32(selectScalar("select count(*) from stoki a, stoki_merni_ed b, ceni c where c.magazini_fk is null and c.kontragenti_fk is null and c.ceni_vid_fk <> '1' and b.stoki_fk = a.pk and c.stoki_merni_ed_fk = b.pk and a.reg_number = ? and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'", comboStoki.Text.Substring(0, comboStoki.Text.IndexOf(". ")))) > 0)
                     {
                         Command = new OdbcCommand("", con);
-                        Command.CommandText = "select c.cena from stoki a, stoki_merni_ed b, ceni c where c.magazini_fk is null and c.kontragenti_fk is null and c.ceni_vid_fk <> '1' and b.stoki_fk = a.pk and c.stoki_merni_ed_fk = b.pk and a.reg_number = ?";
+                        Command.CommandText = "select c.cena from stoki a, stoki_merni_ed b, ceni c where c.magazini_fk is null and c.kontragenti_fk is null and c.ceni_vid_fk <> '1' and b.stoki_fk = a.pk and c.stoki_merni_ed_fk = b.pk and a.reg_number = ? and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'";
                         setParameters(comboStoki.Text.Substring(0, comboStoki.Text.IndexOf(". ")));
                         textEdCena.Text = Convert.ToString((double)Command.ExecuteScalar());
-                        Command.CommandText = "select v.iniciali from stoki a, stoki_merni_ed b, ceni c, valuti v where c.magazini_fk is null and c.kontragenti_fk is null and c.valuti_fk = v.pk and c.ceni_vid_fk <> '1' and b.stoki_fk = a.pk and c.stoki_merni_ed_fk = b.pk and a.reg_number = ?";
+                        Command.CommandText = "select v.iniciali from stoki a, stoki_merni_ed b, ceni c, valuti v where c.magazini_fk is null and c.kontragenti_fk is null and c.valuti_fk = v.pk and c.ceni_vid_fk <> '1' and b.stoki_fk = a.pk and c.stoki_merni_ed_fk = b.pk and a.reg_number = ? and a.is_del = '0' and b.is_del = '0' and c.is_del = '0' and v.is_del = '0'";
                         setParameters(comboStoki.Text.Substring(0, comboStoki.Text.IndexOf(". ")));
                         for (int i = 0; i < comboValuti.Items.Count; i++)
                         {
@@ -469,6 +468,10 @@ namespace EvteLin
             }
             catch (Exception ex)
             {
+                if (Command.Connection.State == ConnectionState.Open)
+                {
+                    Command.Connection.Close();
+                }
                 MessageBox.Show(ex.Message, "Примерна ERP", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }

@@ -215,6 +215,20 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ADeliveryLineGivenItsPriceWithVatOnlyIsSavedWithItsNetPrice()
+        {
+            var form = Document<DostavkaForm>();
+            var stoki = Ui.Find<ComboBox>(form, "comboStoki");
+            stoki.SelectedItem = stoki.Items.Cast<object>().Single(i => i.ToString().EndsWith("Захар"));
+            Ui.Find<TextBox>(form, "textKolichestvo").Text = "10";
+            Ui.Find<TextBox>(form, "textEd_cena_dds").Text = "4.80";
+            Ui.Find<TextBox>(form, "textDDSprocent").Text = "20";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonAdd").PerformClick()));
+            Ui.Answering(DialogResult.No, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            Assert.Equal(new[] { "4 4.8 48" }, Rows("select ed_cena, ed_cena_dds, cena_dds from dostavki_list"));
+        }
+
+        [Fact]
         public void ADeliveryWithALineInEuroKeepsEachLineInItsCurrencyAndTheTotalInLeva()
         {
             DataManip.EditRecord("insert into valuti (pk, is_del, reg_number, ime, iniciali) values (2, 0, '0R2', 'Евро', 'EUR')");
