@@ -224,7 +224,11 @@ namespace EvteLin
                 // Set even when validation fails and nothing is saved.
                 stokova = true;
             }
-            catch (Exception ex) { MessageBox.Show(ex.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+            catch (Exception ex)
+            {
+                if (Command.Connection.State != System.Data.ConnectionState.Closed) Command.Connection.Close();
+                MessageBox.Show(ex.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         #endregion
@@ -258,9 +262,8 @@ namespace EvteLin
                     }
                     else if ((textBox1.Text.StartsWith("--", StringComparison.Ordinal)) && (RegExChecks.isStrInteger(textBox1.Text.Substring(2))) && (Convert.ToInt32(textBox1.Text.Substring(2)) <= dataGridView.Rows.Count))
                     {
-                        // N is used directly as the row index, and the check allows N equal to the
-                        // row count, one past the last row, which throws and ends in the catch.
-                        dataGridView.CurrentCell = dataGridView.Rows[Convert.ToInt32(textBox1.Text.Substring(2))].Cells[0];
+                        // N counts rows from 1, so row N sits at index N - 1.
+                        dataGridView.CurrentCell = dataGridView.Rows[Convert.ToInt32(textBox1.Text.Substring(2)) - 1].Cells[0];
                         buttonRemove_Click(null, null);
                     }
                     else if (textBox1.Text.StartsWith("++", StringComparison.Ordinal))

@@ -1295,7 +1295,7 @@ namespace EvteLin
      else
      if(textBox1.Text.Substring(0,2)=="--" && RegExChecks.isStrInteger(textBox1.Text.Substring(2)) && Convert.ToInt32(textBox1.Text.Substring(2))<= dataGridView.Rows.Count) // Ako e natisnato -- i ne e poveche ot broq redove v dgvStoki izvajda Delete(koeto izpolzva comboBox i izqstva stokata ot dgvStoki
      {
-      dataGridView.CurrentCell = dataGridView.Rows[Convert.ToInt32(textBox1.Text.Substring(2))].Cells[0];
+      dataGridView.CurrentCell = dataGridView.Rows[Convert.ToInt32(textBox1.Text.Substring(2)) - 1].Cells[0];
       buttonRemove_Click(null,null);
      }
      else

@@ -379,7 +379,7 @@ namespace EvteLin
                     else if (textBox1.Text != "" && textBox1.Text.Length >= 2 && textBox1.Text.Substring(0, 2) == "--"
                         && RegExChecks.isStrInteger(textBox1.Text.Substring(2)) && Convert.ToInt32(textBox1.Text.Substring(2)) <= dataGridView.Rows.Count)
                     {
-                        dataGridView.CurrentCell = dataGridView.Rows[Convert.ToInt32(textBox1.Text.Substring(2))].Cells[0];
+                        dataGridView.CurrentCell = dataGridView.Rows[Convert.ToInt32(textBox1.Text.Substring(2)) - 1].Cells[0];
                         buttonRemove_Click(null, null);
                     }
                     else if (textBox1.Text != "" && textBox1.Text.Length >= 2 && textBox1.Text.Substring(0, 2) == "++")
