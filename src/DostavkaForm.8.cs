@@ -33,7 +33,7 @@ namespace EvteLin
                     // Writing cells below raises CellValueChanged again for the same row. With
                     // this flag cleared, those nested calls fail the check above and return, so
                     // only the user's edit drives the recalculation. The flag is set back at the
-                    // end of the switch.
+                    // end of the switch, or in the catch below if the switch throws.
                     allowDGVchange = false;
                     switch (e.ColumnIndex)
                     {
@@ -158,7 +158,7 @@ namespace EvteLin
                                 if (comboObshtoValuta.SelectedIndex != comboValuti.SelectedIndex && DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + escapeSql(comboValuti.Text) + "' and c.iniciali ='" + escapeSql(comboObshtoValuta.Text) + "'and a.data = '" + escapeSql(dateTime.Text) + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") == 0 && DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + escapeSql(comboValuti.Text) + "' and b.iniciali ='" + escapeSql(comboObshtoValuta.Text) + "'and a.data = '" + escapeSql(dateTime.Text) + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") == 0)
                                 {
                                     GlobalVars.Dostavki.val1 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + escapeSql(comboObshtoValuta.Text) + "'");
-                                    GlobalVars.Dostavki.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + escapeSql(comboObshtoValuta.Text) + "'");
+                                    GlobalVars.Dostavki.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + escapeSql(comboValuti.Text) + "'");
                                     // Takes the text after ". " in the combo entry and parses it
                                     // as a number. The remainder keeps a leading space, which
                                     // Convert.ToInt64 accepts. If ". " is absent, IndexOf returns
@@ -311,6 +311,7 @@ namespace EvteLin
             {
                 // Any exception from parsing, a missing cell value or the database queries ends
                 // here and is shown to the user as a message.
+                allowDGVchange = true;
                 MessageBox.Show(ex.Message, "Garrimex ERP", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
