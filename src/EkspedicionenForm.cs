@@ -25,6 +25,11 @@ namespace EvteLin
             {
                 components.Dispose();
             }
+            if (disposing && (reportDocument != null))
+            {
+                reportDocument.Close();
+                reportDocument.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -125,6 +125,11 @@ namespace EvteLin
             {
                 components.Dispose();
             }
+            if (disposing && (reportDocument != null))
+            {
+                reportDocument.Close();
+                reportDocument.Dispose();
+            }
             base.Dispose(disposing);
         }
 

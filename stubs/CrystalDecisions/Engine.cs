@@ -17,6 +17,17 @@ namespace CrystalDecisions.CrystalReports.Engine
         public string RecordSelectionFormula { get; set; }
         public Database Database { get; } = new Database();
         public Subreports Subreports { get; } = new Subreports();
+
+        // Close and Dispose unload the report: the viewer then has no file name to show.
+        public void Close()
+        {
+            FileName = null;
+        }
+
+        public void Dispose()
+        {
+            Close();
+        }
     }
 
     // No .rpt file is read, so a report has no tables.
