@@ -15,8 +15,8 @@ namespace EvteLin
                 if (filter != null) filter = filter.Replace("'", "''");
                 string query = "select s.reg_number||'. '||s.ime stoka from stoki s where s.kod = '" + filter + "' and s.is_del = '0' " +
                                 "union select s.reg_number||'. '||s.ime stoka from stoki s, barkod b, stoki_merni_ed sm " +
-                                "where b.stoki_merni_ed_fk = sm.pk and sm.stoki_fk = s.pk and b.barkod = '" + filter + "'" +
-                                "union select s.reg_number||'. '||s.ime stoka from stoki s where s.ime like '%" + filter + "%'";
+                                "where b.stoki_merni_ed_fk = sm.pk and sm.stoki_fk = s.pk and s.is_del = '0' and b.barkod = '" + filter + "'" +
+                                "union select s.reg_number||'. '||s.ime stoka from stoki s where s.ime like '%" + filter + "%' and s.is_del = '0'";
 
                 return DataManip.arrString(query);
             }
