@@ -234,28 +234,42 @@ namespace EvteLin
 
         private void buttonVlizashtiFind_Click(object sender, EventArgs e)
         {
-            // An empty search box reloads both lists without filters and discards any filter set
-            // earlier on the other list.
-            if (textVlizashti.Text == "")
+            try
             {
-                loadKontr(null, null);
+                // An empty search box reloads both lists without filters and discards any filter set
+                // earlier on the other list.
+                if (textVlizashti.Text == "")
+                {
+                    loadKontr(null, null);
+                }
+                else
+                {
+                    loadKontr(textVlizashti.Text, null);
+                }
             }
-            else
+            catch (Exception exc)
             {
-                loadKontr(textVlizashti.Text, null);
+                MessageBox.Show(exc.Message, "Екстрийм ERP", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
             }
         }
 
         private void buttonIzvynFind_Click(object sender, EventArgs e)
         {
-            if (textIzvyn.Text == "")
+            try
             {
-                loadKontr(null, null);
+                if (textIzvyn.Text == "")
+                {
+                    loadKontr(null, null);
+                }
+                else
+                {
+                    // Only this list's filter is applied, so any filter on the other list is reset.
+                    loadKontr(null, textIzvyn.Text);
+                }
             }
-            else
+            catch (Exception exc)
             {
-                // Only this list's filter is applied, so any filter on the other list is reset.
-                loadKontr(null, textIzvyn.Text);
+                MessageBox.Show(exc.Message, "Екстрийм ERP", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
             }
         }
     }
