@@ -56,6 +56,8 @@ namespace EvteLin
             var dtExcelSchema = new DataTable();
             var myReader = commandSourceData.ExecuteReader(CommandBehavior.KeyInfo);
             dtExcelSchema = myReader.GetSchemaTable();
+            myReader.Close();
+            myConnection.Close();
 
             string[] res = new string[dtExcelSchema.Rows.Count];
             int i = 0;
@@ -74,14 +76,15 @@ namespace EvteLin
 
         private void buttonImport_Click(object sender, EventArgs e)
         {
+            OleDbConnection myConnection = null;
+            OleDbDataReader myReader = null;
             try
             {
                 //create connection to read first row
-                OleDbConnection myConnection;
                 myConnection = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + textFilePath.Text + ";Extended Properties=\"Excel 8.0;HDR=Yes;IMEX=1\"");
                 OleDbCommand commandSourceData = new OleDbCommand("select * from [" + comboSheets.Text + "]", myConnection);
                 commandSourceData.Connection.Open();
-                OleDbDataReader myReader = commandSourceData.ExecuteReader();
+                myReader = commandSourceData.ExecuteReader();
 
                 //get combobox positions
                 int kodPos = -1, imePos = -1, tsenaPos = -1, tsenaDdsPos = -1;
@@ -121,6 +124,8 @@ namespace EvteLin
                         dbTsena = conv.stringToDouble(myReader[tsenaPos].ToString());
                     if (tsenaDdsPos != -1 && myReader[tsenaDdsPos].ToString() != "")
                         dbTsena = conv.stringToDouble(myReader[tsenaDdsPos].ToString()) * 5.0 / 6.0;
+                    if ((tsenaPos == -1 || myReader[tsenaPos].ToString() == "") && (tsenaDdsPos == -1 || myReader[tsenaDdsPos].ToString() == ""))
+                        continue;
 
                     string request =
                         "update ceni c set c.cena = '" + conv.doubleToString(dbTsena) + "' where c.pk = " +
@@ -138,6 +143,11 @@ namespace EvteLin
             catch (Exception exc)
             {
                 MessageBox.Show(exc.Message, "Бизнес система", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                if (myReader != null) myReader.Close();
+                if (myConnection != null) myConnection.Close();
             }
         }
 

@@ -49,6 +49,8 @@ namespace EvteLin
             DataTable oTable = new DataTable();
             OleDbDataReader reader = cmd.ExecuteReader(CommandBehavior.KeyInfo);
             oTable = reader.GetSchemaTable();
+            reader.Close();
+            connection.Close();
             string[] cols = new string[oTable.Rows.Count];
             int i = 0;
             foreach (DataRow row in oTable.Rows)
@@ -234,6 +236,8 @@ namespace EvteLin
                     }
 
                 }
+                reader.Close();
+                connection.Close();
 
                 MessageBox.Show("Импортът е успешен!", "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Information);
 

@@ -65,6 +65,17 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void AGoodWithoutAPriceInTheSheetKeepsItsPrice()
+        {
+            DataManip.EditRecord("insert into stoki (pk, is_del, ime, kod) values (1, 0, 'Захар', 'Z-1')");
+            DataManip.EditRecord("insert into ceni (pk, is_del, stoki_fk, cena) values (1, 0, 1, 1.2)");
+            writeSheet(new object[] { "Артикул", "Нова цена" }, new object[] { "Z-1" });
+
+            Assert.Equal(new[] { "Импортът е успешен." }, import(new ImportCeniForm(), "buttonLoadSheet", "dataGridCeni", "Код", "Цена"));
+            Assert.Equal(1.2, DataManip.SelectDouble("select cena from ceni where pk = 1"));
+        }
+
+        [Fact]
         public void PartnersAreImportedWithTheirCompanies()
         {
             writeSheet(new object[] { "Клиент", "ЕИК", "Отговорник" }, new object[] { "Мелба ООД", "203040506", "Петър Петров" });

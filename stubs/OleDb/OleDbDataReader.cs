@@ -26,5 +26,10 @@ namespace System.Data.OleDb
         {
             return rows.GetSchemaTable();
         }
+
+        public void Close()
+        {
+            rows.Close();
+        }
     }
 }
