@@ -268,6 +268,8 @@ namespace EvteLin
             DataTable table = new DataTable();
             reader1 = cmd.ExecuteReader(CommandBehavior.KeyInfo);
             table = reader1.GetSchemaTable();
+            reader1.Close();
+            conn.Close();
             String[] excelColumns = new String[table.Rows.Count];
             int i = 0;
             foreach (DataRow row in table.Rows)
@@ -323,6 +325,7 @@ namespace EvteLin
             try
             {
                 String[] cols = getColumnNames(comboSheets.Text);
+                dataGridCols.Rows.Clear();
                 foreach (string col in cols)
                 {
                     DataGridViewComboBoxCell cb1 = new DataGridViewComboBoxCell();
@@ -552,7 +555,7 @@ namespace EvteLin
                                      +pk_kontragenti +"', '"+escapeSql(ofisa_adr)+"', '" + escapeSql(ofisa_grad) + "', '', '', '1', null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);");
                         }
 
-                        if (checkTelefoni.Checked)
+                        if (checkTelefoni.Checked && pk_ofisi_kontragenti != 0)
                         {
                             DataManip.EditRecord("insert into tel_ofisi_kontr values ('" + DataManip.pkGen("tel_ofisi_kontr") + "', '0', '" + DataManip.regGen("tel_ofisi_kontr") + "', '"
                                 + pk_ofisi_kontragenti + "', '"+escapeSql(ofisa_telefon)+"', '', '');");
@@ -580,6 +583,8 @@ namespace EvteLin
                              DataManip.EditRecord("insert into mol_kontr values('" + pk_mol_kontr + "', '0', '" + reg_mol_kontr + "', '" + escapeSql(mol) + "', '', '" + pk_kontragenti+ "');");
                         }
                 }
+                reader1.Close();
+                conn.Close();
             }
             catch (Exception ex)
             {
