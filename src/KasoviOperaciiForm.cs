@@ -68,6 +68,7 @@ namespace EvteLin
                     kasiOperacii[index] = kasiOperacii[index + 1];
                 }
                 operaciiCount--;
+                kasiOperacii[operaciiCount] = new operaciq();
             }
         }
 
@@ -412,6 +413,7 @@ namespace EvteLin
         {
             if (operaciiCount > 0)
             {
+                int saved = 0;
                 try
                 {
                     // Writes all pending entries in the order they were added.
@@ -424,7 +426,7 @@ namespace EvteLin
                         // was added. The date is stored as the picker's dd.MM.yyyy text.
                         DataManip.EditRecord("insert into deistviq_kasi values('" + GlobalVars.kasoviOperacii.operaciqPK + "', '0', '" +
                             DataManip.regGen("deistviq_kasi") + "', '" + kasiOperacii[i].vid_deistvie + "', '" +
-                            kasiOperacii[i].kasa_edno + "', '" + kasiOperacii[i].kasa_dve + "', '" + kasiOperacii[i].pari + "', '" +
+                            kasiOperacii[i].kasa_edno + "', '" + kasiOperacii[i].kasa_dve + "', '" + kasiOperacii[i].pari.ToString(CultureInfo.InvariantCulture) + "', '" +
                             kasiOperacii[i].valuta + "', '" + 
                             DataManip.SelectInt64("select pk from potrebiteli where \"USER\" = '" + GlobalVars.potrebiteli.UserName.Replace("'", "''") + "'") + "', '" +
                             kasiOperacii[i].rabotnik + "', '" + 
@@ -432,6 +434,7 @@ namespace EvteLin
                             kasiOperacii[i].prichina.Replace("'", "''") + "', '" + kasiOperacii[i].komentar.Replace("'", "''") + "', null, '" + 
                             kasiOperacii[i].vzet_ot_fk +
                             "', '" + kasiOperacii[i].vzet_ot.Replace("'", "''") + "')");
+                        saved++;
                     }
                     comboVid.SelectedIndex = -1;
                     comboMagazin1.SelectedIndex = -1;
@@ -455,6 +458,11 @@ namespace EvteLin
                 }
                 catch (Exception err)
                 {
+                    for (int j = 0; j < saved; j++)
+                    {
+                        deleteRow(0);
+                        dataGrid.Rows.RemoveAt(0);
+                    }
                     MessageBox.Show(err.Message, "Ворекс софт грешка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }

@@ -88,6 +88,31 @@ namespace EvteLin.Tests
             Assert.Contains("systavitel = Мария", order);
         }
 
+        [Fact]
+        public void AnAmountWithStotinkiIsSavedUnderBulgarianSettings()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("bg-BG");
+            try
+            {
+                var form = new KasoviOperaciiForm();
+                form.Show();
+                Ui.Find<ComboBox>(form, "comboRabotnik").SelectedIndex = 0;
+                Ui.Find<ComboBox>(form, "comboVzetOt").SelectedIndex = 0;
+                Ui.Find<ComboBox>(form, "comboVid").SelectedIndex = 2;
+                Ui.Find<ComboBox>(form, "comboMagazin1").SelectedIndex = 0;
+                Ui.Find<ComboBox>(form, "comboValuta").SelectedIndex = 0;
+                Ui.Find<TextBox>(form, "textKolichestvo").Text = "12.50";
+                Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonAdd").PerformClick()));
+                Assert.Equal(new[] { "Действията са регистрирани успешно." }, Ui.Messages(() => Ui.Find<Button>(form, "button1").PerformClick()));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(12.5, DataManip.SelectDouble("select pari from deistviq_kasi"));
+        }
+
         // A loan of 100 лв. to the counterparty, found in the loans report.
         static SpravkaZaemi loans()
         {
