@@ -492,7 +492,7 @@ namespace EvteLin
                     comboPolIme.SelectedIndex = comboPolIme.Items.Count - 1;
                     comboPolEik.Items.Add((string)reader["bulstat"]);
                     comboPolEik.SelectedIndex = 0;
-                    textPolDDS.Text = (string)reader["nomer_dds"];
+                    textPolDDS.Text = Convert.ToString(reader["nomer_dds"]);
                     comboPolGrad.Items.Add((string)reader["sedalishte_grad"]);
                     comboPolGrad.SelectedIndex = 0;
                 }
@@ -532,6 +532,9 @@ namespace EvteLin
                     comboIzdIme.SelectedIndex = 0;
                     comboIzdEik.Items.Add((string)reader["bulstat"]);
                     comboIzdEik.SelectedIndex = 0;
+                    textIzdDDS.Text = Convert.ToString(reader["dds_nomer"]);
+                    comboIzdGrad.Items.Add(Convert.ToString(reader["grad"]));
+                    comboIzdGrad.SelectedIndex = 0;
                     // The recipient city is overwritten only when the counterparty has exactly one
                     // city row; with zero or several, the value loaded above stays.
                     if (DataManip.SelectInt("select count(sedalishte_grad) from firmi where kontragenti_fk = '" +
