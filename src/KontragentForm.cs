@@ -986,7 +986,8 @@ namespace EvteLin
                 text1 = Doc;
                 comboVid.Items.Add(text1);
             }
-            comboVid.SelectedIndex = 0;
+            if (comboVid.Items.Count > 0)
+                comboVid.SelectedIndex = 0;
 
             comboNachin.Items.Clear();
             cmd = new OdbcCommand("select pk pk, nachin nachin from nachini_plashtaniq order by pk ", con);
@@ -997,6 +998,7 @@ namespace EvteLin
                 comboNachin.Items.Add((int)dr["pk"] + ". " + (string)dr["nachin"]);
             }
             dr.Close();
+            cmd.Connection.Close();
         }
  
         /// <summary>
@@ -1059,11 +1061,10 @@ namespace EvteLin
                         // Update path. The firm row is found through its link to the partner, and
                         // its pk is then used as the key for the firm update.
                         long firma_pk = DataManip.SelectInt64("select pk from firmi where kontragenti_fk = '" + kontrPK + "'");
-                        // Every key here comes from a list position plus one, the same scheme the
-                        // insert path uses for payment method and partner kind. The group key also
-                        // follows this scheme, so it relies on the groups list being in key order
-                        // from 1.
-                        DataManip.EditRecord("update kontragenti set ime = '" + SqlText(comboKontrIme.Text) + "', dopylnitelna_inf = '" + SqlText(textKontrKomentar.Text) + "', klient_dost = '" + Convert.ToString(comboVidKontr.SelectedIndex + 1) + "', mail = '" + SqlText(textKontrPoshta.Text) + "', email = '" + SqlText(textEMail.Text) + "', nachin_plashtane_fk = '" + (comboNachin.SelectedIndex + 1) + "', kontragenti_vid_fk = '" + (comboVid.SelectedIndex + 1) + "' where pk = '" + kontrPK + "'");
+                        // Payment method and partner kind keys come from a list position plus one,
+                        // the same scheme the insert path uses for them. The group key is parsed
+                        // from the item text, as on insert.
+                        DataManip.EditRecord("update kontragenti set ime = '" + SqlText(comboKontrIme.Text) + "', dopylnitelna_inf = '" + SqlText(textKontrKomentar.Text) + "', klient_dost = '" + Convert.ToString(comboVidKontr.SelectedIndex + 1) + "', mail = '" + SqlText(textKontrPoshta.Text) + "', email = '" + SqlText(textEMail.Text) + "', nachin_plashtane_fk = '" + (comboNachin.SelectedIndex + 1) + "', kontragenti_vid_fk = '" + DataManip.ConvertPK.StringToPK(comboVid.Text) + "' where pk = '" + kontrPK + "'");
 
                         DataManip.EditRecord("update firmi set ime = '" + SqlText(textFirmaIme.Text) + "', vidove_firmi_fk = '" + Convert.ToString(comboFirmaVid.SelectedIndex + 1) + "', bulstat = '" + SqlText(textFirmaBulstat.Text) + "', nomer_dds = '" + SqlText(textDDSnomer.Text) + "', sedalishte_adres = '" + SqlText(textFirmaSedAdres.Text) + "', sedalishte_grad = '" + SqlText(textFirmaSedGrad.Text) + "', sobstvenik = '" + SqlText(txtMol.Text) + "' where pk = '" + firma_pk + "'");
 
@@ -1369,10 +1370,18 @@ namespace EvteLin
             {
                 if (dataGridView1.CurrentRow.Index > -1)
                 {
+                    int prevNovStar = nov_star;
+                    nov_star = 0;
                     buttonNov_Click(null, null);
+                    if (nov_star != 1)
+                    {
+                        nov_star = prevNovStar;
+                        return;
+                    }
                     nov_star = 2;
 
-                    OdbcConnection con = new OdbcConnection(GlobalVars.DataBase.conStr);
+                    using (OdbcConnection con = new OdbcConnection(GlobalVars.DataBase.conStr))
+                    {
                     OdbcCommand cmd = new OdbcCommand("", con);
                     kontrPK = 1;
 
@@ -1398,7 +1407,7 @@ namespace EvteLin
                         comboNachin.Items.Add((int)dr["pk"] + ". " + (string)dr["nachin"]);
                     }
                     dr.Close();
-                    cmd.CommandText = "select k.ime kontragent, k.klient_dost, k.mail, k.email, k.komentar, f.ime firma, f.vidove_firmi_fk, f.bulstat, f.nomer_dds, f.sobstvenik, f.sedalishte_adres, f.sedalishte_grad, k.nachin_plashtane_fk nachin, k.kontragenti_vid_fk k_vid, mk.ime mol from kontragenti k, firmi f, mol_kontr mk where mk.kontragenti_fk = k.pk and f.kontragenti_fk = k.pk and k.pk = '" + kontrPK + "' and f.is_del = 0 and mk.is_del = 0";
+                    cmd.CommandText = "select k.ime kontragent, k.klient_dost, k.mail, k.email, k.dopylnitelna_inf, f.ime firma, f.vidove_firmi_fk, f.bulstat, f.nomer_dds, f.sobstvenik, f.sedalishte_adres, f.sedalishte_grad, k.nachin_plashtane_fk nachin, k.kontragenti_vid_fk k_vid, mk.ime mol from kontragenti k, firmi f, mol_kontr mk where mk.kontragenti_fk = k.pk and f.kontragenti_fk = k.pk and k.pk = '" + kontrPK + "' and f.is_del = 0 and mk.is_del = 0";
                     dr = cmd.ExecuteReader();
                     // Only the first matching row is used. The casts that follow expect every text
                     // column to be non-null.
@@ -1414,11 +1423,11 @@ namespace EvteLin
                     comboVidKontr.SelectedIndex = (System.Int16)dr["klient_dost"] - 1;
                     textKontrPoshta.Text = (string)dr["mail"];
                     textEMail.Text = (string)dr["email"];
-                    textKontrKomentar.Text = (string)dr["komentar"];
+                    textKontrKomentar.Text = (string)dr["dopylnitelna_inf"];
 
                     textFirmaIme.Text = (string)dr["firma"];
                     textFirmaBulstat.Text = (string)dr["bulstat"];
-                    textDDSnomer.Text = (string)dr["nomer_dds"];
+                    textDDSnomer.Text = Convert.ToString(dr["nomer_dds"]);
                     txtMol.Text = (string)dr["sobstvenik"];
                     textFirmaSedAdres.Text = (string)dr["sedalishte_adres"];
                     textFirmaSedGrad.Text = (string)dr["sedalishte_grad"];
@@ -1426,7 +1435,13 @@ namespace EvteLin
                     // Group and payment method may be null in the database. In that case the combo
                     // keeps the state the reset left it in.
                     if (dr["k_vid"] != DBNull.Value)
-                        comboVid.SelectedIndex = (int)((long)dr["k_vid"] - 1);
+                    {
+                        for (int i = 0; i < comboVid.Items.Count; i++)
+                        {
+                            if (DataManip.ConvertPK.StringToPK(comboVid.Items[i].ToString()) == (long)dr["k_vid"])
+                                comboVid.SelectedIndex = i;
+                        }
+                    }
 
                     if (dr["nachin"] != DBNull.Value)
                         comboNachin.SelectedIndex = (int)((long)dr["nachin"] - 1);
@@ -1498,6 +1513,8 @@ namespace EvteLin
                         TelefoniLica[sttuctTelLicaIndex].dyrjava = (string)dr["dyrjava"];
                         TelefoniLica[sttuctTelLicaIndex].TelOperator = (string)dr["operator"];
                         sttuctTelLicaIndex++;
+                    }
+                    dr.Close();
                     }
 
                     // Switches to the edit tab, which is the second page of tabMain.

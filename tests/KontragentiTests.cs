@@ -93,6 +93,33 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void APartnerInAGroupAfterADeletedOneIsEditedInItsOwnGroup()
+        {
+            // Group 2 was deleted: the partner's group 3 is second in the list.
+            DataManip.EditRecord("insert into kontragenti_vid (pk, is_del, reg_number, ime) values (3, 0, '0R3', 'Дребно')");
+            var kontr = new KontragentForm();
+            var messages = Ui.Answering(DialogResult.Yes, () =>
+            {
+                kontr.Show();
+                Ui.Find<TabControl>(kontr, "tabMain").SelectedIndex = 1;
+                Ui.Find<ComboBox>(kontr, "comboKontrIme").Text = "Мелница ООД";
+                Ui.Find<ComboBox>(kontr, "comboVidKontr").SelectedIndex = 0;
+                Ui.Find<ComboBox>(kontr, "comboVid").SelectedItem = "0R3. Дребно";
+                Ui.Find<Button>(kontr, "button2").PerformClick();
+                Ui.Find<TabControl>(kontr, "tabMain").SelectedIndex = 0;
+                Ui.Find<Button>(kontr, "buttonMake").PerformClick();
+                DataGridView grid = Ui.Find<DataGridView>(kontr, "dataGridView1");
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                Ui.Find<Button>(kontr, "buttonZaredi").PerformClick();
+                Ui.Find<Button>(kontr, "button2").PerformClick();
+            });
+
+            Assert.Equal(new[] { "Контрагентът е добавен успешно.", "Сигурни ли сте, че искате да заредите нов контрагент. Всички незапазени промени по текущия, ще бъдат изгубени.",
+                "Промените в контрагента са регистрирани успешно." }, messages);
+            Assert.Equal(3, DataManip.SelectInt64("select kontragenti_vid_fk from kontragenti where ime = 'Мелница ООД'"));
+        }
+
+        [Fact]
         public void AnAccountWithAnEmptyIbanIsRefused()
         {
             DataManip.EditRecord("insert into banki (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Банка ДСК')");
