@@ -61,12 +61,13 @@ namespace EvteLin
                             result = result + charToShort(celiq1) * del;
                             del = del / 10;
                         }
-                        del = 0.1;
+                        del = Math.Pow(10, drob.Length);
+                        double frac = 0;
                         foreach(char drob1 in drob.ToCharArray())
                         {
-                            result = result + charToShort(drob1) * del;
-                            del = del / 10;
+                            frac = frac * 10 + charToShort(drob1);
                         }
+                        result = (result * del + frac) / del;
                     }
 
                     if (str.Contains("-")) result = -result;
