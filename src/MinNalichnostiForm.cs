@@ -10,6 +10,7 @@ namespace EvteLin
     {
         private long nalichnostPK;
         private long nalichnostCount = 0;
+        private long nalichnostSavedCount = 0;
         private long nalichnostUpdatedCount = 0;
         /// <summary>
         /// Pending inserts, updates and deletes live in fixed arrays of 100, 100 and 50 entries.
@@ -110,23 +111,28 @@ namespace EvteLin
 
                 OdbcCommand cmd = new OdbcCommand("", con);
                 cmd.Connection.Open();
-                cmd.CommandText = "select m.pk, s.pk stoka_nomer, s.ime stoka, sk.reg_number||'. '||sk.ime sklad, m.min_kolichestvo," +
+                cmd.CommandText = "select m.pk, s.pk stoka_nomer, s.ime stoka, sk.reg_number||'. '||sk.ime sklad, m.min_kolichestvo, m.max_kolichestvo," +
                     " me.iniciali from min_max_nalichnosti m, stoki s, stoki_merni_ed sm, merni_edinici me, skaldove sk where m.stoki_fk = sm.pk" +
                     " and sm.stoki_fk = s.pk and sm.merni_edinici_fk = me.pk and m.skaldove_fk = sk.pk"+
                     " and m.is_del = '0' and s.is_del = '0' union all "+
-                    "select m.pk, s.pk stoka_nomer, s.ime stoka, '', m.min_kolichestvo, me.iniciali from min_max_nalichnosti m, stoki s, stoki_merni_ed sm, merni_edinici me"+
+                    "select m.pk, s.pk stoka_nomer, s.ime stoka, '', m.min_kolichestvo, m.max_kolichestvo, me.iniciali from min_max_nalichnosti m, stoki s, stoki_merni_ed sm, merni_edinici me"+
                     " where m.stoki_fk = sm.pk and sm.stoki_fk = s.pk and sm.merni_edinici_fk = me.pk and m.skaldove_fk = '0' and m.is_del = '0' and s.is_del = '0'";
                 
                 OdbcDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     dataGridNalichnosti.Rows.Add((long)dr["pk"], (long)dr["stoka_nomer"], (String)dr["stoka"], (String)dr["sklad"],
-                         (Double)dr["min_kolichestvo"], (String)dr["iniciali"]);
+                         (Double)dr["min_kolichestvo"], dr["max_kolichestvo"], (String)dr["iniciali"]);
                 }
+                dr.Close();
             }
             catch (Exception exc)
             {
                 MessageBox.Show(exc.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                con.Close();
             }
         }
 
@@ -136,10 +142,10 @@ namespace EvteLin
             {
                 // Switches Add into update mode for the selected row. Its pk in column 0 is kept
                 // for the update statement.
-                nov_star = 2;
                 nalichnostPK = Convert.ToInt64(dataGridNalichnosti.Rows[dataGridNalichnosti.CurrentRow.Index].Cells[0].Value.ToString());
-                String stoka = DataManip.SelectString("select s.ime from stoki s, min_max_nalichnosti n where n.stoki_fk = s.pk and n.pk = '" +
-                nalichnostPK + "' and is_del = '0'");
+                nov_star = 2;
+                String stoka = DataManip.SelectString("select s.reg_number||'. '||s.ime from stoki s, min_max_nalichnosti n where n.stoki_fk = s.pk and n.pk = '" +
+                nalichnostPK + "' and n.is_del = '0'");
 
                 // Selects the product whose combo text equals the returned name. This fires
                 // comboStoki_SelectedIndexChanged, which reloads the units.
@@ -202,8 +208,22 @@ namespace EvteLin
             
             // Only the pk is queued, and the row leaves the grid at once. The database row is
             // deleted only when the user saves.
-            nalichnostiDeleted[nalichnostiDeletedCount] = Convert.ToInt64(dataGridNalichnosti.Rows[dataGridNalichnosti.CurrentRow.Index].Cells[0].Value.ToString());
-            nalichnostiDeletedCount++;
+            if (dataGridNalichnosti.Rows[dataGridNalichnosti.CurrentRow.Index].Cells[0].Value != null)
+            {
+                nalichnostiDeleted[nalichnostiDeletedCount] = Convert.ToInt64(dataGridNalichnosti.Rows[dataGridNalichnosti.CurrentRow.Index].Cells[0].Value.ToString());
+                nalichnostiDeletedCount++;
+            }
+            else
+            {
+                // A row added since the last save is its pending insert, counted from the end.
+                long k = nalichnostCount - dataGridNalichnosti.Rows.Cast<DataGridViewRow>().Skip(dataGridNalichnosti.CurrentRow.Index).Count(r => r.Cells[0].Value == null);
+                if (k >= nalichnostSavedCount)
+                {
+                    for (; k < nalichnostCount - 1; k++)
+                        nalichnosti[k] = nalichnosti[k + 1];
+                    nalichnostCount--;
+                }
+            }
             
             dataGridNalichnosti.Rows.RemoveAt(dataGridNalichnosti.CurrentRow.Index);
         }
@@ -347,7 +367,7 @@ namespace EvteLin
                     int i = 0;
                     String nal_min, nal_max;
 
-                    for (; i < nalichnostCount; i++)
+                    for (i = (int)nalichnostSavedCount; i < nalichnostCount; i++)
                     {
                         nal_min = "null";
                         nal_max = "null";
@@ -356,16 +376,17 @@ namespace EvteLin
                         // a quoted literal.
                         if (nalichnosti[i].min_kol != -1000000)
                         {
-                            nal_min = "'" + nalichnosti[i].min_kol + "'";
+                            nal_min = "'" + nalichnosti[i].min_kol.ToString(System.Globalization.CultureInfo.InvariantCulture) + "'";
                         }
 
                         if (nalichnosti[i].max_kol != -1000000)
                         {
-                            nal_max = "'" + nalichnosti[i].max_kol + "'";
+                            nal_max = "'" + nalichnosti[i].max_kol.ToString(System.Globalization.CultureInfo.InvariantCulture) + "'";
                         }
                         DataManip.EditRecord("insert into min_max_nalichnosti values ('" + DataManip.pkGen("min_max_nalichnosti") + "', '0', '" +
                             DataManip.regGen("min_max_nalichnosti") + "', '" + nalichnosti[i].stoki_fk + "', '" + nalichnosti[i].skladove_fk +
                             "', " + nal_min + ", null, " + nal_max + ", null, '" + nalichnosti[i].merni_ed + "')");
+                        nalichnostSavedCount = i + 1;
                     }
 
                     i = 0;
@@ -377,12 +398,12 @@ namespace EvteLin
 
                         if (nalichnostiUpdated[i].min_kol != -1000000)
                         {
-                            nal_min = "'" + nalichnostiUpdated[i].min_kol + "'";
+                            nal_min = "'" + nalichnostiUpdated[i].min_kol.ToString(System.Globalization.CultureInfo.InvariantCulture) + "'";
                         }
 
                         if (nalichnostiUpdated[i].max_kol != -1000000)
                         {
-                            nal_max = "'" + nalichnostiUpdated[i].max_kol + "'";
+                            nal_max = "'" + nalichnostiUpdated[i].max_kol.ToString(System.Globalization.CultureInfo.InvariantCulture) + "'";
                         }
                         DataManip.EditRecord("update min_max_nalichnosti set stoki_fk = '" + nalichnostiUpdated[i].stoki_fk + "', skladove_fk = '" + 
                             nalichnostiUpdated[i].skladove_fk + "', min_kolichestvo = " + nal_min + ", max_kolichestvo = " +
@@ -399,6 +420,7 @@ namespace EvteLin
                     // the same statements again. If an exception stops a loop, the counters stay
                     // as they were.
                     nalichnostCount = 0;
+                    nalichnostSavedCount = 0;
                     nalichnostiDeletedCount = 0;
                     nalichnostUpdatedCount = 0;
                     comboStoki.SelectedIndex = -1;

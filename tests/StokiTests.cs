@@ -70,6 +70,21 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ALimitIsListedWithItsMaximumAndLoadedForEditWithItsGood()
+        {
+            DataManip.EditRecord("insert into stoki (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Брашно')");
+            DataManip.EditRecord("insert into stoki_merni_ed (pk, is_del, stoki_fk, merni_edinici_fk, osnovna) values (1, 0, 1, 1, 1)");
+            DataManip.EditRecord("insert into min_max_nalichnosti (pk, is_del, stoki_fk, skladove_fk, min_kolichestvo, max_kolichestvo, stoki_merni_ed_fk) values (1, 0, 1, 1, 2, 10, 1)");
+            var min = new MinNalichnostiForm();
+            Assert.Empty(Ui.Messages(() => min.Show()));
+            DataGridView grid = Ui.Find<DataGridView>(min, "dataGridNalichnosti");
+            Assert.Equal(new object[] { 10.0, "бр." }, new[] { grid.Rows[0].Cells[5].Value, grid.Rows[0].Cells[6].Value });
+            grid.CurrentCell = grid.Rows[0].Cells[2];
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(min, "buttonLoad").PerformClick()));
+            Assert.Equal("0R1. Брашно", Ui.Find<ComboBox>(min, "comboStoki").Text);
+        }
+
+        [Fact]
         public void AUnitAddedFromTheGoodsScreenIsTheUnitOfANewGood()
         {
             StokiForm form = openStoki();
