@@ -189,7 +189,8 @@ namespace EvteLin
                         kursTemp = DataManip.SelectDouble("select a.kurs_prodava from valutni_kursove a, " +
                             "valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk" +
                             " and b.iniciali = '" + dataGridView.Rows[g].Cells["valuta"].Value.ToString() + "'" +
-                            " and c.iniciali ='" + Valuta + "'and a.data = '" + dateTime.Text + "'");
+                            " and c.iniciali ='" + Valuta + "'and a.data = '" + dateTime.Text + "' and a.is_del = '0'" +
+                            " and b.is_del = '0' and c.is_del = '0'");
 
                         smetka += prodStoki[g].cena * kursTemp;
                         smetkaTO += prodStoki[g].cena_to * kursTemp;
@@ -1191,7 +1192,7 @@ namespace EvteLin
                     else if (textBox1.Text != "" && textBox1.Text.Length >= 2 && textBox1.Text.Substring(0, 2) == "--"
                         && RegExChecks.isStrInteger(textBox1.Text.Substring(2)) && Convert.ToInt32(textBox1.Text.Substring(2)) <= dataGridView.Rows.Count)
                     {
-                        dataGridView.CurrentCell = dataGridView.Rows[Convert.ToInt32(textBox1.Text.Substring(2))].Cells[0];
+                        dataGridView.CurrentCell = dataGridView.Rows[Convert.ToInt32(textBox1.Text.Substring(2)) - 1].Cells[0];
                         buttonRemove_Click(null, null);
                     }
                     else if (textBox1.Text.Length >= 2 && textBox1.Text.Substring(0, 2) == "++")
@@ -1258,7 +1259,7 @@ namespace EvteLin
                         {
                             for (int i = 0; i < comboStoki.Items.Count; i++)
                             {
-                                if (comboStoki.Items[i].ToString().IndexOf(stoka3) >= 0)
+                                if (comboStoki.Items[i].ToString().Substring(0, comboStoki.Items[i].ToString().IndexOf(". ")) == stoka3)
                                 {
                                     comboStoki.SelectedIndex = i;
                                     break;
@@ -1339,7 +1340,6 @@ namespace EvteLin
                 {
                     comboStoki.Enabled = true;
                 }
-                else
                 {
                     comboRabMqsto.Items.Clear();
                     if (Command.Connection.State == ConnectionState.Closed)
@@ -1630,19 +1630,19 @@ namespace EvteLin
                                         glValuta = comboValuti.Text;
                                         comboObshtoValuta.SelectedIndex = comboValuti.SelectedIndex;
                                     }
-                                    else if (comboObshtoValuta.SelectedIndex != comboValuti.SelectedIndex && 
+                                    else if (comboObshtoValuta.Text != dataGridView.Rows[e.RowIndex].Cells[6].Value.ToString() && 
                                         DataManip.SelectInt("select count(*) from valutni_kursove a, " +
                                             "valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk" +
-                                            " and b.iniciali = '" + comboValuti.Text + "'" +
+                                            " and b.iniciali = '" + dataGridView.Rows[e.RowIndex].Cells[6].Value.ToString() + "'" +
                                             " and c.iniciali ='" + comboObshtoValuta.Text + "'and a.data = '" + dateTime.Text + "' and a.is_del = '0'" +
                                             " and b.is_del = '0' and c.is_del = '0'") == 0 && DataManip.SelectInt("select count(*) from valutni_kursove a, " +
                                                 "valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk" +
-                                                " and c.iniciali = '" + comboValuti.Text + "'" +
+                                                " and c.iniciali = '" + dataGridView.Rows[e.RowIndex].Cells[6].Value.ToString() + "'" +
                                                 " and b.iniciali ='" + comboObshtoValuta.Text + "'and a.data = '" + dateTime.Text + "' and a.is_del = '0'" +
                                                 " and b.is_del = '0' and c.is_del = '0'") == 0)
                                     {
                                         GlobalVars.Dostavki.val1 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + comboObshtoValuta.Text + "'");
-                                        GlobalVars.Dostavki.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + comboValuti.Text + "'");
+                                        GlobalVars.Dostavki.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + dataGridView.Rows[e.RowIndex].Cells[6].Value.ToString() + "'");
                                         GlobalVars.Dostavki.rabMqstoNomer = Convert.ToInt64(comboRabMqsto.Text.Substring(comboRabMqsto.Text.IndexOf(". ") + 1));
                                         GlobalVars.Dostavki.valIzchisli = comboObshtoValuta.Text;
                                         frm = new DostValKursoveZadai();
@@ -1666,8 +1666,8 @@ namespace EvteLin
                                     }
                                     else
                                     {
-                                        double x = prodStoki[e.RowIndex].ed_cena / 100;
-                                        dataGridView.Rows[e.RowIndex].Cells[5].Value = conv.doubleToString(x) + "%";
+                                        double x = prodStoki[e.RowIndex].to_procent;
+                                        dataGridView.Rows[e.RowIndex].Cells[7].Value = conv.doubleToString(x) + "%";
                                     }
                                 }
                                 break;
@@ -1750,7 +1750,7 @@ namespace EvteLin
                                         prodStoki[e.RowIndex].cena_dds_to = conv.stringToDouble(dataGridView.Rows[e.RowIndex].Cells[11].Value.ToString());
                                         prodStoki[e.RowIndex].cena_dds = (100 * prodStoki[e.RowIndex].cena_dds_to) / (100 - prodStoki[e.RowIndex].to_procent);
                                         prodStoki[e.RowIndex].cena = (100 * prodStoki[e.RowIndex].cena_dds) / (100 + prodStoki[e.RowIndex].dds_procent);
-                                        prodStoki[e.RowIndex].cena_to = prodStoki[e.RowIndex].cena + prodStoki[e.RowIndex].cena * prodStoki[e.RowIndex].to_procent / 100;
+                                        prodStoki[e.RowIndex].cena_to = prodStoki[e.RowIndex].cena - prodStoki[e.RowIndex].cena * prodStoki[e.RowIndex].to_procent / 100;
                                         prodStoki[e.RowIndex].ed_cena = prodStoki[e.RowIndex].cena / prodStoki[e.RowIndex].kolichestvo;
                                         prodStoki[e.RowIndex].ed_cena_dds = prodStoki[e.RowIndex].cena_dds / prodStoki[e.RowIndex].kolichestvo;
                                         dataGridView.Rows[e.RowIndex].Cells[11].Value = conv.doubleToMoney(prodStoki[e.RowIndex].cena_dds_to, 2);
@@ -1777,6 +1777,7 @@ namespace EvteLin
             }
             catch (Exception Except)
             {
+                allowDGVchange = true;
                 MessageBox.Show(Except.Message, "Garrimex ERP",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -1803,7 +1804,7 @@ namespace EvteLin
             try
             {
                 long smetka_fk = DataManip.SelectInt64("select smetki_fk from oferti where pk = '" + textNomer.Text + "'");
-                if (zapazena && MessageBox.Show("Искате ли да създадете продажба по офертата и да я запишете в базата данни?", "Garrimex ERP",
+                if (zapazena && DataManip.SelectInt("select count(*) from prodajbi where smetki_fk = '" + smetka_fk + "'") == 0 && MessageBox.Show("Искате ли да създадете продажба по офертата и да я запишете в базата данни?", "Garrimex ERP",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     long prodajbi_fk = DataManip.pkGen("prodajbi");
@@ -1903,6 +1904,8 @@ namespace EvteLin
                         textEd_cena_dds.Text = "";
                         textEdCena.Text = "";
                     }
+                    data.Close();
+                    Command.Connection.Close();
                 }
             }
             catch (Exception Except)
@@ -1936,7 +1939,7 @@ namespace EvteLin
                 }
                 else if (e.KeyCode == Keys.Prior)
                 {
-                    if (stokaIndex < 0)
+                    if (stokaIndex < 0 || stokaIndex >= comboStoki.Items.Count)
                     {
                         stokaIndex = comboStoki.Items.Count - 1;
                     }
@@ -2059,7 +2062,8 @@ namespace EvteLin
         {
             try
             {
-                Command.Connection.Open();
+                if (Command.Connection.State == ConnectionState.Closed)
+                    Command.Connection.Open();
                 textTO.Text = "";
                 long pk = 0;
                 Command.CommandText = "Select a.iniciali ini from merni_edinici a, stoki_merni_ed b,"

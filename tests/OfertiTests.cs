@@ -139,6 +139,23 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ASaleIsMadeFromAnOfferOnlyOnce()
+        {
+            ZapazenaOferta();
+            GlobalVars.Oferti.nova = false;
+            GlobalVars.Oferti.staraOfertaPK = 1;
+            var form = new OfertaForm();
+            Assert.Empty(Ui.Messages(() => form.Show()));
+            MenuClick(form, "prodajbaToolStripMenuItem", DialogResult.Yes);
+            Assert.Equal(1, DataManip.SelectInt("select count(*) from prodajbi where smetki_fk = 1"));
+
+            form = new OfertaForm();
+            Assert.Empty(Ui.Messages(() => form.Show()));
+            Assert.Equal("Вече съществува продажба по тази оферта.", MenuClick(form, "prodajbaToolStripMenuItem", DialogResult.Yes).Single());
+            Assert.Equal(1, DataManip.SelectInt("select count(*) from prodajbi where smetki_fk = 1"));
+        }
+
+        [Fact]
         public void OffersAreListedAndTheChosenOneIsLoaded()
         {
             ZapazenaOferta();
