@@ -303,10 +303,9 @@ namespace EvteLin
                         else vidPlashtane = 1;
 
 
-                        // Plain text comparison: the delivery and its bill are marked paid only
-                        // when the typed amount matches the remaining sum character for character.
-                        // "100.00" against "100" counts as a part payment.
-                        if (textVBroi.Text == textPlashtSuma.Text)
+                        // The delivery and its bill are marked paid when the typed amount equals
+                        // the remaining sum: "100" against "100.00" counts as paid in full.
+                        if (stringToDouble(textVBroi.Text) == stringToDouble(textPlashtSuma.Text))
                         {
                             DataManip.EditRecord("update dostavki set platena = '1' where pk = '" + GlobalVars.Dostavki.dostPK + "'");
 

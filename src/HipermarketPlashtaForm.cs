@@ -976,7 +976,7 @@ namespace EvteLin
                                         {
                                             if (MessageBox.Show("Орион ERP", "Желаете ли остатъка да се плати с карта?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                             {
-                                                fp.Payment(FPPaymentType.Cash, Convert.ToDecimal(textVBroi.Text), true, FPChangeType.SameAsPayment);
+                                                fp.Payment(FPPaymentType.Cash, Convert.ToDecimal(this.stringToDouble(textVBroi.Text)), true, FPChangeType.SameAsPayment);
                                                 fp.Payment(FPPaymentType.Cash, Convert.ToDecimal(this.stringToDouble(textVBroi.Text) - this.stringToDouble(textOstSuma.Text)), true, FPChangeType.SameAsPayment);
                                                 fp.CloseFiscalReceipt();
                                             }

@@ -301,11 +301,10 @@ namespace EvteLin
                         else
                             nachinPlashtane = 1;
 
-                        // The offer and the account are marked paid only when the entered text is
-                        // exactly the same string as the remainder shown. An equal value written
-                        // differently, such as "100" against "100.00", does not count as paid in
-                        // full.
-                        if (textVBroi.Text == textPlashtSuma.Text)
+                        // The offer and the account are marked paid only when the entered amount
+                        // equals the remainder shown. An equal value written differently, such as
+                        // "100" against "100.00", also counts as paid in full.
+                        if (stringToDouble(textVBroi.Text) == stringToDouble(textPlashtSuma.Text))
                         {
                             editRecord("update oferti set platena = '1' where pk = ?", GlobalVars.Oferti.ofertaPK);
                             editRecord("update smetki set platena = '1' where pk = ?", GlobalVars.Oferti.smetki_fk);
@@ -364,14 +363,34 @@ namespace EvteLin
                                 DatecsFP1000 dfp = new DatecsFP1000();
 
                                 // For the two Datecs models the command is built twice and written
-                                // to serPort, which is never given a port name or opened here.
-                                serPort.Write(dfp.izpratiKomanda(62, 32), 0, dfp.izpratiKomanda(62, 32).Length);
+                                // to serPort, which is opened on the configured port for the write.
+                                serPort.PortName = comPort;
+                                serPort.BaudRate = baudRat;
+                                serPort.Open();
+                                try
+                                {
+                                    serPort.Write(dfp.izpratiKomanda(62, 32), 0, dfp.izpratiKomanda(62, 32).Length);
+                                }
+                                finally
+                                {
+                                    serPort.Close();
+                                }
                             }
                             else if (model == "Datecs FP-60")
                             {
                                 DatecsFP60 dfp = new DatecsFP60();
 
-                                serPort.Write(dfp.izpratiKomanda(62, 32), 0, dfp.izpratiKomanda(62, 32).Length);
+                                serPort.PortName = comPort;
+                                serPort.BaudRate = baudRat;
+                                serPort.Open();
+                                try
+                                {
+                                    serPort.Write(dfp.izpratiKomanda(62, 32), 0, dfp.izpratiKomanda(62, 32).Length);
+                                }
+                                finally
+                                {
+                                    serPort.Close();
+                                }
                             }
                             else if (model == "Tremol")
                             {
@@ -387,10 +406,9 @@ namespace EvteLin
                                 dfp.OpenPort(SerialPortX, 5);
 
                                 dfp.OpenFiscalReceipt(Convert.ToInt32(opNumber), opPassword, false, false, true);
-                                // The sold amount is parsed with Convert.ToDecimal under the
-                                // current culture, while the balance check earlier used
-                                // stringToDouble.
-                                dfp.SellItem("Авансово плащане", 'Б', Convert.ToDecimal(textVBroi.Text), Convert.ToDecimal(1), Convert.ToDecimal(0), true);
+                                // The sold amount is parsed with stringToDouble, as in the
+                                // balance check earlier.
+                                dfp.SellItem("Авансово плащане", 'Б', Convert.ToDecimal(stringToDouble(textVBroi.Text)), Convert.ToDecimal(1), Convert.ToDecimal(0), true);
                                 dfp.CloseReceiptInCash();
                                 dfp.PaperCut();
                                 dfp.ClosePort();

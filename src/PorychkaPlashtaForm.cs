@@ -206,7 +206,7 @@ namespace EvteLin
                             platena_vid = 3;
                         else
                             platena_vid = 1;
-                        if (textVBroi.Text == textPlashtSuma.Text)
+                        if (stringToDouble(textVBroi.Text) == stringToDouble(textPlashtSuma.Text))
                         {
                             DataManip.EditRecord("update porychki set platena = '1' where pk = '" + GlobalVars.Porychki.PorPK + "'");
                             DataManip.EditRecord("update smetki set platena = '1' where pk = '" + GlobalVars.Porychki.smetki_fk + "'");

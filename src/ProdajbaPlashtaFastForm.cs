@@ -692,7 +692,7 @@ namespace EvteLin
                             }
                             cmd.Connection.Close();
                         }
-                        if (textVBroi.Text == textPlashtSuma.Text)
+                        if (stringToDouble(textVBroi.Text) == stringToDouble(textPlashtSuma.Text))
                         {
                             DataManip.EditRecord("update prodajbi set platena = '1' where pk = '" + GlobalVars.Prodajbi.prodPK + "'");
                             DataManip.EditRecord("update smetki set platena = '1' where pk = '" + GlobalVars.Prodajbi.smetki_fk + "'");
@@ -937,7 +937,7 @@ namespace EvteLin
                                         {
                                             if (MessageBox.Show("Желаете ли остатъка да се плати с карта?", "Garrimex ERP", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                                             {
-                                                fp.Payment(Tremol.FPPaymentType.Cash, Convert.ToDecimal(textVBroi.Text), true, Tremol.FPChangeType.SameAsPayment);
+                                                fp.Payment(Tremol.FPPaymentType.Cash, Convert.ToDecimal(stringToDouble(textVBroi.Text)), true, Tremol.FPChangeType.SameAsPayment);
                                                 fp.Payment(Tremol.FPPaymentType.Card, Convert.ToDecimal(stringToDouble(textOstSuma.Text) - stringToDouble(textVBroi.Text)), true, Tremol.FPChangeType.SameAsPayment);
                                                 fp.CloseFiscalReceipt();
                                             }

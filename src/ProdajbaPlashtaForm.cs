@@ -305,7 +305,7 @@ namespace EvteLin
                             cmd.Connection.Close();
                         }
 
-                        if (this.textVBroi.Text == this.textOstSuma.Text)
+                        if (this.stringToDouble(this.textVBroi.Text) == this.stringToDouble(this.textOstSuma.Text))
                         {
                             DataManip.EditRecord("update prodajbi set platena = '1' where pk = '" + GlobalVars.Prodajbi.prodPK + "'");
                             DataManip.EditRecord("update smetki set platena = '1' where pk = '" + GlobalVars.Prodajbi.smetki_fk + "'");

@@ -243,11 +243,9 @@ namespace EvteLin
 						{
 							num = 1;
 						}
-						// The loan and its account are marked settled only when the typed amount
-						// matches the remaining-sum text exactly, character for character. "70.00"
-						// against "70.00" settles it, but "70" against "70.00" does not, even
-						// though the values are equal.
-						if (this.textVBroi.Text == this.textPlashtSuma.Text)
+						// The loan and its account are marked settled when the typed amount equals
+						// the remaining sum: "70" against "70.00" settles it too.
+						if (this.stringToDouble(this.textVBroi.Text) == this.stringToDouble(this.textPlashtSuma.Text))
 						{
 							DataManip.EditRecord("update zaemi set vyrnat = '1' where pk = '" + GlobalVars.Zaemi.zaemPK + "'");
 							DataManip.EditRecord("update smetki set platena = '1' where pk = '" + GlobalVars.Zaemi.smetki_fk + "'");
