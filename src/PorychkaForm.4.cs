@@ -33,19 +33,19 @@ namespace EvteLin
                         textKolichestvo.Text = textBox1.Text.Substring(1);
                         textBox1.Text = "";
                     }
-                    else if (textBox1.Text.Substring(0, 2) == "--" && RegExChecks.isStrInteger(textBox1.Text.Substring(2)) && Convert.ToInt32(textBox1.Text.Substring(2)) <= dataGridView.Rows.Count)
+                    else if (textBox1.Text.StartsWith("--", StringComparison.Ordinal) && RegExChecks.isStrInteger(textBox1.Text.Substring(2)) && Convert.ToInt32(textBox1.Text.Substring(2)) <= dataGridView.Rows.Count)
                     {
                         // "--3" makes row 3 current and removes it through the Remove button
                         // handler. The number must be an integer no greater than the row count.
-                        dataGridView.CurrentCell = dataGridView.Rows[Convert.ToInt32(textBox1.Text.Substring(2))].Cells[0];
+                        dataGridView.CurrentCell = dataGridView.Rows[Convert.ToInt32(textBox1.Text.Substring(2)) - 1].Cells[0];
                         buttonRemove_Click(null, null);
                     }
-                    else if (textBox1.Text.Substring(0, 2) == "++")
+                    else if (textBox1.Text.StartsWith("++", StringComparison.Ordinal))
                     {
                         // "++" saves the order through the Save button handler.
                         buttonSave_Click(null, null);
                     }
-                    else if (textBox1.Text.Substring(0, 2) == "**")
+                    else if (textBox1.Text.StartsWith("**", StringComparison.Ordinal))
                     {
                         // "**" saves first when the order is unsaved, because payment is refused
                         // for an unsaved order.
@@ -136,13 +136,12 @@ namespace EvteLin
             try
             {
                 // Products become selectable only when counterparty, store, employee, warehouse
-                // and workstation are all chosen. Otherwise the workstation list is reloaded for
+                // and workstation are all chosen. The workstation list is always reloaded for
                 // the selected store.
                 if (comboKontragent.SelectedIndex > -1 && comboMagazin.SelectedIndex > -1 && comboSlujitel.SelectedIndex > -1 && comboSklad.SelectedIndex > -1 && comboRabMqsto.SelectedIndex > -1)
                 {
                     comboStoki.Enabled = true;
                 }
-                else
                 {
                     // The workstation list is cleared first, so switching stores never mixes in
                     // workstations from the previous store.

@@ -1293,18 +1293,18 @@ namespace EvteLin
       textBox1.Text = ""; // Pisane v barkod poleto 
      }
      else
-     if(textBox1.Text.Substring(0,2)=="--" && RegExChecks.isStrInteger(textBox1.Text.Substring(2)) && Convert.ToInt32(textBox1.Text.Substring(2))<= dataGridView.Rows.Count) // Ako e natisnato -- i ne e poveche ot broq redove v dgvStoki izvajda Delete(koeto izpolzva comboBox i izqstva stokata ot dgvStoki
+     if(textBox1.Text.StartsWith("--", StringComparison.Ordinal) && RegExChecks.isStrInteger(textBox1.Text.Substring(2)) && Convert.ToInt32(textBox1.Text.Substring(2))<= dataGridView.Rows.Count) // Ako e natisnato -- i ne e poveche ot broq redove v dgvStoki izvajda Delete(koeto izpolzva comboBox i izqstva stokata ot dgvStoki
      {
       dataGridView.CurrentCell = dataGridView.Rows[Convert.ToInt32(textBox1.Text.Substring(2)) - 1].Cells[0];
       buttonRemove_Click(null,null);
      }
      else
-     if(textBox1.Text.Substring(0,2)=="++") //Zapazva natiskaneto na ++
+     if(textBox1.Text.StartsWith("++", StringComparison.Ordinal)) //Zapazva natiskaneto na ++
      {
       buttonSave_Click(null,null);
      }  
      else
-     if(textBox1.Text.Substring(0,2)=="**")//Zapazva pechatene natiskaneto na ** i natiska F2-dvajki
+     if(textBox1.Text.StartsWith("**", StringComparison.Ordinal))//Zapazva pechatene natiskaneto na ** i natiska F2-dvajki
      {
       if(!zapazena)buttonSave_Click(null,null);
      }
@@ -1320,7 +1320,7 @@ namespace EvteLin
       }
      }
      else
-     if(textBox1.Text.Substring(0,1)=="&") // Barkoda e serien nomer (v samite prodajbi)
+     if(textBox1.Text.StartsWith("&", StringComparison.Ordinal)) // Barkoda e serien nomer (v samite prodajbi)
      {
       string stokaStr = DataManip.SelectString("select s.reg_number||'. '||s.ime stoka from stoki s, serial_nums sn where sn.stoki_fk = s.pk and sn.ser_pravila = '"+textBox1.Text.Substring(1).Replace("'", "''")+"'");
       

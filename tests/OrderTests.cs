@@ -121,6 +121,18 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheLineNumberedInTheCodeBoxIsRemoved()
+        {
+            PorychkaForm form = newOrder();
+            Assert.Empty(add(form, 0, "5", "2"));
+            Assert.Empty(add(form, 1, "3", "3"));
+            TextBox box = Ui.Find<TextBox>(form, "textBox1");
+            box.Text = "--1";
+            Assert.Empty(Ui.Messages(() => typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs('\r') })));
+            Assert.Equal("3", Ui.Find<DataGridView>(form, "dataGridView").Rows.Cast<DataGridViewRow>().Single().Cells[1].Value.ToString());
+        }
+
+        [Fact]
         public void AQuantityThatIsNotANumberIsRefused()
         {
             PorychkaForm form = newOrder();
