@@ -171,11 +171,11 @@ namespace EvteLin
                                     // A conversion is needed only when the line currency and the
                                     // order currency differ. A rate in either direction, dated on
                                     // the order date and not marked deleted, counts as present.
-                                    if (comboObshtoValuta.SelectedIndex != comboValuti.SelectedIndex)
+                                    if (comboObshtoValuta.Text != dataGridView.Rows[e.RowIndex].Cells[6].Value.ToString())
                                     {
-                                        if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + sqlText(comboValuti.Text) + "' and c.iniciali ='" + sqlText(comboObshtoValuta.Text) + "'and a.data = '" + sqlText(dateTime.Text) + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") == 0)
+                                        if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + sqlText(dataGridView.Rows[e.RowIndex].Cells[6].Value.ToString()) + "' and c.iniciali ='" + sqlText(comboObshtoValuta.Text) + "'and a.data = '" + sqlText(dateTime.Text) + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") == 0)
                                         {
-                                            if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + sqlText(comboValuti.Text) + "' and b.iniciali ='" + sqlText(comboObshtoValuta.Text) + "'and a.data = '" + sqlText(dateTime.Text) + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") == 0)
+                                            if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + sqlText(dataGridView.Rows[e.RowIndex].Cells[6].Value.ToString()) + "' and b.iniciali ='" + sqlText(comboObshtoValuta.Text) + "'and a.data = '" + sqlText(dateTime.Text) + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") == 0)
                                             {
                                                 b = false;
                                             }
@@ -190,7 +190,7 @@ namespace EvteLin
                                     if (!b)
                                     {
                                         GlobalVars.Dostavki.val1 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + sqlText(comboObshtoValuta.Text) + "'");
-                                        GlobalVars.Dostavki.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + sqlText(comboValuti.Text) + "'");
+                                        GlobalVars.Dostavki.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + sqlText(dataGridView.Rows[e.RowIndex].Cells[6].Value.ToString()) + "'");
                                         // The workplace combo text reads as number, then ". ",
                                         // then a name. The text after the separator is parsed.
                                         // When the separator is absent, IndexOf gives -1 and the
@@ -235,8 +235,8 @@ namespace EvteLin
                                 else
                                 {
 
-                                    double tempRazlikaNaTO = (prodStoki[e.RowIndex].ed_cena) / 100;
-                                    dataGridView.Rows[e.RowIndex].Cells[5].Value = doubleToString(tempRazlikaNaTO) + "%";
+                                    double tempRazlikaNaTO = prodStoki[e.RowIndex].to_procent;
+                                    dataGridView.Rows[e.RowIndex].Cells[7].Value = doubleToString(tempRazlikaNaTO) + "%";
                                 }
                                 break;
                             case 8:
@@ -369,6 +369,7 @@ namespace EvteLin
             {
                 // Any failure, such as a null cell value or an unparsable number, is reported in a
                 // message box.
+                allowDGVchange = true;
                 MessageBox.Show(ex.Message,"Garrimex ERP",MessageBoxButtons.OK,MessageBoxIcon.Error);
 
             }

@@ -133,6 +133,17 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ALineMovedToACurrencyWithoutARateAsksForTheRate()
+        {
+            DataManip.EditRecord("insert into valuti (pk, is_del, reg_number, ime, iniciali) values (2, 0, '0R2', 'Евро', 'EUR')");
+            PorychkaForm form = newOrder();
+            Assert.Empty(add(form, 0, "5", "2"));
+            Assert.Empty(Ui.Messages(() => Ui.Find<DataGridView>(form, "dataGridView").Rows[0].Cells[6].Value = "EUR"));
+            Assert.Single(Ui.OpenForms().OfType<DostValKursoveZadai>());
+            Assert.Equal(new[] { 1L, 2L, 1L }, new[] { GlobalVars.Dostavki.val1, GlobalVars.Dostavki.val2, GlobalVars.Dostavki.rabMqstoNomer });
+        }
+
+        [Fact]
         public void AQuantityThatIsNotANumberIsRefused()
         {
             PorychkaForm form = newOrder();
