@@ -150,9 +150,7 @@ namespace EvteLin
                                     textEdCena.Text = Convert.ToString(DataManip.SelectDouble("select c.cena from stoki a, stoki_merni_ed b, ceni c, merni_edinici me where c.magazini_fk is null and c.kontragenti_fk is null and b.merni_edinici_fk = me.pk and c.ceni_vid_fk <> '1' and b.stoki_fk = a.pk and c.stoki_merni_ed_fk = b.pk and a.reg_number = '"
                                                     + SqlValue(comboStoki.Text.Substring(0, comboStoki.Text.IndexOf(". ")))
                                                     + "' and me.iniciali = '" + SqlValue(comboMerniEd.Text) + "'"));
-                                    string valuta = DataManip.SelectString("select v.iniciali from stoki a, stoki_merni_ed b, ceni c, kontragenti d, valuti v, merni_edinici me where c.magazini_fk is null and c.kontragenti_fk is null and b.merni_edinici_fk = me.pk and c.valuti_fk = v.pk and c.ceni_vid_fk <> '1' and b.stoki_fk = a.pk and c.stoki_merni_ed_fk = b.pk and c.kontragenti_fk = d.pk and d.reg_number = '"
-                                                    + SqlValue(comboKontragent.Text.Substring(0, comboKontragent.SelectedItem.ToString().IndexOf('.')))
-                                                    + "' and a.reg_number = '"
+                                    string valuta = DataManip.SelectString("select v.iniciali from stoki a, stoki_merni_ed b, ceni c, valuti v, merni_edinici me where c.magazini_fk is null and c.kontragenti_fk is null and b.merni_edinici_fk = me.pk and c.valuti_fk = v.pk and c.ceni_vid_fk <> '1' and b.stoki_fk = a.pk and c.stoki_merni_ed_fk = b.pk and a.reg_number = '"
                                                     + SqlValue(comboStoki.Text.Substring(0, comboStoki.Text.IndexOf(". ")))
                                                     + "' and me.iniciali = '" + SqlValue(comboMerniEd.Text) + "'");
                                     for (int i = 0; i < comboValuti.Items.Count; i++)
