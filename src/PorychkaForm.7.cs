@@ -131,6 +131,7 @@ namespace EvteLin
                 StrucProdStoki[] prodStokiPr = new StrucProdStoki[100];
 
                 if (zapazena == true  &&
+                    SelectInt("select count(*) from prodajbi where smetki_fk = '" + oferta + "'") == 0 &&
                     MessageBox.Show("Искате ли да създадете " +
                     "продажбата по поръчката и да я запишете в базата данни?",
                     "Орион ERP", MessageBoxButtons.YesNo,
@@ -150,7 +151,7 @@ namespace EvteLin
                               "','" + kontragent + "','" +
                               magazin + "','" +
                               mernaEd + "','" +
-                              prodStokiPr[i].kolichestvo + "')");
+                              doubleToString(prodStokiPr[i].kolichestvo) + "')");
 
                         if (m != null)
                         {
