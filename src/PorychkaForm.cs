@@ -279,7 +279,8 @@ namespace EvteLin
                             double vsp = DataManip.SelectDouble("select a.kurs_prodava from valutni_kursove a, valuti b, valuti c where " +
                                 "a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" +
                                 sqlText(dataGridView.Rows[i].Cells["valuta"].Value.ToString()) + "' and c.iniciali ='" + sqlText(Valuta) +
-                                "'and a.data = '" + sqlText(dateTime.Text) + "'");
+                                "'and a.data = '" + sqlText(dateTime.Text) + "' and a.is_del = '0' and b.is_del = '0' " +
+                                "and c.is_del = '0'");
                             // Direct rate: multiply. With a rate of 1.95, a line of 10.00 adds
                             // 19.50.
                             smetka += prodStoki[i].cena * vsp;
