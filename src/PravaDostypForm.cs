@@ -6,6 +6,7 @@ namespace EvteLin
     public partial class PravaDostypForm : Form
     {
         bool allowChange = true;
+        bool loadingPrava = false;
 
         public PravaDostypForm()
         {
@@ -21,10 +22,8 @@ namespace EvteLin
         {
             if (treeModuli.SelectedNode != null && treeModuli.SelectedNode.Index > -1)
             {
-                // Null arguments make treeModuli_AfterSelect skip all work, because it returns
-                // when e is null. Changing the group therefore leaves the grid showing the
-                // previous group's ticks until a node is picked again.
-                treeModuli_AfterSelect(null, null);
+                // Reload the selected node's rights so the grid shows the newly chosen group.
+                treeModuli_AfterSelect(null, new TreeViewEventArgs(treeModuli.SelectedNode));
             }
         }
 
@@ -167,6 +166,7 @@ namespace EvteLin
                                 comm.CommandText = "select vp.kod, vp.pravo from vidove_prava vp where vp.kod like '" + str + "%';";
                                 comm.Connection.Open();
                                 System.Data.Odbc.OdbcDataReader dr = comm.ExecuteReader();
+                                loadingPrava = true;
                                 while (dr.Read())
                                 {
                                     dataPrava.Rows.Add((String)dr["kod"], (String)dr["pravo"]);
@@ -176,8 +176,8 @@ namespace EvteLin
                                     if (DataManip.SelectInt("select count(*) from potrebiteli_grupi pg, potr_grupi_prava pgp, vidove_prava vp where pgp.potr_grupi_fk = pg.pk and pgp.vidove_prava_fk = vp.pk and vp.kod = '" + EscapeSql((String)dr["kod"]) + "' and pg.ime = '" + EscapeSql(listUserGroups.SelectedItem.ToString()) + "' and pgp.is_del = '0'") > 0)
                                     {
                                         // Setting the cell here raises dataPrava_CellValueChanged,
-                                        // which inserts a new link row for every right shown as
-                                        // granted each time the grid is filled.
+                                        // which ignores it while loadingPrava is set, so filling
+                                        // the grid writes nothing.
                                         dataPrava.Rows[dataPrava.Rows.Count - 1].Cells[2].Value = true;
                                     }
                                     else
@@ -185,6 +185,8 @@ namespace EvteLin
                                         dataPrava.Rows[dataPrava.Rows.Count - 1].Cells[2].Value = false;
                                     }
                                 }
+                                dr.Close();
+                                comm.Connection.Close();
                             }
                             else if (e.Node.Level == 3)
                             {
@@ -198,13 +200,17 @@ namespace EvteLin
             {
                 MessageBox.Show(ex.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            finally
+            {
+                loadingPrava = false;
+            }
         }
 
         private void dataPrava_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             try
             {
-                if (e.ColumnIndex == 2)
+                if (e.ColumnIndex == 2 && !loadingPrava)
                 {
                     // The checkbox value arrives as a boolean, so ToString gives "True" or
                     // "False"; a null value would throw here and be reported in the message box.

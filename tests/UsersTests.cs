@@ -65,5 +65,24 @@ namespace EvteLin.Tests
             Ui.Messages(() => Ui.Find<Button>(stoki, "buttonPreocenka").PerformClick());
             Assert.Empty(Ui.OpenForms().OfType<preocenkaForm>());
         }
+
+        [Fact]
+        public void TheRightsGridShowsTheChosenGroupAndViewingItWritesNothing()
+        {
+            Db.Fresh();
+            DataManip.EditRecord("insert into potrebiteli_grupi (pk, is_del, reg_number, ime) values (2, 0, '0R2', 'Касиери')");
+            var prava = new PravaDostypForm();
+            Ui.Messages(() => prava.Show());
+            ListBox groups = Ui.Find<ListBox>(prava, "listUserGroups");
+            groups.SelectedItem = "Администратори";
+            TreeView tree = Ui.Find<TreeView>(prava, "treeModuli");
+            Assert.Empty(Ui.Messages(() => tree.SelectedNode = tree.Nodes[0].Nodes[2].Nodes[2]));   // 3R3
+            DataGridView grid = Ui.Find<DataGridView>(prava, "dataPrava");
+            Assert.Equal(true, grid.Rows[0].Cells[2].Value);
+            Assert.Equal(1, DataManip.SelectInt("select count(*) from potr_grupi_prava pgp, vidove_prava vp where pgp.vidove_prava_fk = vp.pk and vp.kod = '3R3P1'"));
+
+            Assert.Empty(Ui.Messages(() => groups.SelectedItem = "Касиери"));
+            Assert.Equal(false, grid.Rows[0].Cells[2].Value);
+        }
     }
 }
