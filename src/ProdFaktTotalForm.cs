@@ -28,6 +28,11 @@ namespace EvteLin
                 components.Dispose();
 
             }
+            if (disposing && (reportDocument != null))
+            {
+                reportDocument.Close();
+                reportDocument.Dispose();
+            }
 
             base.Dispose(disposing);
         }
@@ -163,18 +168,18 @@ private IContainer components = null;
                     
                     fields.Add(addParameter("FakturaNomer", nomer));
                     fields.Add(addParameter("data", data));
-                    fields.Add(addParameter("pol_eik", (string)reader["pol_bulstat"]));
-                    fields.Add(addParameter("pol_dds", (string)reader["pol_dds_nomer"]));
-                    fields.Add(addParameter("pol_adres", (string)reader["pol_adres"]));
-                    fields.Add(addParameter("pol_grad", (string)reader["pol_grad"]));
-                    fields.Add(addParameter("izd_eik", (string)reader["izd_bulstat"]));
-                    fields.Add(addParameter("izd_dds", (string)reader["izd_dds_nomer"]));
-                    fields.Add(addParameter("izd_adres", (string)reader["izd_adres"]));
-                    fields.Add(addParameter("izd_grad", (string)reader["izd_grad"]));
-                    fields.Add(addParameter("osn_nachislqvane_dds", (string)reader["osnovanie_dds"]));
-                    fields.Add(addParameter("izd_grad", (string)reader["izd_grad"]));
-                    fields.Add(addParameter("izdal", (string)reader["systavil"]));
-                    fields.Add(addParameter("priel", (string)reader["priel"]));
+                    fields.Add(addParameter("pol_eik", reader["pol_bulstat"].ToString()));
+                    fields.Add(addParameter("pol_dds", reader["pol_dds_nomer"].ToString()));
+                    fields.Add(addParameter("pol_adres", reader["pol_adres"].ToString()));
+                    fields.Add(addParameter("pol_grad", reader["pol_grad"].ToString()));
+                    fields.Add(addParameter("izd_eik", reader["izd_bulstat"].ToString()));
+                    fields.Add(addParameter("izd_dds", reader["izd_dds_nomer"].ToString()));
+                    fields.Add(addParameter("izd_adres", reader["izd_adres"].ToString()));
+                    fields.Add(addParameter("izd_grad", reader["izd_grad"].ToString()));
+                    fields.Add(addParameter("osn_nachislqvane_dds", reader["osnovanie_dds"].ToString()));
+                    fields.Add(addParameter("izd_grad", reader["izd_grad"].ToString()));
+                    fields.Add(addParameter("izdal", reader["systavil"].ToString()));
+                    fields.Add(addParameter("priel", reader["priel"].ToString()));
 
                     // Payment methods other than 1 and 2 add no "nachin_plashtane" parameter.
                     switch ((long)reader["nachini_plashtane_fk"]) {
