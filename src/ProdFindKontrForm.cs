@@ -63,9 +63,9 @@ namespace EvteLin
 
             for (; kontrIndex < listKontr.Items.Count; kontrIndex++)
             {
-                // The search skips the first typed character (Substring(1)), so an empty box
-                // throws; each hit advances kontrIndex so the next click resumes after it.
-                if (listKontr.Items[kontrIndex].ToString().ToLower().Contains(textKontr.Text.Substring(1).ToLower()))
+                // The search matches the whole typed text against the displayed item text;
+                // each hit advances kontrIndex so the next click resumes after it.
+                if (listKontr.GetItemText(listKontr.Items[kontrIndex]).ToLower().Contains(textKontr.Text.ToLower()))
                 {
                     listKontr.SelectedIndex = kontrIndex;                   
                     kontrIndex++;                    

@@ -229,6 +229,23 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ADeliverysSupplierIsFoundByName()
+        {
+            DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, klient_dost) values (2, 0, '0R2', 'Захарни заводи', 1, 2)");
+            DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, klient_dost) values (3, 0, '0R3', 'Мелнични заводи', 1, 2)");
+            var form = Document<DostavkaForm>();
+            Assert.Empty(Ui.Messages(() => Ui.Find<MenuStrip>(form, "menuStrip").Items.OfType<ToolStripMenuItem>()
+                .SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).Single(i => i.Name == "FindDostavchikToolStripMenuItem").PerformClick()));
+            var find = Ui.OpenForms().OfType<ProdFindKontrForm>().Single();
+            // An empty box finds the first partner; each click goes on after the last one found.
+            Ui.Find<Button>(find, "buttonFind").PerformClick();
+            Ui.Find<TextBox>(find, "textKontr").Text = "заводи";
+            Ui.Find<Button>(find, "buttonFind").PerformClick();
+            Ui.Find<Button>(find, "buttonOK").PerformClick();
+            Assert.Equal("0R3. Мелнични заводи", Ui.Find<ComboBox>(form, "comboKontragent").Text);
+        }
+
+        [Fact]
         public void ADeliveryWithALineInEuroKeepsEachLineInItsCurrencyAndTheTotalInLeva()
         {
             DataManip.EditRecord("insert into valuti (pk, is_del, reg_number, ime, iniciali) values (2, 0, '0R2', 'Евро', 'EUR')");
