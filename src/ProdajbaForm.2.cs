@@ -311,8 +311,6 @@ namespace EvteLin
                     }
                     else
                     {
-                        GlobalVars.Prodajbi.LastPK = DataManip.SelectInt64("select max(pk) from stoki where is_del = 0");
-
                         if (Command.Connection.State == ConnectionState.Closed)
                             Command.Connection.Open();
                         DataReader.Close();
@@ -367,7 +365,7 @@ namespace EvteLin
                     }
 
                     // This first query supplies the number, date, document number, customer and
-                    // shop. Its reader is swapped for a second query once the shop is matched.
+                    // shop. Its reader is then swapped for a second query.
                     Command.CommandText = "select p.pk nomer, p.data p_data, p.kontragenti_fk, p.magazini_fk, p.platena, p.smetka," +
                         " p.smetka_dds, p.dds_procent, p.\"DANYCHNA OSNOVA\", p.valuti_fk, p.prikliuchena, p.slujiteli_fk, p.rab_mesta_fk, " +
                         "k.reg_number kreg, m.reg_number mreg, p.nomer_dokument doc_num from prodajbi p, kontragenti k, magazini m " +
@@ -397,21 +395,21 @@ namespace EvteLin
                     {
                         if (Convert.ToString((string)DataReader["mreg"]) == comboMagazin.Items[i].ToString().Substring(0, comboMagazin.Items[i].ToString().IndexOf('.')))
                         {
-                            // The first reader must be closed before the second query runs on the
-                            // same command. The employee, workplace, deadline and pk read below
-                            // come from the second query's columns.
-                            DataReader.Close();
                             comboMagazin.SelectedIndex = i;
-                            Command.CommandText = "select p.pk, p.data, p.kontragenti_fk, p.magazini_fk, p.platena, p.smetka, p.smetka_dds, p.dds_procent, p.\"DANYCHNA OSNOVA\" danychna_osnova," +
-                                " p.kraen_srok_plashane, p.valuti_fk, v.iniciali, p.prikliuchena, p.slujiteli_fk, s.reg_number sreg, r.reg_number rreg, m.reg_number mreg, p.rab_mesta_fk from prodajbi p, valuti v, slujiteli s, rabotni_mesta r, magazini m" +
-                                " where p.pk = '" + GlobalVars.Prodajbi.staraProdPK + "' and p.valuti_fk = v.pk and p.magazini_fk = m.pk and p.slujiteli_fk = s.pk and p.rab_mesta_fk = r.pk";
-                            if (Command.Connection.State == ConnectionState.Closed)
-                                Command.Connection.Open();
-                            DataReader = Command.ExecuteReader();
-                            DataReader.Read();
                             break;
                         }
                     }
+                    // The first reader must be closed before the second query runs on the
+                    // same command. The employee, workplace, deadline and pk read below
+                    // come from the second query's columns.
+                    DataReader.Close();
+                    Command.CommandText = "select p.pk, p.data, p.kontragenti_fk, p.magazini_fk, p.platena, p.smetka, p.smetka_dds, p.dds_procent, p.\"DANYCHNA OSNOVA\" danychna_osnova," +
+                        " p.kraen_srok_plashane, p.valuti_fk, v.iniciali, p.prikliuchena, p.slujiteli_fk, s.reg_number sreg, r.reg_number rreg, m.reg_number mreg, p.rab_mesta_fk from prodajbi p, valuti v, slujiteli s, rabotni_mesta r, magazini m" +
+                        " where p.pk = '" + GlobalVars.Prodajbi.staraProdPK + "' and p.valuti_fk = v.pk and p.magazini_fk = m.pk and p.slujiteli_fk = s.pk and p.rab_mesta_fk = r.pk";
+                    if (Command.Connection.State == ConnectionState.Closed)
+                        Command.Connection.Open();
+                    DataReader = Command.ExecuteReader();
+                    DataReader.Read();
                     for (int i = 0; i < comboSlujitel.Items.Count; i++)
                     {
                         if (Convert.ToString((string)DataReader["sreg"]) == comboSlujitel.Items[i].ToString().Substring(0, comboSlujitel.Items[i].ToString().IndexOf('.')))
@@ -489,7 +487,7 @@ namespace EvteLin
                         prodStoki[prodStokiCount].serialNumber = (string)DataReader2["serien_nomer"];
                         // A single line with the note "konsignaciq" marks the whole sale as a
                         // consignment.
-                        if ((string)DataReader2["zabelejka"] == "konsignaciq")
+                        if (DataReader2["zabelejka"].ToString() == "konsignaciq")
                         {
                             konsignaciq = true;
                         }
