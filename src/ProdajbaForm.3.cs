@@ -25,7 +25,7 @@ namespace EvteLin {
                         // Stock is put back only when the batch quantity plus this row's quantity
                         // is positive. In that case the batch is marked available again by
                         // soft-deleting its NE_NALICHNI_PRTIDI entry.
-                        if ((kolichestvo_v_partida + Convert.ToInt64(dataGridView.Rows[dataGridView.CurrentRow.Index].Cells[1].Value)) > 0) {
+                        if ((kolichestvo_v_partida + convertirane.stringToDouble(Convert.ToString(dataGridView.Rows[dataGridView.CurrentRow.Index].Cells[1].Value))) > 0) {
                             if (dataGridView.Rows[dataGridView.CurrentRow.Index].Cells[12].Value != null && dataGridView.Rows[dataGridView.CurrentRow.Index].Cells[12].Value != (object)"") {
                                 string partida_reg = dataGridView.Rows[dataGridView.CurrentRow.Index].Cells[12].Value.ToString();
                                 long partida_pk = Convert.ToInt64(selectScalar("select pk from serial_nums where ser_pravila = ? and stoki_fk = '" + prodStoki[dataGridView.CurrentRow.Index].stoka_fk + "'", partida_reg));
@@ -143,7 +143,7 @@ namespace EvteLin {
                         prodStoki[prodStokiCount].sklad_fk = DataManip.ConvertPK.StringToPK(comboSklad.Text);
                         prodStoki[prodStokiCount].kolichestvo = convertirane.stringToDouble(textKolichestvo.Text);
                         prodStoki[prodStokiCount].merna_ed = comboMerniEd.Text;
-                        prodStoki[prodStokiCount].merna_ed_fk = Convert.ToInt64(selectScalar("select sm.pk from merni_edinici m, stoki_merni_ed sm where sm.merni_edinici_fk = m.pk and m.iniciali = ? and sm.is_del = '0'", comboMerniEd.Text));
+                        prodStoki[prodStokiCount].merna_ed_fk = Convert.ToInt64(selectScalar("select sm.pk from merni_edinici m, stoki_merni_ed sm where sm.merni_edinici_fk = m.pk and m.iniciali = ? and sm.is_del = '0' and sm.stoki_fk = ?", comboMerniEd.Text, DataManip.ConvertPK.StringToPK(comboStoki.Text)));
                         prodStoki[prodStokiCount].ed_cena = ed_cena;
                         prodStoki[prodStokiCount].ed_cena_dds = ed_cena_dds;
                         prodStoki[prodStokiCount].dds_procent = (float) convertirane.stringToDouble(textDDSprocent.Text);
