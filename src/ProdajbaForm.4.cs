@@ -51,7 +51,7 @@ namespace EvteLin
                         date = DateTime.Now.ToString("HH:mm:ss");
                         // This connection stays open for every Command call up to the Close below.
                         // Calls made through DataManip run outside it.
-                        Command.Connection.Open();
+                        if (Command.Connection.State == System.Data.ConnectionState.Closed) Command.Connection.Open();
                         user = GlobalVars.potrebiteli.UserPK;
                         prodPK = DataManip.SelectInt64("execute procedure gen_pk('prodajbi')");
                         prodReg = DataManip.ConvertPK.PkToReg(prodPK);
@@ -241,7 +241,7 @@ namespace EvteLin
                             long prodStoki_list_pk = DataManip.pkGen("prodajbi_list");
                             string prodStoki_list_reg = DataManip.regGen("prodajbi_list");
                             Command.CommandText = "select sme.pk from merni_edinici me, stoki_merni_ed sme where sme.stoki_fk = '" + prodStoki[i].stoka_fk + "' and me.iniciali = '" + SqlText(dataGridView.Rows[i].Cells["merna_edinica"].Value.ToString()) + "' and sme.merni_edinici_fk = me.pk";
-                            Command.Connection.Open();
+                            if (Command.Connection.State == System.Data.ConnectionState.Closed) Command.Connection.Open();
                             long stoki_merni_ed_fk = Convert.ToInt64(Command.ExecuteScalar().ToString());
                             
                             Command.CommandText = "select pk from valuti where iniciali = '" + SqlText(dataGridView.Rows[i].Cells["valuta"].Value.ToString()) + "'";
@@ -339,22 +339,27 @@ namespace EvteLin
                 }
                 else
                 {
-                    // Only a missing counterparty gives a message. A missing number, store,
-                    // employee, warehouse, workplace or empty grid returns without saving or
-                    // saying anything.
+                    // A missing counterparty has its own message. A missing number, store,
+                    // employee, warehouse, workplace or empty grid gets the general one.
                     if (comboKontragent.Text == "")
                     {
                         MessageBox.Show("Не сте избрали контрагент. Моля изберете го.", "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return;
                     }
-
+                    else
+                    {
+                        MessageBox.Show("Не сте попълнили всички необходими данни.", "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return;
+                    }
                 }
-                // This is reached after a successful save and after a failed validation without a
-                // counterparty error. It is not reached after an exception.
+                // This is reached only after a successful save, not after a refused one or an
+                // exception.
                 changedStoki = false;
             }
             catch (Exception ex)
             {
+                if (Command.Connection.State != System.Data.ConnectionState.Closed)
+                    Command.Connection.Close();
                 MessageBox.Show(ex.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }

@@ -120,6 +120,15 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ASaleIsSavedAfterItsGoodsWereSortedByName()
+        {
+            var form = Document<ProdajbaForm>("Захар 2 10");
+            Menu(form, "сортирайСтокиПоИмеToolStripMenuItem");
+            Assert.Equal("Продажбата е запазена успешно.", Ui.Answering(DialogResult.No, () => Ui.Find<Button>(form, "buttonSave").PerformClick()).First());
+            Assert.Equal(new[] { "1 24" }, Rows("select count(*), sum(s.smetki_za_plashtane) from prodajbi p, smetki s where s.pk = p.smetki_fk"));
+        }
+
+        [Fact]
         public void APartnerWhoPaysByBankTransferHasItPresetForTheSale()
         {
             DataManip.EditRecord("update kontragenti set nachin_plashtane_fk = 2");
