@@ -180,7 +180,8 @@ namespace EvteLin
 										GlobalVars.Dostavki.val1 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + escapeSql(comboObshtoValuta.Text) + "'");
 										GlobalVars.Dostavki.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + escapeSql(dataGridView.Rows[e.RowIndex].Cells[6].Value.ToString()) + "'");
 										// The workplace number is taken from the text after the
-										// first ". " in the combo text, such as "3. Name".
+										// first ". " in the combo text, "reg_number. rab_mqsto_nomer"
+										// such as "0R1. 3".
 										GlobalVars.Dostavki.rabMqstoNomer = System.Convert.ToInt64(comboRabMqsto.Text.Substring(comboRabMqsto.Text.IndexOf(". ") + 1));
 										GlobalVars.Dostavki.valIzchisli = comboObshtoValuta.Text;
 										DostValKursoveZadai dostVKZ = new DostValKursoveZadai();
@@ -339,6 +340,7 @@ namespace EvteLin
 				}
 			}
 			catch (Exception error) {
+				allowDGVchange = true;
 				MessageBox.Show(error.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -475,7 +477,7 @@ namespace EvteLin
 						data[i] = (byte)serPort.ReadByte();
 						kolich += data[i]* Math.Pow(10, System.Convert.ToDouble(-3 + i));
 					}
-					textKolichestvo.Text = convertirane.doubleToString(kolich);
+					this.Invoke((MethodInvoker)delegate { textKolichestvo.Text = convertirane.doubleToString(kolich); });
 				}
 				else if(veznaModel == 2) {
 					// Three bytes carry six packed decimal digits, two per byte, with the high
