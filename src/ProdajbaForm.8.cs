@@ -133,7 +133,7 @@ namespace EvteLin
 
                         //Намираме времето и датата
                         string time = DateTime.Now.ToString("HH:mm:ss");
-                        Command.Connection.Open();
+                        if (Command.Connection.State == System.Data.ConnectionState.Closed) Command.Connection.Open();
                         //Намираме PK на потребеителя
                         long pkUser = GlobalVars.potrebiteli.UserPK;
                         //Pravim nova snimka i zapisvam ostanalite danni
@@ -273,7 +273,7 @@ namespace EvteLin
                                 prodStoki[i].stoka_fk + "' and me.iniciali = '" +
                                 EscapeSql(dataGridView.Rows[i].Cells["merna_edinica"].Value.ToString()) +
                                 "' and sme.merni_edinici_fk = me.pk";
-                            Command.Connection.Open();
+                            if (Command.Connection.State == System.Data.ConnectionState.Closed) Command.Connection.Open();
                             long pkMerEd = Convert.ToInt64(Command.ExecuteScalar().ToString());
                             Command.CommandText = "select pk from valuti where iniciali = '" +
                                  EscapeSql(dataGridView.Rows[i].Cells["valuta"].Value.ToString()) + "'";
@@ -371,6 +371,11 @@ namespace EvteLin
                     if (comboKontragent.Text == "")
                     {
                         MessageBox.Show("Не сте избрали контрагент. Моля изберете го.", "Garrimex ERP", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        return;
+                    }
+                    else
+                    {
+                        MessageBox.Show("Не сте попълнили всички необходими данни.", "Garrimex ERP", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         return;
                     }
                 }
