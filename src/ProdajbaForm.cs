@@ -121,6 +121,8 @@ namespace EvteLin
         {
             try
             {
+                // The goods window sets GlobalVars.stoki.zaredi when a good was chosen there.
+                bool izbrana = GlobalVars.stoki.zaredi;
                 // The global setting is copied into GlobalVars.stoki.zaredi on every close, so the
                 // branch below follows the current setting.
                 if (GlobalVars.Nomenclaturi.ZarediStoki == "1") GlobalVars.stoki.zaredi = true; else GlobalVars.stoki.zaredi = false;
@@ -139,7 +141,7 @@ namespace EvteLin
                 }
                 else
                 {
-                    if (GlobalVars.stoki.zaredi)
+                    if (izbrana)
                     {
                         comboStoki.Items.Clear();
                         comboStoki.Items.Add(GlobalVars.stoki.stoka);
@@ -329,7 +331,7 @@ namespace EvteLin
                         // match how valutni_kursove.data is stored.
                         if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + sqlText(dataGridView.Rows[i].Cells["valuta"].Value.ToString()) + "' and c.iniciali ='" + sqlText(Valuta) + "'and a.data = '" + sqlText(dateTime.Text) + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
                         {
-                            kurs = DataManip.SelectDouble("select a.kurs_prodava from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + sqlText(dataGridView.Rows[i].Cells["valuta"].Value.ToString()) + "' and c.iniciali = '" + sqlText(Valuta) + "'and a.data = '" + sqlText(dateTime.Text) + "'");
+                            kurs = DataManip.SelectDouble("select a.kurs_prodava from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + sqlText(dataGridView.Rows[i].Cells["valuta"].Value.ToString()) + "' and c.iniciali = '" + sqlText(Valuta) + "'and a.data = '" + sqlText(dateTime.Text) + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'");
 
                             // Example: a line of 100.00 with a stored rate of 1.95583 adds
                             // 195.583, which is shown as 195.58.
