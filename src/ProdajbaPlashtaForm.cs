@@ -445,6 +445,7 @@ namespace EvteLin
                                             }
 
                                             this.prod_list[this.prod_list_count].ed_cena = this.prod_list[this.prod_list_count].ed_cena - (float)readArt["otstypka_procent"] / 100 * this.prod_list[this.prod_list_count].ed_cena;
+                                            this.prod_list[this.prod_list_count].to_procent = 0;
                                         }
 
                                         this.prod_list_count++;
@@ -561,6 +562,7 @@ namespace EvteLin
                                             }
 
                                             this.prod_list[this.prod_list_count].ed_cena = this.prod_list[this.prod_list_count].ed_cena - (float)readArt["otstypka_procent"] / 100 * this.prod_list[this.prod_list_count].ed_cena;
+                                            this.prod_list[this.prod_list_count].to_procent = 0;
                                         }
 
                                         this.prod_list_count++;
@@ -934,6 +936,8 @@ namespace EvteLin
                                 DataManip.SelectInt64("select pk from valuti where iniciali = '" +
                                                       (string) readArt["iniciali"] + "'");
                             GlobalVars.prodPlasht.dataProd = data;
+                            this.Invoke((MethodInvoker) delegate
+                                                            {
                             GlobalVars.prodPlasht.rabMqsto =
                                 DataManip.SelectInt64(
                                     "select rm.pk from rabotni_mesta rm, kasi k where k.rab_mesta_fk = rm.pk and k.reg_number = '" +
@@ -943,6 +947,7 @@ namespace EvteLin
                             kurs.Show();
                             kurs.FormClosed += new FormClosedEventHandler(this.formEnable2);
                             this.Enabled = false;
+                                                            });
                         }
                         else
                         {

@@ -105,6 +105,25 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ADiscountOnALineInAnotherCurrencyIsTakenOnceOnTheReceipt()
+        {
+            File.WriteAllText(confs[2], "-Magazin\n0R1\n-Kasa\n0R1\n-Avtomat\n1\n");
+            File.Delete("FiscalPrinter.tty");
+            device = Process.Start(AppDomain.CurrentDomain.BaseDirectory + "../../../../stubs/fiscal-device/fiscal-device", "FiscalPrinter.tty " + received);
+            while (!File.Exists("FiscalPrinter.tty")) Thread.Sleep(10);
+            DataManip.EditRecord("insert into valuti (pk, is_del, reg_number, ime, iniciali) values (2, 0, '0R2', 'Евро', 'EUR')");
+            DataManip.EditRecord("insert into valutni_kursove (pk, is_del, data, pyrva_valuti_fk, vtora_valuti_fk, kurs_kupuva, kurs_prodava, broi) values (1, 0, current_date, 2, 1, 2, 2, 1)");
+
+            var form = Document<ProdajbaForm>("Захар 2 10", "Брашно 1 5 EUR");
+            Ui.Find<DataGridView>(form, "dataGridView").Rows[1].Cells[7].Value = "10";
+            Ui.Find<ComboBox>(form, "comboObshtoValuta").SelectedItem = "лв.";
+            Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            Ui.Answering(DialogResult.No, () => Ui.Find<Button>(Ui.OpenForms().OfType<ProdajbaPlashtaForm>().Single(), "buttonPlati").PerformClick());
+            // 6.00 euro with VAT at 2 leva a euro, less 10%.
+            Assert.Contains("Брашно;Б;10.80;1.00;0.00;1", Encoding.GetEncoding(1251).GetString(Ui.Arrived(received)));
+        }
+
+        [Fact]
         public void APaidSaleSavedAgainUnchangedStaysPaid()
         {
             DataManip.EditRecord("update kontragenti set nachin_plashtane_fk = 2");
