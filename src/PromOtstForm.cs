@@ -250,7 +250,7 @@ namespace EvteLin {
                         string pk_mag;
                         // No store selected means the promotion applies to all stores, stored as a
                         // null magazini_fk. This matches the 'Всички' branches of the queries.
-                        if (comboMagazini.SelectedIndex < 0)
+                        if (comboMagazini.SelectedIndex < 0 || checkMagVsichki.Checked)
                         {
                             pk_mag = "null";
                         }
@@ -261,7 +261,7 @@ namespace EvteLin {
                         string pk_kontr;
                         // Same rule as for the store: no trading partner selected means null
                         // kontragenti_fk, which covers all partners.
-                        if (comboKontragenti.SelectedIndex < 0)
+                        if (comboKontragenti.SelectedIndex < 0 || checkKontrVsichki.Checked)
                         {
                             pk_kontr = "null";
                         }
@@ -405,6 +405,8 @@ namespace EvteLin {
                 // shows as an empty cell.
                 dataOtstypki.Rows.Add((long)dr["nomer"], vid, (double)dr["cena"], (string)dr["valuta"], (double)dr["to_procent"], (string)dr["kontragent"], (string)dr["magazin"], (string)dr["aktivna"], dr["validna_ot"].ToString(), dr["validna_do"].ToString());
             }
+            dr.Close();
+            cmd.Connection.Close();
         }
 
         private void buttonSpravkaProm_Click(object sender, EventArgs e)
