@@ -78,6 +78,10 @@ namespace EvteLin
                     {
                         cComSer.Connection.Open();
                     }
+                    OdbcTransaction tSer = conServer.BeginTransaction();
+                    cComSer.Transaction = tSer;
+                    try
+                    {
                     cComSer.ExecuteScalar();
                     cComSer.Parameters.Clear();
 
@@ -89,6 +93,14 @@ namespace EvteLin
                     cComCl.Parameters.AddWithValue("@replicated_pk", (Int64)rCl["pk"]);
                     cComCl.Parameters.AddWithValue("@client_number", sClCn);
                     cComCl.ExecuteScalar();
+                    tSer.Commit();
+                    }
+                    catch
+                    {
+                        tSer.Rollback();
+                        throw;
+                    }
+                    cComSer.Transaction = null;
 
                 }
                 rCl.Close();
@@ -123,6 +135,10 @@ namespace EvteLin
                     {
                         cComCl.Connection.Open();
                     }
+                    OdbcTransaction tCl = conClient.BeginTransaction();
+                    cComCl.Transaction = tCl;
+                    try
+                    {
                     cComCl.ExecuteScalar();
                     cComCl.Parameters.Clear();
 
@@ -134,6 +150,14 @@ namespace EvteLin
                     cComSer.Parameters.AddWithValue("@replicated_pk", (Int64)rCl["pk"]);
                     cComSer.Parameters.AddWithValue("@client_number", sClCn);
                     cComSer.ExecuteScalar();
+                    tCl.Commit();
+                    }
+                    catch
+                    {
+                        tCl.Rollback();
+                        throw;
+                    }
+                    cComCl.Transaction = null;
                 }
 
                 if (cComSer.Connection.State == ConnectionState.Open)
