@@ -25,6 +25,7 @@ namespace EvteLin
         /// 1 means the check has not been saved from this form yet; buttonSave_Click sets it to 2.
         /// </summary>
         private short nov_star = 1;
+        private long reviziiPK = 0;
         /// <summary>
         /// Cursor for the "=text" search in textBarkod_KeyDown. It stays between key presses, so
         /// PageDown and PageUp continue from the last match.
@@ -458,20 +459,19 @@ namespace EvteLin
             {
                 if (comboSklad.SelectedIndex > -1 && comboMagazin.SelectedIndex > -1 && comboRabMqsto.SelectedIndex > -1 && comboSlujitel.SelectedIndex > -1)
                 {
-                    // nov_star is set to 2 before anything is written, so this block runs only
-                    // once per form instance. A second click on Save after a successful save, or
-                    // after a failed one, writes nothing and shows no message.
-                    if (nov_star == 1)
+                    // The header is written once per form instance; rows added after a save
+                    // are written to the same check on the next click on Save.
+                    if (nov_star == 1 || reviziiCount > 0)
                     {
-                        nov_star = 2;
                         // The header key is also put into GlobalVars.Revizii.reviziiPK, so other
                         // forms can read the last saved check after this form moves on.
-                        long REVIZII_PK = DataManip.pkGen("revizii");
+                        long REVIZII_PK = nov_star == 1 ? DataManip.pkGen("revizii") : reviziiPK;
                         GlobalVars.Revizii.reviziiPK = REVIZII_PK;
                         // The values are positional and must follow the column order of the
                         // revizii table. Each lookup takes the text before the first ". " in a
                         // combo, so "12. Main" gives reg_number "12". A combo whose text has no ".
                         // " makes Substring throw, and the header is then not written.
+                        if (nov_star == 1)
                         DataManip.EditRecord("insert into revizii values ('"      //Записва главната ревизия в базата данни
                             + REVIZII_PK + "', '"
                             + "0" + "', '"
@@ -485,6 +485,8 @@ namespace EvteLin
                             + DataManip.SelectInt64("select pk from slujiteli where reg_number = '" + sqlText(comboSlujitel.Text.Substring(0, comboSlujitel.Text.IndexOf(". "))) + "'") + "', '"
                             + sqlText(textKomentar.Text) + "', '"
                             + "')");
+                        reviziiPK = REVIZII_PK;
+                        nov_star = 2;
                         string vina;
                         // Only the first reviziiCount slots are written, because later slots may
                         // still hold rows that were removed or saved before.
@@ -573,10 +575,10 @@ namespace EvteLin
             try
             {
                 // deleteRow runs before the grid row is removed, because both use the index of the
-                // current row.
+                // current row; rows saved before come first in the grid and are not in the buffer.
                 if (dataGrid.Rows.Count > 0 && dataGrid.CurrentRow.Index > -1)
                 {
-                    this.deleteRow(dataGrid.CurrentRow.Index);
+                    this.deleteRow(dataGrid.CurrentRow.Index - (dataGrid.Rows.Count - reviziiCount));
                     dataGrid.Rows.RemoveAt(dataGrid.CurrentRow.Index);
                 }
             }

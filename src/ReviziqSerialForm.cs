@@ -56,6 +56,7 @@ namespace EvteLin
         private Reviziq[] revizii = new Reviziq[100];
         private int reviziiCount = 0;
         private short nov_star = 1;
+        private long revPrefix = 0;
         private int stokaIndex = 0;
         private System.ComponentModel.IContainer components = null;
 
@@ -252,6 +253,7 @@ namespace EvteLin
                     revizii[this.reviziiCount].prebroeni = this.stringToDouble(this.textPrebroeni.Text);
                     revizii[this.reviziiCount].stoki_merni_ed_fk = DataManip.SelectInt64("select sm.pk from stoki_merni_ed sm, merni_edinici me, stoki s where me.iniciali = '" + this.comboMerniEd.Text + "' and s.reg_number = '" + this.comboStoki.Text.Substring(0, comboStoki.Text.IndexOf(". ")) + "' and sm.merni_edinici_fk = me.pk and sm.stoki_fk = s.pk");
                     revizii[this.reviziiCount].serial = this.comboSerial.Text;
+                    revizii[this.reviziiCount].vina = this.comboVina.Text.Replace("'", "''");
 
                     cs5.Items.Add("Коригирани");
                     cs5.Items.Add("Некоригирани");
@@ -293,7 +295,7 @@ namespace EvteLin
                     cs2.Value = this.comboMerniEd.Items[this.comboMerniEd.SelectedIndex];
 
 
-                    if (this.textPrebroeni.Text != this.textIzchisleni.Text)
+                    if (this.textPrebroeni.Text.Replace(',', '.') != this.textIzchisleni.Text.Replace(',', '.'))
                     {
                         if (this.comboVina.SelectedIndex > -1)
                         {
@@ -364,11 +366,11 @@ namespace EvteLin
             {
                 if (this.comboSklad.SelectedIndex > -1 && this.comboMagazin.SelectedIndex > -1 && this.comboRabMqsto.SelectedIndex > -1 && this.comboSlujitel.SelectedIndex > -1)
                 {
-                    if (this.nov_star == 1)
+                    if (this.nov_star == 1 || this.reviziiCount > 0)
                     {
-                        nov_star = 2;
-                        long prefix = DataManip.pkGen("revizii_serial");
-                        DataManip.EditRecord("insert into revizii_serial values ('" + prefix + "', '0', '" +
+                        long prefix = this.nov_star == 1 ? DataManip.pkGen("revizii_serial") : this.revPrefix;
+                        if (this.nov_star == 1)
+                            DataManip.EditRecord("insert into revizii_serial values ('" + prefix + "', '0', '" +
                         DataManip.regGen("revizii_serial") + "', '" +
                         this.dateTime.Text + "', '" +
                         DateTime.Now.ToString("HH:mm:ss") + "', '" +
@@ -379,6 +381,8 @@ namespace EvteLin
                         DataManip.SelectInt64("select pk from slujiteli where reg_number = '" + this.comboSlujitel.Text.Substring(0, comboSlujitel.Text.IndexOf(". ")) + "'") + "', '" +
                         this.textKomentar.Text.Replace("'", "''") + "', '" +
                         "')");
+                        this.revPrefix = prefix;
+                        this.nov_star = 2;
 
                         for (int i = 0; i < reviziiCount; i++)
                         {
@@ -394,7 +398,7 @@ namespace EvteLin
                             this.revizii[i].izchis_nemark + "', '" +
                             this.revizii[i].korigirani + "', '" +
                             "0', '" +
-                            this.revizii[i].serial +"')");
+                            this.revizii[i].serial.Replace("'", "''") +"')");
                         }
                         MessageBox.Show("Ревизията е запазена успешно.", "Garrimex ERP", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         reviziiCount = 0;
@@ -403,10 +407,11 @@ namespace EvteLin
 
                 for (int i = 0; i < this.dataGrid.Rows.Count; i++)
                 {
-                    if (this.dataGrid.Rows[i].Cells[1].Value.ToString() == "0")
+                    if (this.nov_star == 2 && this.dataGrid.Rows[i].Cells[1].Value.ToString() == "0")
                     {
-                        long serial_num = DataManip.SelectInt64("select sn.pk from serial_nums sn, stoki s where sn.stoki_fk = s.pk and s.pk = '" + DataManip.ConvertPK.StringToPK(this.dataGrid.Rows[i].Cells[0].Value.ToString()) + "' and sn.ser_pravila = '" + this.dataGrid.Rows[i].Cells[7].Value.ToString() + "'"+"and sn.stoki_fk = " + DataManip.ConvertPK.StringToPK(this.dataGrid.Rows[i].Cells[0].Value.ToString()));
-                        DataManip.EditRecord("INSERT INTO NE_NALICHNI_PRTIDI VALUES ("
+                        long serial_num = DataManip.SelectInt64("select sn.pk from serial_nums sn, stoki s where sn.stoki_fk = s.pk and s.pk = '" + DataManip.ConvertPK.StringToPK(this.dataGrid.Rows[i].Cells[0].Value.ToString()) + "' and sn.ser_pravila = '" + this.dataGrid.Rows[i].Cells[7].Value.ToString().Replace("'", "''") + "'"+"and sn.stoki_fk = " + DataManip.ConvertPK.StringToPK(this.dataGrid.Rows[i].Cells[0].Value.ToString()));
+                        if (DataManip.SelectInt("select count(pk) from ne_nalichni_prtidi where partida_fk = '" + serial_num + "' and is_del = '0'") == 0)
+                            DataManip.EditRecord("INSERT INTO NE_NALICHNI_PRTIDI VALUES ("
                                  + DataManip.pkGen("NE_NALICHNI_PRTIDI") + ", '"
                                  + 0 + "', '"
                                  + DataManip.regGen("NE_NALICHNI_PRTIDI") + "', '"
@@ -419,7 +424,7 @@ namespace EvteLin
                     {
                         if (this.dataGrid.Rows[i].Cells[1].Value.ToString() != "0")
                         {
-                            long serial_num = DataManip.SelectInt64("select sn.pk from serial_nums sn, stoki s where sn.stoki_fk = s.pk and s.pk = '" + DataManip.ConvertPK.StringToPK(this.dataGrid.Rows[i].Cells[0].Value.ToString()) + "' and sn.ser_pravila = '" + this.dataGrid.Rows[i].Cells[7].Value.ToString() + "'" + "and sn.stoki_fk = " + DataManip.ConvertPK.StringToPK(this.dataGrid.Rows[i].Cells[0].Value.ToString()));
+                            long serial_num = DataManip.SelectInt64("select sn.pk from serial_nums sn, stoki s where sn.stoki_fk = s.pk and s.pk = '" + DataManip.ConvertPK.StringToPK(this.dataGrid.Rows[i].Cells[0].Value.ToString()) + "' and sn.ser_pravila = '" + this.dataGrid.Rows[i].Cells[7].Value.ToString().Replace("'", "''") + "'" + "and sn.stoki_fk = " + DataManip.ConvertPK.StringToPK(this.dataGrid.Rows[i].Cells[0].Value.ToString()));
                             if (DataManip.SelectInt("select count(pk) from ne_nalichni_prtidi where partida_fk = '" + serial_num + "'") != 0)
                                 DataManip.EditRecord("UPDATE NE_NALICHNI_PRTIDI SET IS_DEL = 1 WHERE (PARTIDA_FK = '" + serial_num + "')");
                         }
@@ -476,7 +481,7 @@ namespace EvteLin
             {
                 if (this.dataGrid.Rows.Count > 0 && this.dataGrid.CurrentRow.Index > -1)
                 {
-                    this.deleteRow(this.dataGrid.CurrentRow.Index);
+                    this.deleteRow(this.dataGrid.CurrentRow.Index - (this.dataGrid.Rows.Count - this.reviziiCount));
                     this.dataGrid.Rows.RemoveAt(this.dataGrid.CurrentRow.Index);
                 }
             }

@@ -111,6 +111,31 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void RowsAddedAfterASerialStockCheckIsSavedAreSavedToItWithTheirFault()
+        {
+            DataManip.EditRecord("insert into dostavki_list (pk, is_del, dostavki_fk, stoki_fk, skladove_fk, kolichestvo, stoki_merni_ed_fk, serien_nomer) values (9, 0, 1, 8, 1, 2, 8, 'S-100')");
+            DataManip.EditRecord("insert into serial_nums (pk, is_del, reg_number, stoki_fk, ser_pravila) values (1, 0, '0R1', 8, 'S-100')");
+            var form = new ReviziqSerialForm();
+            Assert.Empty(Ui.Messages(() =>
+            {
+                form.Show();
+                foreach (string combo in new[] { "comboSklad", "comboMagazin", "comboRabMqsto", "comboSlujitel" })
+                    Ui.Find<ComboBox>(form, combo).SelectedIndex = 0;
+                Ui.Find<ComboBox>(form, "comboStoki").SelectedItem = "0R8. Захар";
+                Ui.Find<ComboBox>(form, "comboSerial").SelectedItem = "S-100";
+            }));
+            foreach (string vina in new[] { "Иван", "Петър" })
+            {
+                Ui.Find<TextBox>(form, "textPrebroeni").Text = "1";
+                Ui.Find<ComboBox>(form, "comboPrichina").SelectedIndex = 0;
+                Ui.Find<ComboBox>(form, "comboVina").Text = vina;
+                Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonAdd").PerformClick()));
+                Assert.Equal(new[] { "Ревизията е запазена успешно." }, Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()));
+            }
+            Assert.Equal("Иван|Петър", string.Join("|", DataManip.arrString("select vina from revizii_serial_list where revizii_serial_fk = (select max(pk) from revizii_serial) order by pk")));
+        }
+
+        [Fact]
         public void TheProtocolShowsTheWarehouseEmployeeAndMolOfTheLastCheck()
         {
             DataManip.EditRecord("insert into mol_nashi (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Мария Колева')");
