@@ -32,6 +32,8 @@ namespace EvteLin
         }
         private void SearchArtForm_Load(object sender, EventArgs e)
         {
+            StokaPK = 0;
+            StokaName = "";
             GetData();
             textBox1.Select();
         }
@@ -82,6 +84,7 @@ namespace EvteLin
             // Single quotes are doubled so the filter text cannot close the string literal in the
             // RowFilter expression.
             Filtrir = Filtrir.Replace("'", "''");
+            Filtrir = Filtrir.Replace("[", "[[]").Replace("*", "[*]");
             DataView DV = DT_ListBox.DefaultView;
             DV.RowFilter = "Stoka like '%" + Filtrir + "%'";
         }
