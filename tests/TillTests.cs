@@ -117,6 +117,15 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheClientSearchListsTheClientsWhenFewerThanSixHaveSales()
+        {
+            DataManip.EditRecord("delete from prodajbi where pk > 102");
+            var search = new SearchKlient();
+            Assert.Equal(new string[0], Ui.Messages(() => search.Show()));
+            Assert.Equal(DataManip.SelectInt("select count(*) from kontragenti where is_del = 0"), Ui.Find<ListBox>(search, "listKlienti").Items.Count);
+        }
+
+        [Fact]
         public void AFastSaleForAClientCardIsPaidByCard()
         {
             DataManip.EditRecord("insert into klientski_karti (pk, is_del, kontragenti_fk, nomer) values (1, 0, 3, '1003')");
