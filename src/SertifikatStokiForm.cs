@@ -204,7 +204,8 @@ namespace EvteLin
                     // the next query.
                     reader.Close();
                     //Get BIC, IBAN, Name for the bank from the table bankovi smetki.
-                    Int64 bic = Convert.ToInt64(DataManip.SelectString("select sr.mps_fk from prodajbi p, stokovi_razpiski sr, smetki s where p.smetki_fk = s.pk and sr.smetki_fk = s.pk and p.pk = '" + GlobalVars.Skladova.prodPK +  "'"));
+                    String mpsFk = DataManip.SelectString("select sr.mps_fk from prodajbi p, stokovi_razpiski sr, smetki s where p.smetki_fk = s.pk and sr.smetki_fk = s.pk and p.pk = '" + GlobalVars.Skladova.prodPK +  "'");
+                    Object bic = mpsFk == "" ? (Object)DBNull.Value : Convert.ToInt64(mpsFk);
                     nCommand.CommandText = "select b.ime banka, s.iban smetka, b.bic from banki b, bankovi_smetki s where s.banki_fk = b.pk and s.pk = ?";
                     nCommand.Parameters.Clear();
                     nCommand.Parameters.AddWithValue("pk", bic);
