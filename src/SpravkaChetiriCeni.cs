@@ -95,6 +95,9 @@ namespace EvteLin
                 // rounding handlers read.
                 DS.Clear();
                 da.Fill(DS);
+                // Freshly loaded prices are raw, so an already ticked VAT box is applied to them.
+                if (checkDDS.CheckState == CheckState.Checked)
+                    checkDDS_CheckedChanged(null, null);
                 dataGridSpravka.DataSource = DS.Tables[0].DefaultView;
 
                 dataGridSpravka.Columns["STOKA_FK"].HeaderText = "№";

@@ -208,6 +208,19 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheFourPricesReportMadeWithVatTickedShowsThePricesWithVat()
+        {
+            DataManip.EditRecord("insert into ceni (pk, ceni_vid_fk, cena, is_del, stoki_fk, stoki_merni_ed_fk, valuti_fk) values (1, 1, 70, 0, 1, 1, 1)");
+            var form = new SpravkaChetiriCeni();
+            Assert.Empty(Ui.Messages(() => form.Show()));
+            Ui.Find<ComboBox>(form, "comboSklad").SelectedIndex = 0;
+            Ui.Find<CheckBox>(form, "checkDDS").Checked = true;
+            make(form, "button1");
+
+            Assert.Equal(new[] { "30.00|84.00" }, rows(form, "dataGridSpravka", 3, 5));
+        }
+
+        [Fact]
         public void TheGoodsReportIsExportedWithAHeaderOverEachValueAndMadeAgain()
         {
             string file = Path.Combine(Path.GetTempPath(), "evtelin-spravka-" + Guid.NewGuid().ToString("N") + ".xls");
