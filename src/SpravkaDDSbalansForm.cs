@@ -86,9 +86,11 @@ namespace EvteLin
                         // them by position and by these aliases.
                         prodajbiStr = "select f.nomer dokument, f.data, '' vreme, sum(fl.cena_to) smetka, sum(fl.cena_dds_to) smetka_dds, (sum(fl.cena_dds_to) - sum(fl.cena_to)) dds, 'лв.' valuta, 'Да' text_bg from fakturi f, fakturi_list fl ";
                         whereProdajbi += "and fl.fakturi_fk = f.pk ";
-                        // Invoice lines are aggregated so each invoice appears as one row with its
-                        // summed net, gross and tax.
-                        whereProdajbi += "group by dokument, data, vreme, valuta, text_bg ";
+                        if (checkProdFisc.Checked || checkProdPlat.Checked)
+                        {
+                            prodajbiStr += ", smetki s, prodajbi p";
+                            whereProdajbi += "and f.smetki_fk = s.pk and p.smetki_fk = s.pk ";
+                        }
                     }
                     else
                     {
@@ -115,6 +117,9 @@ namespace EvteLin
                     }
 
                     prodajbiStr += whereProdajbi;
+                    // Invoice lines are aggregated so each invoice appears as one row with its
+                    // summed net, gross and tax.
+                    if (checkProdFakt.Checked) prodajbiStr += "group by dokument, data, vreme, valuta, text_bg ";
                     
                 }
 
@@ -180,7 +185,7 @@ namespace EvteLin
                     // Expenses store a single gross amount in razmer, and a sixth of it is taken
                     // as the tax part. For razmer 120 this gives smetka -100, smetka_dds -120 and
                     // dds -20. All three are negative, so expenses lower the balance.
-                    razhodiStr = "select 'Разход' dokument, r.data, r.vreme, (r.razmer/6 - r.razmer) smetka, (-r.razmer) smetka_dds, (-r.razmer/6), v.iniciali valuta, 'Да' text_bg from razhodi r, valuti v ";
+                    razhodiStr = "select 'Разход' dokument, r.data, r.vreme, (r.razmer/6 - r.razmer) smetka, (-r.razmer) smetka_dds, (-r.razmer/6) dds, v.iniciali valuta, 'Да' text_bg from razhodi r, valuti v ";
 
                     if (comboRazhodVid.SelectedIndex > -1)
                     {

@@ -145,6 +145,22 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheVatBalanceOfPaidInvoicedSalesSumsEachInvoicesLines()
+        {
+            DataManip.EditRecord("update prodajbi set platena = 1");
+            DataManip.EditRecord("insert into fakturi (pk, nomer, data, fakturi_vid_fk, stoinost, suma_plashtane, smetki_fk, nachini_plashtane_fk) values (1, '0000000001', '10.12.2025', 1, 100, 120, 1, 1)");
+            DataManip.EditRecord("insert into fakturi_list (pk, is_del, fakturi_fk, cena_to, cena_dds_to) values (1, 0, 1, 60, 72)");
+            DataManip.EditRecord("insert into fakturi_list (pk, is_del, fakturi_fk, cena_to, cena_dds_to) values (2, 0, 1, 40, 48)");
+            var form = open<SpravkaDDSbalansForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
+            Ui.Find<CheckBox>(form, "checkProdajbi").Checked = true;
+            Ui.Find<CheckBox>(form, "checkProdFakt").Checked = true;
+            Ui.Find<CheckBox>(form, "checkProdPlat").Checked = true;
+            make(form);
+
+            Assert.Equal(new[] { "0000000001|100.00|120.00|20.00" }, rows(form, "dataGridView1", 0, 3, 4, 5));
+        }
+
+        [Fact]
         public void TheSalesReportListsTheDocumentsOfThePeriodAndTotalsThemByMonthAndYear()
         {
             var form = open<SpravkaProdajbi>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
