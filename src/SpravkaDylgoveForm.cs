@@ -378,6 +378,7 @@ namespace EvteLin
                 // partner debts, deliveries are switched off and sales are on. With only own
                 // debts, it is the reverse. With both, both are on. Clearing both also switches
                 // off and clears loans. checkNashi_CheckedChanged repeats this same logic.
+                checkZaemi.Enabled = true;
                 if (checkKontr.Checked && !checkNashi.Checked)
                 {
                     checkDostavki.Enabled = false;
@@ -420,6 +421,7 @@ namespace EvteLin
         {
             try
             {
+                checkZaemi.Enabled = true;
                 if (checkKontr.Checked && !checkNashi.Checked)
                 {
                     checkDostavki.Enabled = false;

@@ -132,6 +132,17 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheDebtsReportOffersTheLoansAgainWhenADebtSideIsTickedAfterBothWereCleared()
+        {
+            var form = open<SpravkaDylgoveForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
+            Ui.Find<CheckBox>(form, "checkKontr").Checked = true;
+            Ui.Find<CheckBox>(form, "checkKontr").Checked = false;
+            Ui.Find<CheckBox>(form, "checkNashi").Checked = true;
+
+            Assert.True(Ui.Find<CheckBox>(form, "checkZaemi").Enabled);
+        }
+
+        [Fact]
         public void TheVatBalanceSetsTheDeliveriesAgainstTheSales()
         {
             var form = open<SpravkaDDSbalansForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
