@@ -471,7 +471,7 @@ namespace EvteLin
                             allRight = checkPrava("7R2P1");
                             if (allRight != "")
                             {
-                                whereString += " and p.pk not in (select sp.prodajbi_fk from skriti_prodajbi sp where sp.is_del = 0) ";
+                                whereString += " and pr.pk not in (select sp.prodajbi_fk from skriti_prodajbi sp where sp.is_del = 0) ";
                             }
                             if (textNomer.Text != "" && RegExChecks.isStrInteger(textNomer.Text))
                             {
@@ -653,7 +653,9 @@ namespace EvteLin
                                     "and p.valuti_fk = v.pk " +
                                     "and p.smetki_fk = sm.pk " +
                                     "and o.smetki_fk = sm.pk " +
-                                    "and (pr.data > p.data or pr.data = p.data and pr.\"TIME\" > p.\"TIME\" or pr.data is null and pr.\"TIME\" is null) ";
+                                    "and (pr.data > p.data or pr.data = p.data and pr.\"TIME\" > p.\"TIME\" or pr.data is null and pr.\"TIME\" is null) " +
+                                    "and o.is_del = '0' " +
+                                    "and p.is_del = '0' ";
 
                             if (dateFrom.Value <= dateTo.Value ||
                                 dateFrom.Text == dateTo.Text)
@@ -663,7 +665,7 @@ namespace EvteLin
                             allRight = checkPrava("7R2P1");
                             if (allRight != "")
                             {
-                                whereString += " and p.pk not in (select sp.prodajbi_fk from skriti_prodajbi sp where sp.is_del = 0) ";
+                                whereString += " and (pr.pk is null or pr.pk not in (select sp.prodajbi_fk from skriti_prodajbi sp where sp.is_del = 0)) ";
                             }
                             if (textNomer.Text != "" && RegExChecks.isStrInteger(textNomer.Text))
                             {
@@ -706,7 +708,7 @@ namespace EvteLin
                             }
                             if (comboKontr.SelectedIndex > 0)
                             {
-                                whereString = whereString + "and d.kontragenti_fk = (select pk from kontragenti where reg_number = '" +
+                                whereString = whereString + "and o.kontragenti_fk = (select pk from kontragenti where reg_number = '" +
                                         comboKontr.Text.Substring(0, comboKontr.Text.IndexOf(". ")) + "') ";
                             }
                             selectString += whereString;
@@ -755,17 +757,14 @@ namespace EvteLin
                                     "and p.smetki_fk = sm.pk " +
                                     "and po.smetki_fk = sm.pk " +
                                     "and d.smetki_fk = sm.pk " +
-                                    "and (d.data > p.data or d.data = p.data and d.\"TIME\" > p.\"TIME\") ";
+                                    "and (d.data > p.data or d.data = p.data and d.\"TIME\" > p.\"TIME\") " +
+                                    "and po.is_del = '0' " +
+                                    "and p.is_del = '0' ";
 
                             if (dateFrom.Value <= dateTo.Value ||
                                 dateFrom.Text == dateTo.Text)
                             {
                                 whereString += "and (p.data between '" + dateFrom.Text + "' and '" + dateTo.Text + "') ";
-                            }
-                            allRight = checkPrava("7R2P1");
-                            if (allRight != "")
-                            {
-                                whereString += " and p.pk not in (select sp.prodajbi_fk from skriti_prodajbi sp where sp.is_del = 0) ";
                             }
                             if (textNomer.Text != "" && RegExChecks.isStrInteger(textNomer.Text))
                             {
@@ -849,17 +848,14 @@ namespace EvteLin
                                     "and rm.magazini_fk = m.pk " +
                                     "and p.valuti_fk = v.pk " +
                                     "and p.smetki_fk = sm.pk " +
-                                    "and z.smetki_fk = sm.pk ";
+                                    "and z.smetki_fk = sm.pk " +
+                                    "and z.is_del = '0' " +
+                                    "and p.is_del = '0' ";
 
                             if (dateFrom.Value <= dateTo.Value ||
                                 dateFrom.Text == dateTo.Text)
                             {
                                 whereString += "and (p.data between '" + dateFrom.Text + "' and '" + dateTo.Text + "') ";
-                            }
-                            allRight = checkPrava("7R2P1");
-                            if (allRight != "")
-                            {
-                                whereString += " and p.pk not in (select sp.prodajbi_fk from skriti_prodajbi sp where sp.is_del = 0) ";
                             }
                             if (textNomer.Text != "" && RegExChecks.isStrInteger(textNomer.Text))
                             {

@@ -116,6 +116,33 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ThePaymentsReportOfAPartnersOffersListsItsPaymentsLeftNotDeleted()
+        {
+            DataManip.EditRecord("insert into smetki (pk, is_del, smetki_za_plashtane, valuti_fk) values (9, 0, 50, 1)");
+            DataManip.EditRecord("insert into oferti (pk, is_del, data, \"TIME\", kontragenti_fk, magazini_fk, platena, smetka, smetka_dds, valuti_fk, rabotnici_fk, smetki_fk) values (1, 0, '10.12.2025', '08:00', 1, 1, 0, 40, 50, 1, 1, 9)");
+            DataManip.EditRecord("insert into plashtaniq (pk, is_del, smetki_fk, data, \"TIME\", nachin, suma, kasi_fk, valuti_fk) values (11, 0, 9, '10.12.2025', '08:30', 1, 15, 1, 1)");
+            DataManip.EditRecord("insert into plashtaniq (pk, is_del, smetki_fk, data, \"TIME\", nachin, suma, kasi_fk, valuti_fk) values (12, 1, 9, '10.12.2025', '08:40', 1, 7, 1, 1)");
+            var form = open<SpravkaPlashtForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
+            Ui.Find<CheckBox>(form, "checkProdajba").Checked = false;
+            Ui.Find<CheckBox>(form, "checkOferta").Checked = true;
+            Ui.Find<ComboBox>(form, "comboKontr").SelectedItem = "0R1. Клиент";
+            make(form);
+
+            Assert.Equal(new[] { "Оферта|1|Клиент|15.00" }, rows(form, "dataGridView", 0, 1, 4, 5));
+        }
+
+        [Fact]
+        public void ThePaymentsReportHidesThePaymentsOfAHiddenSaleFromAUserWithoutTheRight()
+        {
+            DataManip.EditRecord("insert into skriti_prodajbi (pk, is_del, prodajbi_fk) values (1, 0, 1)");
+            GlobalVars.potrebiteli.UserPK = 99;
+            var form = open<SpravkaPlashtForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 31));
+            make(form);
+
+            Assert.Empty(rows(form, "dataGridView", 0, 5));
+        }
+
+        [Fact]
         public void TheDebtsReportShowsWhatPartialPaymentsLeaveAndGroupsItByDocument()
         {
             var form = open<SpravkaDylgoveForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
