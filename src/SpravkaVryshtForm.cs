@@ -148,6 +148,9 @@ namespace EvteLin {
         }
 
         private void dataVryshtaniq_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e) {
+            if (e.RowIndex < 0 || string.IsNullOrEmpty(Convert.ToString(this.dataVryshtaniq.Rows[e.RowIndex].Cells[1].Value))) {
+                return;
+            }
             GlobalVars.Vryshtaniq.nov_star = 2;
             GlobalVars.Vryshtaniq.staraReklamPK = Convert.ToInt64(this.dataVryshtaniq.Rows[e.RowIndex].Cells[0].Value.ToString());
             GlobalVars.Vryshtaniq.PrimKey = Convert.ToInt64(this.dataVryshtaniq.Rows[e.RowIndex].Cells[1].Value.ToString());
