@@ -244,7 +244,7 @@ namespace EvteLin
           // stock, and the rest is added as a new row by a recursive call. For example, if 10 is
           // asked for and the batch has 6, this row gets 6 and the call adds a row for the
           // remaining 4 from the next batch.
-          if (ostavashtiPartida > (double)ds.Tables[0].Rows[0][2] && ds.Tables[0].Rows[0][0] != DBNull.Value)
+          if (ds.Tables[0].Rows[0][0] != DBNull.Value && ostavashtiPartida > (double)ds.Tables[0].Rows[0][2])
           {
             serialClose(ds.Tables[0].Rows[0][0].ToString(), (long)ds.Tables[0].Rows[0][1]);
             broiPartida++;
@@ -749,7 +749,7 @@ namespace EvteLin
     {
       // Scrolls the goods grid by ten rows. Index values of one or less jump to the top.
       scrollingindex -= 10;
-      if (dataStoki.Rows.Count >= scrollingindex && scrollingindex > 1)
+      if (dataStoki.Rows.Count > scrollingindex && scrollingindex > 1)
       {
         dataStoki.FirstDisplayedScrollingRowIndex = scrollingindex;
       }
@@ -759,7 +759,7 @@ namespace EvteLin
     void ButtonStokiDownClick(object sender, EventArgs e)
     {
       scrollingindex += 10;
-      if (dataStoki.Rows.Count >= scrollingindex && scrollingindex > 1)
+      if (dataStoki.Rows.Count > scrollingindex && scrollingindex > 1)
       {
         dataStoki.FirstDisplayedScrollingRowIndex = scrollingindex;
       }
