@@ -601,6 +601,10 @@ namespace EvteLin
                             izchistiVsichko();
 
                         }
+                        else
+                        {
+                            MessageBox.Show("Вече съществува стока с такъв код, моля въведете нов код на стоката.", "Арго ERP", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        }
                     }
                     else if (DataManip.SelectInt("select count(pk) from stoki where kod = '" + sqlText(textKod.Text) + "' and is_del = '0'") > 0 && nov_star == 1)
                         MessageBox.Show("Вече съществува стока с такъв код, моля въведете нов код на стоката.", "Арго ERP", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -626,7 +630,7 @@ namespace EvteLin
                         if (radioProdukt.Checked) vid = 1;
                         else vid = 2;
                         if (textTeglo.Text == "") tegloS = "null";
-                        else tegloS = "'" + sqlText(textTeglo.Text) + "'";
+                        else tegloS = "'" + sqlText(textTeglo.Text.Replace(",", ".")) + "'";
                         DataManip.EditRecord("update stoki set ime = '" + sqlText(comboStoki.Text) + "', kod = '" + sqlText(textKod.Text) + "', teglo = " + tegloS + ", materialna = '" + m + "', proizvoditel = '" +
                             sqlText(textProizvoditel.Text) + "', proizvedeno_v = '" + sqlText(textProizvedV.Text) + "', prod_surovina = '" + vid + "', snimka = '" + sqlText(textSnimka.Text) + "', komentar = '" + sqlText(textKomentar.Text) + "' where pk = '" + starPK + "'");
 
@@ -636,16 +640,15 @@ namespace EvteLin
                         {
                             if (DataManip.SelectString("select dds_nomer from nasha_firma_info") == "няма")
                             {
-                                // This updates every price row of the item, not only the base
-                                // price.
-                                DataManip.EditRecord("update ceni set cena = '" + sqlText((txtCena.Text.ToString()).Replace(',', '.')) + "' where stoki_fk = '" + starPK + "'");
+                                // This updates only the base price row of the item.
+                                DataManip.EditRecord("update ceni set cena = '" + sqlText((txtCena.Text.ToString()).Replace(',', '.')) + "' where stoki_fk = '" + starPK + "' and ceni_vid_fk = '1'");
 
                             }
                             else
                             {
                                 // The same VAT rule as on insert: the shown gross price times 5/6,
                                 // so 120 becomes 100.
-                                DataManip.EditRecord("update ceni set cena = '" + (convertirane.stringToDouble(txtCena.Text) * 5 / 6).ToString().Replace(',', '.') + "' where stoki_fk = '" + starPK + "'");
+                                DataManip.EditRecord("update ceni set cena = '" + (convertirane.stringToDouble(txtCena.Text) * 5 / 6).ToString().Replace(',', '.') + "' where stoki_fk = '" + starPK + "' and ceni_vid_fk = '1'");
                             }
                         }
                         // The mode is reset before the barcode step, and izchistiVsichko below
@@ -682,20 +685,20 @@ namespace EvteLin
                         {
                             long[] barkodbase = DataManip.arrLong("select pk from barkod where stoki_merni_ed_fk = '" + merni + "'");
                             //ако в базата има повече баркодове отколкото са в формата не нуждаем да правим нищо, понеже ако данни трябва да бъдат записани те ще бъдат последията 
-                            if (barkodbase.Length < listBarkod.Items.Count)
+                            for (int i = barkodbase.Length; i < listBarkod.Items.Count; i++)
                             {
-                                if (listBarkod.Items[listBarkod.Items.Count - 1].ToString() == "")
+                                if (listBarkod.Items[i].ToString() == "")
                                 {
                                     barkomerna = "null";
                                     kol = "0";
                                 }
                                 else
                                 {
-                                    barkomerna = "'" + listBarkod.Items[listBarkod.Items.Count - 1].ToString() + "'";
+                                    barkomerna = "'" + listBarkod.Items[i].ToString() + "'";
                                     kol = "'0'";
                                 }
                                 DataManip.EditRecord("insert into barkod values('" + DataManip.pkGen("barkod") + "', '0', '" + DataManip.regGen("barkod") + "', '" +
-                                    sqlText(listBarkod.Items[listBarkod.Items.Count - 1].ToString()) + "', " + kol + ", '1', '" + DataManip.SelectInt64("select sm.pk from merni_edinici me, stoki_merni_ed sm where sm.merni_edinici_fk = me.pk and me.iniciali = '" + sqlText(comboMerna_ed.Text) + "' and sm.stoki_fk = '" + starPK + "'") + "', '" + barkod[listBarkod.Items.Count - 1].mnojitel + "', 'null')");
+                                    sqlText(listBarkod.Items[i].ToString()) + "', " + kol + ", '1', '" + DataManip.SelectInt64("select sm.pk from merni_edinici me, stoki_merni_ed sm where sm.merni_edinici_fk = me.pk and me.iniciali = '" + sqlText(comboMerna_ed.Text) + "' and sm.stoki_fk = '" + starPK + "'") + "', '" + barkod[i].mnojitel + "', 'null')");
                             }
                         }
                         MessageBox.Show("Промените са записани успешно.");
@@ -1598,6 +1601,9 @@ namespace EvteLin
                 {
                     ime = ime.Replace("%", " ");
                 }
+                // Quotes and braces are doubled for the filter and string.Format, and the brackets
+                // and '*' of the LIKE pattern are bracketed, so that any text filters as typed.
+                ime = System.Text.RegularExpressions.Regex.Replace(ime.Replace("'", "''").Replace("{", "{{").Replace("}", "}}"), @"[\[\]*]", "[$0]");
                 if (radioIme.Checked)
                 {
                     // Columns recreated by FiltyrConf are unbound, so the data column name is set

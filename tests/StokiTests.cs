@@ -70,6 +70,36 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TwoBarcodesAddedToAGoodWithABarcodeAreBothSaved()
+        {
+            StokiForm form = openStoki();
+            Ui.Find<TabControl>(form, "tabArr").SelectedIndex = 1;
+            Ui.Find<TextBox>(form, "txtBarkod").Text = "3800000000017";
+            Ui.Find<Button>(form, "btnAddBarkod").PerformClick();
+            save(form, "Брашно", "101");
+            Ui.Find<DataGridView>(form, "dataGridSpravka").CurrentCell = listed(form, "Брашно").Cells["STOKA_IME"];
+            Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(form, "buttonLoad").PerformClick());
+            foreach (string barkod in new[] { "3800000000024", "3800000000031" })
+            {
+                Ui.Find<TextBox>(form, "txtBarkod").Text = barkod;
+                Ui.Find<Button>(form, "btnAddBarkod").PerformClick();
+            }
+            Assert.Equal(new[] { "Промените са записани успешно." }, Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()));
+            Assert.Equal(new[] { "3800000000017", "3800000000024", "3800000000031" }, DataManip.arrString("select barkod from barkod order by barkod"));
+        }
+
+        [Fact]
+        public void TheListIsFilteredByANameWithAnApostrophe()
+        {
+            StokiForm form = openStoki();
+            save(form, "Кафе 'Арабика'", "");
+            save(form, "Чай", "");
+            listed(form, "Чай");
+            Ui.Find<TextBox>(form, "textImeFilter").Text = "'Араб";
+            Assert.Equal(new[] { "Кафе 'Арабика'" }, Ui.Find<DataGridView>(form, "dataGridSpravka").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["STOKA_IME"].Value.ToString()));
+        }
+
+        [Fact]
         public void ALimitIsListedWithItsMaximumAndLoadedForEditWithItsGood()
         {
             DataManip.EditRecord("insert into stoki (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Брашно')");
