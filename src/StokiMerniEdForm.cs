@@ -416,9 +416,28 @@ namespace EvteLin
                  // selected row.
                  if (dataGridView.Rows.Count > 0 && dataGridView.CurrentRow.Index > -1)
                  {
-                     deleted[deletedCount] = DataManip.SelectInt64("select pk from merni_edinici " +
-                                                           "where reg_number = '" + Esc(dataGridView.Rows[dataGridView.CurrentRow.Index].Cells[0].Value.ToString()) + "'");
-                     deletedCount++;
+                     string regNumber = dataGridView.Rows[dataGridView.CurrentRow.Index].Cells[0].Value.ToString();
+                     if (regNumber == "")
+                     {
+                         // An unsaved row has no registration number, so its queued insert is dropped.
+                         int after = 0;
+                         for (int r = dataGridView.CurrentRow.Index + 1; r < dataGridView.Rows.Count; r++)
+                         {
+                             if (dataGridView.Rows[r].Cells[0].Value.ToString() == "")
+                                 after++;
+                         }
+                         for (int j = insertedCount - 1 - after; j < insertedCount - 1; j++)
+                         {
+                             Inserted[j] = Inserted[j + 1];
+                         }
+                         insertedCount--;
+                     }
+                     else
+                     {
+                         deleted[deletedCount] = DataManip.SelectInt64("select pk from merni_edinici " +
+                                                               "where reg_number = '" + Esc(regNumber) + "'");
+                         deletedCount++;
+                     }
                      // The grid row index is used as the table row index. This matches only while
                      // the view shows rows in table order.
                      DS.Tables[0].Rows.RemoveAt(dataGridView.CurrentRow.Index);
@@ -440,13 +459,13 @@ namespace EvteLin
                 if (dataGridView.Rows.Count > 0 && dataGridView.CurrentRow.Index > -1)
                 {
                     nov_star = 2;
-                    // Only the key, name, initials and comment are loaded. The materialna checkbox
-                    // keeps its current state.
+                    // The key, name, initials, comment and the materialna checkbox are loaded.
                     merniPK = DataManip.SelectInt64("select pk from merni_edinici " +
                                                  "where reg_number = '" + Esc(dataGridView.Rows[dataGridView.CurrentRow.Index].Cells[0].Value.ToString()) + "'");
                     textIme.Text = dataGridView.Rows[dataGridView.CurrentRow.Index].Cells[1].Value.ToString();
                     textIniciali.Text = dataGridView.Rows[dataGridView.CurrentRow.Index].Cells[2].Value.ToString();
                     textKomentar.Text = dataGridView.Rows[dataGridView.CurrentRow.Index].Cells[3].Value.ToString();
+                    checkMaterialna.Checked = dataGridView.Rows[dataGridView.CurrentRow.Index].Cells[4].Value.ToString() == "Да";
                 }
             }
             catch (Exception exc)
@@ -483,6 +502,7 @@ namespace EvteLin
                         DataManip.EditRecord("update merni_edinici set ime = '" + Esc(Updated[i].ime) +
                                              "', iniciali = '" + Esc(Updated[i].iniciali) +
                                              "', zabelejka = '" + Esc(Updated[i].zabelejka) + 
+                                             "', materialna = '" + Updated[i].materialna +
                                              "' where pk = '" + Updated[i].pk + "'");
                     }
 
