@@ -84,7 +84,7 @@ namespace EvteLin
                     }
                     else
                     {
-                        String query5 = "update TEH_POS_USLUGI_LIST set " + Dopyl_uslugi_update + " where pk = '" + Staro_FK + "'";
+                        String query5 = "update TEH_POS_USLUGI_LIST set " + Dopyl_uslugi_update + " where teh_pos_fk = '" + Staro_FK + "' and is_del = 0";
                         DataManip.EditRecord(query5);
                     }
                     
@@ -116,7 +116,7 @@ namespace EvteLin
                     }
                     else
                     {
-                        String query6 = "update TEH_POS_MODEL_LIST set VYT_TQLO_M1_FK = " + SqlValue(VYT_TQLO_M1_FK) + ", VYT_TQLO_M2_FK = " + SqlValue(VYT_TQLO_M2_FK) + ", VYT_TQLO_M3_FK = " + SqlValue(VYT_TQLO_M3_FK) + ", VYN_TQLO_M1_FK = " + SqlValue(VYN_TQLO_M1_FK) + ", VYN_TQLO_M2_FK = " + SqlValue(VYN_TQLO_M2_FK) + ", VYN_TQLO_M3_FK = " + SqlValue(VYN_TQLO_M3_FK) + ", VYT_TQLO_S1_FK = " + SqlValue(VYT_TQLO_S1_FK) + ", VYT_TQLO_S2_FK = " + SqlValue(VYT_TQLO_S2_FK) + ", VYT_TQLO_S3_FK = " + SqlValue(VYT_TQLO_S3_FK) + ", VYN_TQLO_S1_FK = " + SqlValue(VYN_TQLO_S1_FK) + ", VYN_TQLO_S2_FK = " + SqlValue(VYN_TQLO_S2_FK) + ", VYN_TQLO_S3_FK = " + SqlValue(VYN_TQLO_S3_FK) + " where pk = '" + Staro_FK + "'";
+                        String query6 = "update TEH_POS_MODEL_LIST set VYT_TQLO_M1_FK = " + SqlValue(VYT_TQLO_M1_FK) + ", VYT_TQLO_M2_FK = " + SqlValue(VYT_TQLO_M2_FK) + ", VYT_TQLO_M3_FK = " + SqlValue(VYT_TQLO_M3_FK) + ", VYN_TQLO_M1_FK = " + SqlValue(VYN_TQLO_M1_FK) + ", VYN_TQLO_M2_FK = " + SqlValue(VYN_TQLO_M2_FK) + ", VYN_TQLO_M3_FK = " + SqlValue(VYN_TQLO_M3_FK) + ", VYT_TQLO_S1_FK = " + SqlValue(VYT_TQLO_S1_FK) + ", VYT_TQLO_S2_FK = " + SqlValue(VYT_TQLO_S2_FK) + ", VYT_TQLO_S3_FK = " + SqlValue(VYT_TQLO_S3_FK) + ", VYN_TQLO_S1_FK = " + SqlValue(VYN_TQLO_S1_FK) + ", VYN_TQLO_S2_FK = " + SqlValue(VYN_TQLO_S2_FK) + ", VYN_TQLO_S3_FK = " + SqlValue(VYN_TQLO_S3_FK) + " where teh_pos_fk = '" + Staro_FK + "' and is_del = 0";
                         DataManip.EditRecord(query6);
                     }
 
