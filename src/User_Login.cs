@@ -78,10 +78,12 @@ namespace EvteLin {
                 else {
                     MessageBox.Show("Паролата, която сте въвели за това потребителско име е грешна. Моля опитайте отново. ", "FENNEREL Soft Грешка!");
                 }
-                this.com.Connection.Close();
             }
             catch (Exception exc) {
                 MessageBox.Show(exc.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            finally {
+                this.com.Connection.Close();
             }
         }
 
