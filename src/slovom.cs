@@ -296,15 +296,15 @@ namespace EvteLin
                             // through triSlovom instead.
                             if (triChisla[i] == "1")
                                 tmpStr = "хиляда " + tmpStr;
-                            else
+                            else if (triSlovom(triChisla[i]) != "")
                                 tmpStr = triSlovom(triChisla[i]) + " хиляди " + tmpStr;
                         }
                         else
                         {
                             if (triChisla[i] == "1")
-                                tmpStr = "хиляда и " + tmpStr;
-                            else
-                                tmpStr = triSlovom(triChisla[i]) + " хиляди и " + tmpStr;
+                                tmpStr = tmpStr == "" ? "хиляда" : "хиляда и " + tmpStr;
+                            else if (triSlovom(triChisla[i]) != "")
+                                tmpStr = triSlovom(triChisla[i]) + (tmpStr == "" ? " хиляди" : " хиляди и ") + tmpStr;
                         }
                         break;
                     case 2:
@@ -320,9 +320,9 @@ namespace EvteLin
                         else
                         {
                             if (triChisla[i] == "1")
-                                tmpStr = "един милион и " + tmpStr;
+                                tmpStr = tmpStr == "" ? "един милион" : "един милион и " + tmpStr;
                             else
-                                tmpStr = triSlovom(triChisla[i]) + " милиона и " + tmpStr;
+                                tmpStr = triSlovom(triChisla[i]) + (tmpStr == "" ? " милиона" : " милиона и ") + tmpStr;
                         }
                         break;
                     case 3:
@@ -460,7 +460,7 @@ namespace EvteLin
                         // The remainder keeps its leading zeros. A remainder such as "05"
                         // therefore starts with zero, and that recursive call prefixes " and ", so
                         // 1005 gives "One Thousand and Five".
-                        word = translateWholeNumber(number.Substring(0, pos)) + place + translateWholeNumber(number.Substring(pos));
+                        word = translateWholeNumber(number.Substring(0, pos)) + (translateWholeNumber(number.Substring(0, pos)) == "" ? "" : place) + translateWholeNumber(number.Substring(pos));
                         //check for leading zeros
                         if (beginsZero) word = " and " + word.Trim();
                     }

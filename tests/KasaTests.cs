@@ -113,6 +113,16 @@ namespace EvteLin.Tests
             Assert.Equal(12.5, DataManip.SelectDouble("select pari from deistviq_kasi"));
         }
 
+        [Fact]
+        public void AVoucherForARoundThousandSaysItInWords()
+        {
+            DataManip.EditRecord("insert into deistviq_kasi (pk, is_del, reg_number, vid_deistvie, kasa_edno, pari, valuti_fk) values (1, 0, '0R1', 3, 5, 1000, 1)");
+            GlobalVars.kasoviOperacii.operaciqPK = 1;
+            var order = new RazhodenOrderForm();
+            Assert.Empty(Ui.Messages(() => order.Show()));
+            Assert.Contains("slovom = хиляда лева и нула ст.", Viewer(order));
+        }
+
         // A loan of 100 лв. to the counterparty, found in the loans report.
         static SpravkaZaemi loans()
         {
