@@ -224,7 +224,11 @@ namespace EvteLin
                 // Set even when validation fails and nothing is saved.
                 stokova = true;
             }
-            catch (Exception ex) { MessageBox.Show(ex.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+            catch (Exception ex)
+            {
+                if (Command.Connection.State != System.Data.ConnectionState.Closed) Command.Connection.Close();
+                MessageBox.Show(ex.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         #endregion
@@ -258,9 +262,8 @@ namespace EvteLin
                     }
                     else if ((textBox1.Text.StartsWith("--", StringComparison.Ordinal)) && (RegExChecks.isStrInteger(textBox1.Text.Substring(2))) && (Convert.ToInt32(textBox1.Text.Substring(2)) <= dataGridView.Rows.Count))
                     {
-                        // N is used directly as the row index, and the check allows N equal to the
-                        // row count, one past the last row, which throws and ends in the catch.
-                        dataGridView.CurrentCell = dataGridView.Rows[Convert.ToInt32(textBox1.Text.Substring(2))].Cells[0];
+                        // N counts rows from 1, so row N sits at index N - 1.
+                        dataGridView.CurrentCell = dataGridView.Rows[Convert.ToInt32(textBox1.Text.Substring(2)) - 1].Cells[0];
                         buttonRemove_Click(null, null);
                     }
                     else if (textBox1.Text.StartsWith("++", StringComparison.Ordinal))
@@ -358,7 +361,7 @@ namespace EvteLin
                 {
                     if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + quoteSql(dataGridView.Rows[i].Cells["valuta"].Value.ToString()) + "' and c.iniciali ='" + quoteSql(valutaTeWo) + "'and a.data = '" + dateTime.Text + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
                     {
-                        double kurs = DataManip.SelectDouble("select a.kurs_prodava from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + quoteSql(dataGridView.Rows[i].Cells["valuta"].Value.ToString()) + "' and c.iniciali ='" + quoteSql(valutaTeWo) + "'and a.data = '" + dateTime.Text + "'");
+                        double kurs = DataManip.SelectDouble("select a.kurs_prodava from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + quoteSql(dataGridView.Rows[i].Cells["valuta"].Value.ToString()) + "' and c.iniciali ='" + quoteSql(valutaTeWo) + "'and a.data = '" + dateTime.Text + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'");
                         // A direct rate multiplies: a line total of 100 at a rate of 1.95 becomes
                         // 195. Only the total-with-tax column is converted here.
                         dataGridView.Rows[i].Cells["cena_dds_to"].Value = prodStoki[i].cena_dds_to * kurs;

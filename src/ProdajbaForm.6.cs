@@ -176,11 +176,12 @@ namespace EvteLin
 									// total currency or the reverse, for the document date. The
 									// rate-entry form opens only when the two currencies differ
 									// and neither direction has a non-deleted rate for that date.
-									if(comboObshtoValuta.SelectedIndex != comboValuti.SelectedIndex && DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + escapeSql(comboValuti.Text) + "' and c.iniciali ='" + escapeSql(comboObshtoValuta.Text) + "'and a.data = '" + escapeSql(dateTime.Text) + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") == 0 && DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + escapeSql(comboValuti.Text) + "' and b.iniciali ='" + escapeSql(comboObshtoValuta.Text) + "'and a.data = '" + escapeSql(dateTime.Text) + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") == 0) {
+									if(comboObshtoValuta.Text != dataGridView.Rows[e.RowIndex].Cells[6].Value.ToString() && DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and b.iniciali = '" + escapeSql(dataGridView.Rows[e.RowIndex].Cells[6].Value.ToString()) + "' and c.iniciali ='" + escapeSql(comboObshtoValuta.Text) + "'and a.data = '" + escapeSql(dateTime.Text) + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") == 0 && DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + escapeSql(dataGridView.Rows[e.RowIndex].Cells[6].Value.ToString()) + "' and b.iniciali ='" + escapeSql(comboObshtoValuta.Text) + "'and a.data = '" + escapeSql(dateTime.Text) + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") == 0) {
 										GlobalVars.Dostavki.val1 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + escapeSql(comboObshtoValuta.Text) + "'");
-										GlobalVars.Dostavki.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + escapeSql(comboValuti.Text) + "'");
+										GlobalVars.Dostavki.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + escapeSql(dataGridView.Rows[e.RowIndex].Cells[6].Value.ToString()) + "'");
 										// The workplace number is taken from the text after the
-										// first ". " in the combo text, such as "3. Name".
+										// first ". " in the combo text, "reg_number. rab_mqsto_nomer"
+										// such as "0R1. 3".
 										GlobalVars.Dostavki.rabMqstoNomer = System.Convert.ToInt64(comboRabMqsto.Text.Substring(comboRabMqsto.Text.IndexOf(". ") + 1));
 										GlobalVars.Dostavki.valIzchisli = comboObshtoValuta.Text;
 										DostValKursoveZadai dostVKZ = new DostValKursoveZadai();
@@ -339,6 +340,7 @@ namespace EvteLin
 				}
 			}
 			catch (Exception error) {
+				allowDGVchange = true;
 				MessageBox.Show(error.Message, "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -475,7 +477,7 @@ namespace EvteLin
 						data[i] = (byte)serPort.ReadByte();
 						kolich += data[i]* Math.Pow(10, System.Convert.ToDouble(-3 + i));
 					}
-					textKolichestvo.Text = convertirane.doubleToString(kolich);
+					this.Invoke((MethodInvoker)delegate { textKolichestvo.Text = convertirane.doubleToString(kolich); });
 				}
 				else if(veznaModel == 2) {
 					// Three bytes carry six packed decimal digits, two per byte, with the high

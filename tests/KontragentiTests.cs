@@ -93,6 +93,33 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void APartnerInAGroupAfterADeletedOneIsEditedInItsOwnGroup()
+        {
+            // Group 2 was deleted: the partner's group 3 is second in the list.
+            DataManip.EditRecord("insert into kontragenti_vid (pk, is_del, reg_number, ime) values (3, 0, '0R3', 'Дребно')");
+            var kontr = new KontragentForm();
+            var messages = Ui.Answering(DialogResult.Yes, () =>
+            {
+                kontr.Show();
+                Ui.Find<TabControl>(kontr, "tabMain").SelectedIndex = 1;
+                Ui.Find<ComboBox>(kontr, "comboKontrIme").Text = "Мелница ООД";
+                Ui.Find<ComboBox>(kontr, "comboVidKontr").SelectedIndex = 0;
+                Ui.Find<ComboBox>(kontr, "comboVid").SelectedItem = "0R3. Дребно";
+                Ui.Find<Button>(kontr, "button2").PerformClick();
+                Ui.Find<TabControl>(kontr, "tabMain").SelectedIndex = 0;
+                Ui.Find<Button>(kontr, "buttonMake").PerformClick();
+                DataGridView grid = Ui.Find<DataGridView>(kontr, "dataGridView1");
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                Ui.Find<Button>(kontr, "buttonZaredi").PerformClick();
+                Ui.Find<Button>(kontr, "button2").PerformClick();
+            });
+
+            Assert.Equal(new[] { "Контрагентът е добавен успешно.", "Сигурни ли сте, че искате да заредите нов контрагент. Всички незапазени промени по текущия, ще бъдат изгубени.",
+                "Промените в контрагента са регистрирани успешно." }, messages);
+            Assert.Equal(3, DataManip.SelectInt64("select kontragenti_vid_fk from kontragenti where ime = 'Мелница ООД'"));
+        }
+
+        [Fact]
         public void AnAccountWithAnEmptyIbanIsRefused()
         {
             DataManip.EditRecord("insert into banki (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Банка ДСК')");
@@ -101,6 +128,23 @@ namespace EvteLin.Tests
             Ui.Find<ComboBox>(smetki, "comboBanki").SelectedItem = "Банка ДСК";
             Assert.Equal(new[] { "Не сте въвели IBAN на сметката." }, Ui.Messages(() => Ui.Find<Button>(smetki, "buttonSmetkaAdd").PerformClick()));
             Assert.Empty(Ui.Find<DataGridView>(smetki, "dataGridBankSmetki").Rows);
+        }
+
+        [Fact]
+        public void ASavedAccountRemovedBesideANewOneLeavesTheNewOneToBeSaved()
+        {
+            DataManip.EditRecord("insert into banki (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Банка ДСК')");
+            DataManip.EditRecord("insert into bankovi_smetki (pk, is_del, reg_number, ime, iban, banki_fk, nasha_kontr) values (1, 0, '0R1', 'Стара', 'BG11BNBG96611020345678', 1, 1)");
+            var smetki = new BankSmetkiKontrForm();
+            smetki.Show();
+            Ui.Find<ComboBox>(smetki, "comboBanki").SelectedItem = "Банка ДСК";
+            Ui.Find<MaskedTextBox>(smetki, "maskedIban").Text = "BG80BNBG96611020345678";
+            Ui.Find<Button>(smetki, "buttonSmetkaAdd").PerformClick();
+            DataGridView grid = Ui.Find<DataGridView>(smetki, "dataGridBankSmetki");
+            grid.CurrentCell = grid.Rows[0].Cells[1];
+            Ui.Find<Button>(smetki, "buttonSmetkaRemove").PerformClick();
+            Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(smetki, "buttonSave").PerformClick());
+            Assert.Equal(new[] { "BG80BNBG96611020345678" }, DataManip.arrString("select iban from bankovi_smetki where is_del = 0"));
         }
 
         [Fact]

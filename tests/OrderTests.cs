@@ -121,6 +121,29 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheLineNumberedInTheCodeBoxIsRemoved()
+        {
+            PorychkaForm form = newOrder();
+            Assert.Empty(add(form, 0, "5", "2"));
+            Assert.Empty(add(form, 1, "3", "3"));
+            TextBox box = Ui.Find<TextBox>(form, "textBox1");
+            box.Text = "--1";
+            Assert.Empty(Ui.Messages(() => typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs('\r') })));
+            Assert.Equal("3", Ui.Find<DataGridView>(form, "dataGridView").Rows.Cast<DataGridViewRow>().Single().Cells[1].Value.ToString());
+        }
+
+        [Fact]
+        public void ALineMovedToACurrencyWithoutARateAsksForTheRate()
+        {
+            DataManip.EditRecord("insert into valuti (pk, is_del, reg_number, ime, iniciali) values (2, 0, '0R2', 'Евро', 'EUR')");
+            PorychkaForm form = newOrder();
+            Assert.Empty(add(form, 0, "5", "2"));
+            Assert.Empty(Ui.Messages(() => Ui.Find<DataGridView>(form, "dataGridView").Rows[0].Cells[6].Value = "EUR"));
+            Assert.Single(Ui.OpenForms().OfType<DostValKursoveZadai>());
+            Assert.Equal(new[] { 1L, 2L, 1L }, new[] { GlobalVars.Dostavki.val1, GlobalVars.Dostavki.val2, GlobalVars.Dostavki.rabMqstoNomer });
+        }
+
+        [Fact]
         public void AQuantityThatIsNotANumberIsRefused()
         {
             PorychkaForm form = newOrder();

@@ -105,6 +105,25 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ADiscountOnALineInAnotherCurrencyIsTakenOnceOnTheReceipt()
+        {
+            File.WriteAllText(confs[2], "-Magazin\n0R1\n-Kasa\n0R1\n-Avtomat\n1\n");
+            File.Delete("FiscalPrinter.tty");
+            device = Process.Start(AppDomain.CurrentDomain.BaseDirectory + "../../../../stubs/fiscal-device/fiscal-device", "FiscalPrinter.tty " + received);
+            while (!File.Exists("FiscalPrinter.tty")) Thread.Sleep(10);
+            DataManip.EditRecord("insert into valuti (pk, is_del, reg_number, ime, iniciali) values (2, 0, '0R2', 'Евро', 'EUR')");
+            DataManip.EditRecord("insert into valutni_kursove (pk, is_del, data, pyrva_valuti_fk, vtora_valuti_fk, kurs_kupuva, kurs_prodava, broi) values (1, 0, current_date, 2, 1, 2, 2, 1)");
+
+            var form = Document<ProdajbaForm>("Захар 2 10", "Брашно 1 5 EUR");
+            Ui.Find<DataGridView>(form, "dataGridView").Rows[1].Cells[7].Value = "10";
+            Ui.Find<ComboBox>(form, "comboObshtoValuta").SelectedItem = "лв.";
+            Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            Ui.Answering(DialogResult.No, () => Ui.Find<Button>(Ui.OpenForms().OfType<ProdajbaPlashtaForm>().Single(), "buttonPlati").PerformClick());
+            // 6.00 euro with VAT at 2 leva a euro, less 10%.
+            Assert.Contains("Брашно;Б;10.80;1.00;0.00;1", Encoding.GetEncoding(1251).GetString(Ui.Arrived(received)));
+        }
+
+        [Fact]
         public void APaidSaleSavedAgainUnchangedStaysPaid()
         {
             DataManip.EditRecord("update kontragenti set nachin_plashtane_fk = 2");
@@ -117,6 +136,15 @@ namespace EvteLin.Tests
             Assert.Equal(new[] { "Промените към продажба " + Ui.Find<TextBox>(form, "textNomer").Text + " са запазени успешно." },
                 Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()));
             Assert.Equal(new[] { "1 1 0" }, Rows("select p.platena, s.platena, pl.is_del from prodajbi p, smetki s, plashtaniq pl where s.pk = p.smetki_fk and pl.smetki_fk = s.pk"));
+        }
+
+        [Fact]
+        public void ASaleIsSavedAfterItsGoodsWereSortedByName()
+        {
+            var form = Document<ProdajbaForm>("Захар 2 10");
+            Menu(form, "сортирайСтокиПоИмеToolStripMenuItem");
+            Assert.Equal("Продажбата е запазена успешно.", Ui.Answering(DialogResult.No, () => Ui.Find<Button>(form, "buttonSave").PerformClick()).First());
+            Assert.Equal(new[] { "1 24" }, Rows("select count(*), sum(s.smetki_za_plashtane) from prodajbi p, smetki s where s.pk = p.smetki_fk"));
         }
 
         [Fact]
@@ -178,6 +206,25 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ADeliveryOfAnotherShopThanTheSettingsNameOpensWithItsWorkplace()
+        {
+            DataManip.EditRecord("insert into magazini (pk, is_del, reg_number, ime) values (2, 0, '0R2', 'Запад')");
+            DataManip.EditRecord("insert into rabotni_mesta (pk, is_del, reg_number, rab_mqsto_nomer, magazini_fk) values (2, 0, '0R2', 2, 2)");
+            var form = Document<DostavkaForm>("Захар 10 4");
+            Ui.Find<ComboBox>(form, "comboMagazin").SelectedItem = "0R2. Запад";
+            Ui.Find<ComboBox>(form, "comboRabMqsto").SelectedIndex = 0;
+            Ui.Answering(DialogResult.No, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            File.WriteAllText(confs[1], shipped[1]);
+
+            GlobalVars.Dostavki.nova = false;
+            GlobalVars.Dostavki.staraDostPK = DataManip.SelectInt64("select pk from dostavki");
+            var opened = new DostavkaForm();
+            Assert.Empty(Ui.Messages(() => opened.Show()));
+            Assert.Equal("0R2. 2", Ui.Find<ComboBox>(opened, "comboRabMqsto").Text);
+            Assert.Equal(new[] { "0R1. Захар 10 48.00" }, Redove(opened));
+        }
+
+        [Fact]
         public void ADeliveryOfTwoGoodsRaisesTheStockAndIsPaidInPart()
         {
             var form = Document<DostavkaForm>("Захар 10 4", "Брашно 20 2");
@@ -193,6 +240,37 @@ namespace EvteLin.Tests
             Ui.Find<TextBox>(plashta, "textVBroi").Text = "30";
             Assert.Equal(new[] { "Плащането е извършено." }, Ui.Messages(() => Ui.Find<Button>(plashta, "buttonPlati").PerformClick()));
             Assert.Equal(new[] { "30 66" }, Rows("execute procedure sel_sum_plashtaniq(" + DataManip.SelectInt64("select smetki_fk from dostavki") + ", 1, current_date)"));
+        }
+
+        [Fact]
+        public void ADeliveryLineGivenItsPriceWithVatOnlyIsSavedWithItsNetPrice()
+        {
+            var form = Document<DostavkaForm>();
+            var stoki = Ui.Find<ComboBox>(form, "comboStoki");
+            stoki.SelectedItem = stoki.Items.Cast<object>().Single(i => i.ToString().EndsWith("Захар"));
+            Ui.Find<TextBox>(form, "textKolichestvo").Text = "10";
+            Ui.Find<TextBox>(form, "textEd_cena_dds").Text = "4.80";
+            Ui.Find<TextBox>(form, "textDDSprocent").Text = "20";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonAdd").PerformClick()));
+            Ui.Answering(DialogResult.No, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            Assert.Equal(new[] { "4 4.8 48" }, Rows("select ed_cena, ed_cena_dds, cena_dds from dostavki_list"));
+        }
+
+        [Fact]
+        public void ADeliverysSupplierIsFoundByName()
+        {
+            DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, klient_dost) values (2, 0, '0R2', 'Захарни заводи', 1, 2)");
+            DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, klient_dost) values (3, 0, '0R3', 'Мелнични заводи', 1, 2)");
+            var form = Document<DostavkaForm>();
+            Assert.Empty(Ui.Messages(() => Ui.Find<MenuStrip>(form, "menuStrip").Items.OfType<ToolStripMenuItem>()
+                .SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).Single(i => i.Name == "FindDostavchikToolStripMenuItem").PerformClick()));
+            var find = Ui.OpenForms().OfType<ProdFindKontrForm>().Single();
+            // An empty box finds the first partner; each click goes on after the last one found.
+            Ui.Find<Button>(find, "buttonFind").PerformClick();
+            Ui.Find<TextBox>(find, "textKontr").Text = "заводи";
+            Ui.Find<Button>(find, "buttonFind").PerformClick();
+            Ui.Find<Button>(find, "buttonOK").PerformClick();
+            Assert.Equal("0R3. Мелнични заводи", Ui.Find<ComboBox>(form, "comboKontragent").Text);
         }
 
         [Fact]

@@ -116,6 +116,33 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ThePaymentsReportOfAPartnersOffersListsItsPaymentsLeftNotDeleted()
+        {
+            DataManip.EditRecord("insert into smetki (pk, is_del, smetki_za_plashtane, valuti_fk) values (9, 0, 50, 1)");
+            DataManip.EditRecord("insert into oferti (pk, is_del, data, \"TIME\", kontragenti_fk, magazini_fk, platena, smetka, smetka_dds, valuti_fk, rabotnici_fk, smetki_fk) values (1, 0, '10.12.2025', '08:00', 1, 1, 0, 40, 50, 1, 1, 9)");
+            DataManip.EditRecord("insert into plashtaniq (pk, is_del, smetki_fk, data, \"TIME\", nachin, suma, kasi_fk, valuti_fk) values (11, 0, 9, '10.12.2025', '08:30', 1, 15, 1, 1)");
+            DataManip.EditRecord("insert into plashtaniq (pk, is_del, smetki_fk, data, \"TIME\", nachin, suma, kasi_fk, valuti_fk) values (12, 1, 9, '10.12.2025', '08:40', 1, 7, 1, 1)");
+            var form = open<SpravkaPlashtForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
+            Ui.Find<CheckBox>(form, "checkProdajba").Checked = false;
+            Ui.Find<CheckBox>(form, "checkOferta").Checked = true;
+            Ui.Find<ComboBox>(form, "comboKontr").SelectedItem = "0R1. Клиент";
+            make(form);
+
+            Assert.Equal(new[] { "Оферта|1|Клиент|15.00" }, rows(form, "dataGridView", 0, 1, 4, 5));
+        }
+
+        [Fact]
+        public void ThePaymentsReportHidesThePaymentsOfAHiddenSaleFromAUserWithoutTheRight()
+        {
+            DataManip.EditRecord("insert into skriti_prodajbi (pk, is_del, prodajbi_fk) values (1, 0, 1)");
+            GlobalVars.potrebiteli.UserPK = 99;
+            var form = open<SpravkaPlashtForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 31));
+            make(form);
+
+            Assert.Empty(rows(form, "dataGridView", 0, 5));
+        }
+
+        [Fact]
         public void TheDebtsReportShowsWhatPartialPaymentsLeaveAndGroupsItByDocument()
         {
             var form = open<SpravkaDylgoveForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
@@ -132,6 +159,17 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheDebtsReportOffersTheLoansAgainWhenADebtSideIsTickedAfterBothWereCleared()
+        {
+            var form = open<SpravkaDylgoveForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
+            Ui.Find<CheckBox>(form, "checkKontr").Checked = true;
+            Ui.Find<CheckBox>(form, "checkKontr").Checked = false;
+            Ui.Find<CheckBox>(form, "checkNashi").Checked = true;
+
+            Assert.True(Ui.Find<CheckBox>(form, "checkZaemi").Enabled);
+        }
+
+        [Fact]
         public void TheVatBalanceSetsTheDeliveriesAgainstTheSales()
         {
             var form = open<SpravkaDDSbalansForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
@@ -142,6 +180,22 @@ namespace EvteLin.Tests
             Assert.Equal(new[] { "Доставка|-25.00|-30.00|-5.00|Не", "Доставка|-50.00|-60.00|-10.00|Да", "Продажба|100.00|120.00|20.00|Не" },
                 rows(form, "dataGridView1", 0, 3, 4, 5, 7).OrderBy(r => r));
             Assert.Equal(new[] { "25|30|5|лв." }, rows(form, "dataGridView2", 0, 1, 2, 3));
+        }
+
+        [Fact]
+        public void TheVatBalanceOfPaidInvoicedSalesSumsEachInvoicesLines()
+        {
+            DataManip.EditRecord("update prodajbi set platena = 1");
+            DataManip.EditRecord("insert into fakturi (pk, nomer, data, fakturi_vid_fk, stoinost, suma_plashtane, smetki_fk, nachini_plashtane_fk) values (1, '0000000001', '10.12.2025', 1, 100, 120, 1, 1)");
+            DataManip.EditRecord("insert into fakturi_list (pk, is_del, fakturi_fk, cena_to, cena_dds_to) values (1, 0, 1, 60, 72)");
+            DataManip.EditRecord("insert into fakturi_list (pk, is_del, fakturi_fk, cena_to, cena_dds_to) values (2, 0, 1, 40, 48)");
+            var form = open<SpravkaDDSbalansForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
+            Ui.Find<CheckBox>(form, "checkProdajbi").Checked = true;
+            Ui.Find<CheckBox>(form, "checkProdFakt").Checked = true;
+            Ui.Find<CheckBox>(form, "checkProdPlat").Checked = true;
+            make(form);
+
+            Assert.Equal(new[] { "0000000001|100.00|120.00|20.00" }, rows(form, "dataGridView1", 0, 3, 4, 5));
         }
 
         [Fact]
@@ -205,6 +259,19 @@ namespace EvteLin.Tests
 
             Ui.Find<CheckBox>(form, "checkDDS").Checked = true;
             Assert.Equal(new[] { "30|84|78|72|66" }, rows(form, "dataGridSpravka", 3, 5, 6, 7, 8));
+        }
+
+        [Fact]
+        public void TheFourPricesReportMadeWithVatTickedShowsThePricesWithVat()
+        {
+            DataManip.EditRecord("insert into ceni (pk, ceni_vid_fk, cena, is_del, stoki_fk, stoki_merni_ed_fk, valuti_fk) values (1, 1, 70, 0, 1, 1, 1)");
+            var form = new SpravkaChetiriCeni();
+            Assert.Empty(Ui.Messages(() => form.Show()));
+            Ui.Find<ComboBox>(form, "comboSklad").SelectedIndex = 0;
+            Ui.Find<CheckBox>(form, "checkDDS").Checked = true;
+            make(form, "button1");
+
+            Assert.Equal(new[] { "30.00|84.00" }, rows(form, "dataGridSpravka", 3, 5));
         }
 
         [Fact]
