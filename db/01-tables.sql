@@ -299,7 +299,7 @@ create table min_max_nalichnosti (
   skaldove_fk       computed by (skladove_fk)
 );
 
-/* DostavkaForm.6.cs:84 */
+/* DostavkaForm.Save.cs:84 */
 create table serial_nums (
   pk          bigint not null primary key,
   is_del      smallint default 0,
@@ -308,7 +308,7 @@ create table serial_nums (
   ser_pravila varchar(100)
 );
 
-/* DostavkaForm.6.cs:87 */
+/* DostavkaForm.Save.cs:87 */
 create table srok_na_godnost (
   pk             bigint not null primary key,
   is_del         smallint default 0,
@@ -320,7 +320,7 @@ create table srok_na_godnost (
   kol_08         varchar(100)
 );
 
-/* ProdajbaForm.3.cs:206, ProdajbaForm.4.cs:329 */
+/* ProdajbaForm.Lines.cs:206, ProdajbaForm.Save.cs:329 */
 create table ne_nalichni_prtidi (
   pk         bigint not null primary key,
   is_del     smallint default 0,
@@ -521,7 +521,7 @@ create table nasha_firma_info (
 
 /* ---------------------------------------------------------------- bills and payments */
 
-/* DostavkaForm.6.cs:34, OfertaForm.cs:990, ProdajbaForm.4.cs:48 ... (8 values) */
+/* DostavkaForm.Save.cs:34, OfertaForm.cs:990, ProdajbaForm.Save.cs:48 ... (8 values) */
 create table smetki (
   pk                   bigint not null primary key,
   is_del               smallint default 0,
@@ -623,7 +623,7 @@ create table zaemi (
 
 /* ---------------------------------------------------------------- documents */
 
-/* DostavkaForm.6.cs:55, PorychkaForm.5.cs:402, PorychkaForm.7.cs:48 (21 values) */
+/* DostavkaForm.Save.cs:55, PorychkaForm.GridEdit.cs:402, PorychkaForm.ToSale.cs:48 (21 values) */
 create table dostavki (
   pk                   bigint not null primary key,
   is_del               smallint default 0,
@@ -648,7 +648,7 @@ create table dostavki (
   dostavki_vid         smallint       /* 1 delivery, 2 credit note, 3 debit note, 4 stock note */
 );
 
-/* DostavkaForm.6.cs:76/195, PorychkaForm.5.cs:413, PorychkaForm.7.cs:83 (20 values).
+/* DostavkaForm.Save.cs:76/195, PorychkaForm.GridEdit.cs:413, PorychkaForm.ToSale.cs:83 (20 values).
    cena_dds_otstypka: the name VryshtaniqForm.cs:212 reads. */
 create table dostavki_list (
   pk                bigint not null primary key,
@@ -662,19 +662,19 @@ create table dostavki_list (
   ed_cena           double precision,
   ed_cena_dds       double precision,
   dds_razmer        double precision,
-  dds_procent       float,             /* read as (float), DostavkaForm.4.cs:378 */
+  dds_procent       float,             /* read as (float), DostavkaForm.Load.cs:378 */
   cena              double precision,
   cena_dds          double precision,
   zabelejka         varchar(500),
   serien_nomer      varchar(100),
   valuti_fk         bigint,
-  otstypka_procent  double precision,  /* read as (double), DostavkaForm.4.cs:374 */
+  otstypka_procent  double precision,  /* read as (double), DostavkaForm.Load.cs:374 */
   cena_otstypka     double precision,
   cena_otstypka_dds double precision,
   cena_dds_otstypka computed by (cena_otstypka_dds)
 );
 
-/* ProdajbaForm.4.cs:66, ProdajbaForm.8.cs:143, OfertaForm.cs:1799, PorychkaForm.7.cs:186,
+/* ProdajbaForm.Save.cs:66, ProdajbaForm.GoodsList.cs:143, OfertaForm.cs:1799, PorychkaForm.ToSale.cs:186,
    StokiDostavchikForm.cs:338 (20 values). Most statements name the VAT sum
    "DANYCHNA OSNOVA" (with a space), SpravkaDDSbalansForm.cs:96 names it DANYCHNA_OSNOVA. */
 create table prodajbi (
@@ -701,7 +701,7 @@ create table prodajbi (
   danychna_osnova     computed by ("DANYCHNA OSNOVA")
 );
 
-/* ProdajbaForm.4.cs:96/258, ProdajbaForm.8.cs:179, OfertaForm.cs:1821, PorychkaForm.7.cs:218,
+/* ProdajbaForm.Save.cs:96/258, ProdajbaForm.GoodsList.cs:179, OfertaForm.cs:1821, PorychkaForm.ToSale.cs:218,
    ProdajbaFastForm.cs:1235, StokiDostavchikForm.cs:365 (21 values) */
 create table prodajbi_list (
   pk                bigint not null primary key,
@@ -727,7 +727,7 @@ create table prodajbi_list (
   cena_dds_otstypka double precision
 );
 
-/* ProdajbaForm.4.cs:286 */
+/* ProdajbaForm.Save.cs:286 */
 create table skriti_prodajbi (
   pk          bigint not null primary key,
   is_del      smallint default 0,
@@ -788,7 +788,7 @@ create table oferti_list (
   cena_otstypka_dds double precision
 );
 
-/* PorychkaForm.3.cs:260 (24 values) */
+/* PorychkaForm.Lines.cs:260 (24 values) */
 create table porychki (
   pk                   bigint not null primary key,
   is_del               smallint default 0,
@@ -816,7 +816,7 @@ create table porychki (
   smetki_fk            bigint
 );
 
-/* The lines of an order: the code names this table porychki_fk (PorychkaForm.3.cs:302/404). */
+/* The lines of an order: the code names this table porychki_fk (PorychkaForm.Lines.cs:302/404). */
 create table porychki_fk (
   pk                bigint not null primary key,
   is_del            smallint default 0,
@@ -840,7 +840,7 @@ create table porychki_fk (
   cena_otstypka_dds double precision
 );
 
-/* PorychkaForm.5.cs:421 */
+/* PorychkaForm.GridEdit.cs:421 */
 create table porychka_dostavki_link (
   pk          bigint not null primary key,
   is_del      smallint default 0,

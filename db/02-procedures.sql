@@ -282,7 +282,7 @@ end^
    batch at position :poziciq (0 = oldest) among the batches of the good delivered to
    the warehouse and not listed as used up in ne_nalichni_prtidi:
    [0] ser_pravila, [1] stoki_merni_ed_fk, [2] kolichestvo (stock of the batch today).
-   With no such batch the row holds nulls (ProdajbaForm.3.cs:199, StokiDostavchikForm.cs:223). */
+   With no such batch the row holds nulls (ProdajbaForm.Lines.cs:199, StokiDostavchikForm.cs:223). */
 create or alter procedure get_ser_pravila (stoki_fk bigint, poziciq integer, skladove_fk bigint)
 returns (ser_pravila varchar(100), stoki_merni_ed_fk bigint, kolichestvo double precision)
 as
@@ -558,7 +558,7 @@ begin
   end
 end^
 
-/* select * from zaredi_stoki(last_pk) (ProdajbaForm.2.cs:344): goods added after the
+/* select * from zaredi_stoki(last_pk) (ProdajbaForm.Load.cs:344): goods added after the
    key the form has already loaded. */
 create or alter procedure zaredi_stoki (posleden_pk bigint)
 returns (pk bigint, reg_number varchar(30), ime varchar(300))
@@ -636,7 +636,7 @@ end^
    the selling price (ceni_vid_fk <> 2) of a good in a unit, the most specific first:
    for the counterparty in the shop, for the shop, for the counterparty, general. A price
    with a quantity range (kolichestvo_ot/_do) applies only to such quantities.
-   merna_ed is the unit's initials, or the stoki_merni_ed key (PorychkaForm.7.cs:149).
+   merna_ed is the unit's initials, or the stoki_merni_ed key (PorychkaForm.ToSale.cs:149).
    Read by name: CENA, CENA_PK, VALUTA; no row when the good has no price. */
 create or alter procedure zaredi_cena (stoki_fk bigint, kontragenti_fk bigint, magazini_fk bigint,
                                        merna_ed varchar(50), kolichestvo double precision)
