@@ -42,7 +42,7 @@ namespace EvteLin
         private void ProdKomentarForm_Load(object sender, EventArgs e)
         {
             textKomentar.Text=DataManip.SelectString(
-                "select p.nomer_dokument from prodajbi p where p.pk = '" + Convert.ToString((object)GlobalVars.Prodajbi.prodPK).Replace("'", "''") + "'");
+                "select p.nomer_dokument from prodajbi p where p.pk = '" + Convert.ToString(GlobalVars.Prodajbi.prodPK).Replace("'", "''") + "'");
         }
 
         /// <summary>
