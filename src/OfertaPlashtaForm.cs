@@ -362,35 +362,15 @@ namespace EvteLin
                             {
                                 DatecsFP1000 dfp = new DatecsFP1000();
 
-                                // For the two Datecs models the command is built twice and written
-                                // to serPort, which is opened on the configured port for the write.
-                                serPort.PortName = comPort;
-                                serPort.BaudRate = baudRat;
-                                serPort.Open();
-                                try
-                                {
-                                    serPort.Write(dfp.izpratiKomanda(62, 32), 0, dfp.izpratiKomanda(62, 32).Length);
-                                }
-                                finally
-                                {
-                                    serPort.Close();
-                                }
+                                // For the two Datecs models the command is written to serPort, which
+                                // is opened on the configured port for the write.
+                                pishiDatecs(comPort, baudRat, dfp.izpratiKomanda(62, 32));
                             }
                             else if (model == "Datecs FP-60")
                             {
                                 DatecsFP60 dfp = new DatecsFP60();
 
-                                serPort.PortName = comPort;
-                                serPort.BaudRate = baudRat;
-                                serPort.Open();
-                                try
-                                {
-                                    serPort.Write(dfp.izpratiKomanda(62, 32), 0, dfp.izpratiKomanda(62, 32).Length);
-                                }
-                                finally
-                                {
-                                    serPort.Close();
-                                }
+                                pishiDatecs(comPort, baudRat, dfp.izpratiKomanda(62, 32));
                             }
                             else if (model == "Tremol")
                             {
@@ -467,6 +447,25 @@ namespace EvteLin
             catch (Exception se)
             {
                 MessageBox.Show(se.Message, "Оазис ERP", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Writes a Datecs command to serPort, opened on the given port for the write and closed
+        /// after it, also if the write fails.
+        /// </summary>
+        private void pishiDatecs(string port, int bps, byte[] komanda)
+        {
+            serPort.PortName = port;
+            serPort.BaudRate = bps;
+            serPort.Open();
+            try
+            {
+                serPort.Write(komanda, 0, komanda.Length);
+            }
+            finally
+            {
+                serPort.Close();
             }
         }
 
