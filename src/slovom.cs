@@ -460,7 +460,8 @@ namespace EvteLin
                         // The remainder keeps its leading zeros. A remainder such as "05"
                         // therefore starts with zero, and that recursive call prefixes " and ", so
                         // 1005 gives "One Thousand and Five".
-                        word = translateWholeNumber(number.Substring(0, pos)) + (translateWholeNumber(number.Substring(0, pos)) == "" ? "" : place) + translateWholeNumber(number.Substring(pos));
+                        string front = translateWholeNumber(number.Substring(0, pos));
+                        word = front + (front == "" ? "" : place) + translateWholeNumber(number.Substring(pos));
                         //check for leading zeros
                         if (beginsZero) word = " and " + word.Trim();
                     }
