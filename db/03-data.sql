@@ -74,12 +74,13 @@ insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk, zabran
 insert into fakturi_kochani (pk, is_del, reg_number, start_nomer, rab_mesta_fk) values (1, 0, '0R1', 1, 1);
 
 /* The first user. DB_Login_Start.cs:76 needs a row in potrebiteli (key below 2 marks the
-   admin session) and User_Login.cs:26 then offers the password "admin". The group holds
+   admin session) and User_Login.cs:26 then offers the password "admin", kept here as its salt
+   and hash (GlobalVars.potrebiteli.hashParola). The group holds
    every right above; its employee is the one above (UsersForm lists users with their employee). */
 insert into potrebiteli_grupi (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Администратори');
 insert into potr_grupi_prava (pk, is_del, reg_number, potr_grupi_fk, vidove_prava_fk)
   select pk, 0, '0R' || pk, 1, pk from vidove_prava;
 insert into potrebiteli (pk, is_del, reg_number, "USER", rabotnici_fk, parola, potr_grupi_fk, pravo_syzdava, kol_09)
-  values (1, 0, '0R1', 'admin', 1, 'admin', 1, 1, null);
+  values (1, 0, '0R1', 'admin', 1, 'buFEa9wrVAGGs/8DXJwmGQ==OTRlZf4tZYUVj8fHzJeoHw==', 1, 1, null);
 
 commit;

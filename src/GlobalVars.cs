@@ -371,6 +371,28 @@ namespace EvteLin
             /// This field defaults to 0 until it is set.
             /// </summary>
             public static long UserPK;
+
+            /// <summary>
+            /// A password is kept in potrebiteli.parola as a random salt and its PBKDF2 hash, both
+            /// in base64 (24 + 24 characters).
+            /// </summary>
+            public static String hashParola(String parola)
+            {
+                byte[] sol = new byte[16];
+                using (var rng = System.Security.Cryptography.RandomNumberGenerator.Create()) rng.GetBytes(sol);
+                return Convert.ToBase64String(sol) + hashParola(parola, sol);
+            }
+
+            public static bool proveriParola(String parola, String pazena)
+            {
+                return pazena != null && pazena.Length == 48 && hashParola(parola, Convert.FromBase64String(pazena.Substring(0, 24))) == pazena.Substring(24);
+            }
+
+            static String hashParola(String parola, byte[] sol)
+            {
+                using (var kdf = new System.Security.Cryptography.Rfc2898DeriveBytes(parola, sol, 100000, System.Security.Cryptography.HashAlgorithmName.SHA256))
+                    return Convert.ToBase64String(kdf.GetBytes(16));
+            }
         }
 
         public static class preocenka

@@ -59,7 +59,7 @@ namespace EvteLin {
                 this.com.Parameters.AddWithValue("@user", this.comboUsers.Text);
                 this.com.Connection.Open();
                 string pass = (string)this.com.ExecuteScalar();
-                if (pass == this.textBox1.Text) {
+                if (GlobalVars.potrebiteli.proveriParola(this.textBox1.Text, pass)) {
                     if (DataManip.SelectObject("select pk from nasha_firma_info") == null) {
                         GlobalVars.potrebiteli.UserName = this.comboUsers.Text;
                         GlobalVars.potrebiteli.UserPK = DataManip.SelectInt64("select pk from potrebiteli where \"USER\" = '" + this.comboUsers.Text.Replace("'", "''") + "'");

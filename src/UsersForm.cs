@@ -494,7 +494,7 @@ namespace EvteLin
 					int boolVal;
 					if (checkPravoSyzdava.Checked) boolVal = 1;
 					else boolVal = 0;
-					DataManip.EditRecord("insert into potrebiteli values('" + DataManip.pkGen("potrebiteli") + "', '0', '" + DataManip.regGen("potrebiteli") + "', '" + Quote(textUser.Text) + "', '" + DataManip.SelectInt64("select pk from slujiteli where reg_number = '" + Quote(comboSlujiteli.Text.Substring(0, comboSlujiteli.Text.IndexOf(". "))) + "'") + "', '" + Quote(textPass1.Text) + "', null, '" + boolVal + "', null);");
+					DataManip.EditRecord("insert into potrebiteli values('" + DataManip.pkGen("potrebiteli") + "', '0', '" + DataManip.regGen("potrebiteli") + "', '" + Quote(textUser.Text) + "', '" + DataManip.SelectInt64("select pk from slujiteli where reg_number = '" + Quote(comboSlujiteli.Text.Substring(0, comboSlujiteli.Text.IndexOf(". "))) + "'") + "', '" + GlobalVars.potrebiteli.hashParola(textPass1.Text) + "', null, '" + boolVal + "', null);");
 					DataSet ds = new DataSet();
 					DA.Fill(ds);
 					dataGridPotrebiteli.DataSource = ds.Tables[0].DefaultView;
@@ -518,8 +518,8 @@ namespace EvteLin
 		{
 			try {
 				OdbcCommand com = new OdbcCommand("", con);
-				if (DataManip.SelectInt("select count(*) from potrebiteli p where p.\"USER\" = '" + Quote(comboPotrebitel.Text) + "' and p.parola = '" + Quote(textStaraParola.Text) + "'") > 0 && textNovaParola.Text == textNovaParola2.Text && textNovaParola.Text != "") {
-					DataManip.EditRecord("update potrebiteli set parola = '" + Quote(textNovaParola.Text) + "' where \"USER\" = '" + Quote(comboPotrebitel.Text) + "'");
+				if (GlobalVars.potrebiteli.proveriParola(textStaraParola.Text, DataManip.SelectString("select p.parola from potrebiteli p where p.\"USER\" = '" + Quote(comboPotrebitel.Text) + "'")) && textNovaParola.Text == textNovaParola2.Text && textNovaParola.Text != "") {
+					DataManip.EditRecord("update potrebiteli set parola = '" + GlobalVars.potrebiteli.hashParola(textNovaParola.Text) + "' where \"USER\" = '" + Quote(comboPotrebitel.Text) + "'");
 					MessageBox.Show("Паролата е променена успешно.", "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				} else if (textNovaParola.Text != textNovaParola2.Text) {
 					MessageBox.Show("Полетата за нова парола и за повторение на новата парола не съвпадат, моля въведете ги отново.", "Екстрийм ERP", MessageBoxButtons.OK, MessageBoxIcon.Information);

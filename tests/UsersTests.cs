@@ -67,6 +67,35 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void APasswordIsKeptOnlyAsItsHashAndTheChangedOneLetsTheUserIn()
+        {
+            Db.Fresh();
+            var users = new UsersForm();
+            Ui.Messages(() => users.Show());
+            Ui.Find<TabControl>(users, "tabControl1").SelectedIndex = 2;   // Смяна на парола
+            Ui.Find<ComboBox>(users, "comboPotrebitel").Text = "admin";
+            Ui.Find<TextBox>(users, "textStaraParola").Text = "admin";
+            Ui.Find<TextBox>(users, "textNovaParola").Text = "5678";
+            Ui.Find<TextBox>(users, "textNovaParola2").Text = "5678";
+            Assert.Equal(new[] { "Паролата е променена успешно." }, Ui.Messages(() => Ui.Find<Button>(users, "buttonChange").PerformClick()));
+            Assert.DoesNotContain("5678", DataManip.SelectString("select parola from potrebiteli where \"USER\" = 'admin'"));
+
+            Ui.Find<TabControl>(users, "tabControl1").SelectedIndex = 1;   // Добави потребител
+            Ui.Find<TextBox>(users, "textUser").Text = "maria";
+            Ui.Find<TextBox>(users, "textPass1").Text = "1234";
+            Ui.Find<TextBox>(users, "textPass2").Text = "1234";
+            Ui.Find<ComboBox>(users, "comboSlujiteli").SelectedIndex = 0;
+            Ui.Messages(() => Ui.Find<Button>(users, "buttonDobavi").PerformClick());
+            Assert.DoesNotContain("1234", DataManip.SelectString("select parola from potrebiteli where \"USER\" = 'maria'"));
+
+            var login = new User_Login();
+            Ui.Messages(() => login.Show());
+            Ui.Find<TextBox>(login, "textBox1").Text = "5678";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(login, "button1").PerformClick()));
+            Assert.Single(Ui.OpenForms().OfType<NashaFirmaInfoForm>());
+        }
+
+        [Fact]
         public void TheRightsGridShowsTheChosenGroupAndViewingItWritesNothing()
         {
             Db.Fresh();
