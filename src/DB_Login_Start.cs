@@ -66,8 +66,8 @@ namespace EvteLin{
                         fileW.WriteLine(textServer.Text);
                         fileW.Close();
 
-                        if (radioLocalBase.Checked) GlobalVars.DataBase.conStr = "Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=SYSDBA;Pwd=masterkey; DbName=" + textBaza.Text + ";";
-                        else if (radioGlobalBase.Checked) GlobalVars.DataBase.conStr = "Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=SYSDBA;Pwd=masterkey; DbName=" + textServer.Text + ":" + textBaza.Text + ";";
+                        if (radioLocalBase.Checked) GlobalVars.DataBase.conStr = "Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=" + GlobalVars.DataBase.User + ";Pwd=" + GlobalVars.DataBase.Password + "; DbName=" + textBaza.Text + ";";
+                        else if (radioGlobalBase.Checked) GlobalVars.DataBase.conStr = "Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=" + GlobalVars.DataBase.User + ";Pwd=" + GlobalVars.DataBase.Password + "; DbName=" + textServer.Text + ":" + textBaza.Text + ";";
 
                         con.ConnectionString = GlobalVars.DataBase.conStr;
 
@@ -149,7 +149,7 @@ namespace EvteLin{
 
                     // In this branch the connection string is always local (path only), even when
                     // radioGlobalBase is checked.
-                    GlobalVars.DataBase.conStr = "Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=SYSDBA;Pwd=masterkey; DbName=" + textBaza.Text + ";";
+                    GlobalVars.DataBase.conStr = "Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=" + GlobalVars.DataBase.User + ";Pwd=" + GlobalVars.DataBase.Password + "; DbName=" + textBaza.Text + ";";
                     con.ConnectionString = GlobalVars.DataBase.conStr;
 
                     com.CommandText = "select count(*) from potrebiteli";
@@ -209,8 +209,8 @@ namespace EvteLin{
                         fileW.WriteLine(textBaza.Text);
                         fileW.WriteLine(textServer.Text);
                         fileW.Close();
-                        if (radioLocalBase.Checked) GlobalVars.DataBase.conStr = "Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=SYSDBA;Pwd=masterkey; DbName=" + textBaza.Text + ";";
-                        else if (radioGlobalBase.Checked) GlobalVars.DataBase.conStr = "Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=SYSDBA;Pwd=masterkey; DbName=" + textServer.Text + ":" + textBaza.Text + ";";
+                        if (radioLocalBase.Checked) GlobalVars.DataBase.conStr = "Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=" + GlobalVars.DataBase.User + ";Pwd=" + GlobalVars.DataBase.Password + "; DbName=" + textBaza.Text + ";";
+                        else if (radioGlobalBase.Checked) GlobalVars.DataBase.conStr = "Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=" + GlobalVars.DataBase.User + ";Pwd=" + GlobalVars.DataBase.Password + "; DbName=" + textServer.Text + ":" + textBaza.Text + ";";
                         con.ConnectionString = GlobalVars.DataBase.conStr;
 
                         if (DataManip.SelectInt64("select pk from potrebiteli") < 2)
@@ -276,7 +276,7 @@ namespace EvteLin{
                         fileW.WriteLine(textServer.Text);
                         fileW.Close();
 
-                        GlobalVars.DataBase.conStr = "Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=SYSDBA;Pwd=masterkey; DbName=" + textBaza.Text + ";";
+                        GlobalVars.DataBase.conStr = "Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=" + GlobalVars.DataBase.User + ";Pwd=" + GlobalVars.DataBase.Password + "; DbName=" + textBaza.Text + ";";
                         con.ConnectionString = GlobalVars.DataBase.conStr;
                         if (DataManip.SelectInt64("select pk from potrebiteli") < 2)
                         {
@@ -322,6 +322,10 @@ namespace EvteLin{
             try
             {
                 comboBazaVid.Items.Add("FireBird");
+                StreamReader settings = File.OpenText(AppDomain.CurrentDomain.BaseDirectory + "conf\\DataBase.fennerel");
+                settings.ReadLine(); GlobalVars.DataBase.User = settings.ReadLine();
+                settings.ReadLine(); GlobalVars.DataBase.Password = settings.ReadLine();
+                settings.Close();
                 // A missing file throws and shows an error, which is expected on first run. The
                 // form still opens with its defaults.
                 StreamReader fileR; fileR = File.OpenText(AppDomain.CurrentDomain.BaseDirectory + "Base Location.fennerel");
@@ -416,8 +420,8 @@ namespace EvteLin{
                     OdbcCommand com1, com2;
                     Int64 number;
 
-                    con1 = new OdbcConnection("Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=SYSDBA;Pwd=masterkey; DbName=" + textServerIP.Text + ":" + textPathServer.Text + ";");
-                    con2 = new OdbcConnection("Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=SYSDBA;Pwd=masterkey; DbName=" + textLocalPath.Text + "\\" + textNameLocal.Text + ".FDB;");
+                    con1 = new OdbcConnection("Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=" + GlobalVars.DataBase.User + ";Pwd=" + GlobalVars.DataBase.Password + "; DbName=" + textServerIP.Text + ":" + textPathServer.Text + ";");
+                    con2 = new OdbcConnection("Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=" + GlobalVars.DataBase.User + ";Pwd=" + GlobalVars.DataBase.Password + "; DbName=" + textLocalPath.Text + "\\" + textNameLocal.Text + ".FDB;");
                     com1 = new OdbcCommand("",con1);
                     com2 = new OdbcCommand("", con2);
 

@@ -108,8 +108,8 @@ namespace EvteLin
                 myConnectionInfo.ServerName = "FENNEREL Soft";
                 // The database name is always left empty here, whatever the configured address.
                 myConnectionInfo.DatabaseName = "";
-                myConnectionInfo.UserID = "SYSDBA";
-                myConnectionInfo.Password = "masterkey";
+                myConnectionInfo.UserID = GlobalVars.DataBase.User;
+                myConnectionInfo.Password = GlobalVars.DataBase.Password;
 
                 // Apply ConnectionInfo to each report table.
                 CrystalDecisions.CrystalReports.Engine.Tables tbls = reportDocument.Database.Tables;

@@ -187,6 +187,10 @@ namespace EvteLin
             public static String dbPath;
             public static String conStr;
             public static String IPAddress;
+            /// <summary>
+            /// The database account, read from conf\DataBase.fennerel by DB_Login_Load.
+            /// </summary>
+            public static String User, Password;
         }
 
         public static class DavaneKonsig

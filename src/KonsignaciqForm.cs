@@ -69,8 +69,8 @@ namespace EvteLin
                     myConnectionInfo.DatabaseName = GlobalVars.DataBase.IPAddress + ":" + GlobalVars.DataBase.dbPath;
                 else
                     myConnectionInfo.DatabaseName = "";
-                myConnectionInfo.UserID = "SYSDBA";
-                myConnectionInfo.Password = "masterkey";
+                myConnectionInfo.UserID = GlobalVars.DataBase.User;
+                myConnectionInfo.Password = GlobalVars.DataBase.Password;
 
                 // Apply ConnectionInfo to each report table.
                 CrystalDecisions.CrystalReports.Engine.Tables tbls = reportDocument.Database.Tables;

@@ -74,8 +74,8 @@ namespace EvteLin
                 myConnectionInfo.DatabaseName = GlobalVars.DataBase.IPAddress + ":" + GlobalVars.DataBase.dbPath;
             else
                 myConnectionInfo.DatabaseName = "";
-            myConnectionInfo.UserID = "SYSDBA";
-            myConnectionInfo.Password = "masterkey";
+            myConnectionInfo.UserID = GlobalVars.DataBase.User;
+            myConnectionInfo.Password = GlobalVars.DataBase.Password;
 
             foreach (CrystalDecisions.CrystalReports.Engine.Table table in reportDocument.Database.Tables)
             {

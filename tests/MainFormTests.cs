@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -39,6 +41,14 @@ namespace EvteLin.Tests
             Assert.Single(Ui.OpenForms().OfType<Form1>());
             Assert.Equal("няма", DataManip.SelectString("select dds_nomer from nasha_firma_info where ime = 'Евтелин'"));
             Assert.Equal("admin", GlobalVars.potrebiteli.UserName);
+        }
+
+        [Fact]
+        public void TheDatabasePasswordIsReadFromTheSettingsAndNotHeldInTheProgram()
+        {
+            string password = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "conf/DataBase.fennerel")[3];
+            string program = Encoding.GetEncoding("iso-8859-1").GetString(File.ReadAllBytes(typeof(DB_Login).Assembly.Location));
+            Assert.DoesNotContain(string.Join("\0", password.ToCharArray()), program);
         }
 
         [Fact]
