@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.Sql;
+using System.Data.Odbc;
 
 namespace EvteLin
 {
@@ -394,16 +395,23 @@ brakView.Columns.AddRange(new DataGridViewColumn[] { stokaColumn, kolichestvoCol
                     // The same key is also published globally for other code to read.
                     GlobalVars.Revizii.reviziiPK = revizii_pk;
                     
+                    // The header and its lines are written in one transaction: a line that fails
+                    // leaves none of them written.
+                    OdbcConnection con = new OdbcConnection(GlobalVars.DataBase.conStr);
+                    con.Open();
+                    OdbcTransaction tr = con.BeginTransaction();
+                    try
+                    {
                     // The date is written as dd.MM.yyyy text, and the time of saving is taken from
                     // the clock, not from the picker.
-                    DataManip.EditRecord("insert into brak values ('"
+                    new OdbcCommand("insert into brak values ('"
                         + revizii_pk + "', '0', '" 
                         + DataManip.regGen("brak") + "', '" 
                         + datePickerBrak.Value.ToString("dd.MM.yyyy") + "', '" 
                         + DateTime.Now.ToString("HH:mm:ss") + "', '" 
                         + ToPK(comboMagazin.Text) + "', '"                        
                         + ToPK(comboSlyjitel.Text)  + "', '" 
-                        + ToPK(combоSklad.Text) + "');");
+                        + ToPK(combоSklad.Text) + "');", con, tr).ExecuteNonQuery();
 
                     // An empty grid still saves the header and reports success, because the check
                     // above only tests the selectors.
@@ -420,14 +428,25 @@ brakView.Columns.AddRange(new DataGridViewColumn[] { stokaColumn, kolichestvoCol
                         Convert.ToInt64(
                         DataManip.SelectInt64("select sme.pk from merni_edinici me, stoki_merni_ed sme where sme.stoki_fk = "+  ToPK(brakView.Rows[i].Cells[0].Value.ToString() ) +" and me.iniciali = '"+Convert.ToString(brakView.Rows[i].Cells[2].Value).Replace("'", "''")+"' and sme.merni_edinici_fk = me.pk "));
 
-                        DataManip.EditRecord("insert into brak_list values ('"
+                        new OdbcCommand("insert into brak_list values ('"
                         + DataManip.pkGen("brak_list") + "', '0', '"
                         + DataManip.regGen("brak_list") + "', '"
                         + ToPK(brakView.Rows[i].Cells[0].Value.ToString()) + "', '"
                         + ToPK(combоSklad.Text) + "', '"
                          + kolichestvo + "', '"
                          + mered + "', '0', '"      
-                        + revizii_pk + "');");                   
+                        + revizii_pk + "');", con, tr).ExecuteNonQuery();                   
+                    }
+                    tr.Commit();
+                    }
+                    catch
+                    {
+                        tr.Rollback();
+                        throw;
+                    }
+                    finally
+                    {
+                        con.Close();
                     }
                     MessageBox.Show("Ревизията е запазена успешно.", "Орбит ERP", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }

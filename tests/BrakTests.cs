@@ -65,6 +65,20 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void AWriteOffWhoseLaterRowCannotBeSavedSavesNothing()
+        {
+            var form = Open(true);
+            foreach (string kolichestvo in new[] { "2", "два" })
+            {
+                Ui.Find<TextBox>(form, "textKolichestvo").Text = kolichestvo;
+                Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "btnDobaviBrak").PerformClick()));
+            }
+            Assert.NotEqual("Ревизията е запазена успешно.", Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()).Single());
+            Assert.Equal(0, DataManip.SelectInt("select count(*) from brak") + DataManip.SelectInt("select count(*) from brak_list"));
+            Assert.Equal(5.0, Stock());
+        }
+
+        [Fact]
         public void ARowWithoutAWarehouseIsRefused()
         {
             var form = Open(false);
