@@ -175,6 +175,8 @@ namespace EvteLin
                 }
 
                 
+                // Each import starts a stocktake of its own at its first row.
+                rev_pL1 = 0;
                 while (reader.Read())
                 {
                     string zname = "";
@@ -209,7 +211,7 @@ namespace EvteLin
                     
 
 
-                    if (skladchek != zSkl)
+                    if (skladchek != zSkl || rev_pL1 == 0)
                         if (avNum > -1)
                         {
                             // A new stocktake for each warehouse; the rows after it in the same

@@ -100,5 +100,18 @@ namespace EvteLin.Tests
             Assert.Equal(4.0, DataManip.SelectDouble("execute procedure gen_nalichnosti(current_date, 1, 1, 1)"));
             Assert.Equal(6.5, DataManip.SelectDouble("execute procedure gen_nalichnosti(current_date, 2, 1, 2)"));
         }
+
+        [Fact]
+        public void ASecondImportForTheSameWarehouseIsAStocktakeOfItsOwn()
+        {
+            DataManip.EditRecord("insert into stoki (pk, is_del, ime, kod) values (1, 0, 'Стока 1', 'S-1')");
+            DataManip.EditRecord("insert into stoki_merni_ed (pk, is_del, stoki_fk, merni_edinici_fk, osnovna) values (1, 0, 1, 1, 1)");
+            writeSheet(new object[] { "Код", "Брой", "Склад" }, new object[] { "S-1", 4.0, 1.0 });
+            var form = new ImportNalichnosti();
+            Assert.Equal(new[] { "Импортът е успешен!" }, import(form, "buttonLoadFile", "dataGridCols", "Код", "Наличност", "Склад"));
+            Assert.Equal(new[] { "Импортът е успешен!" }, Ui.Messages(() => Ui.Find<Button>(form, "buttonImport").PerformClick()));
+
+            Assert.Equal(2, DataManip.SelectInt("select count(distinct l.revizii_fk) from revizii_list l join revizii r on r.pk = l.revizii_fk"));
+        }
     }
 }
