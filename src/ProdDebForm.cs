@@ -235,9 +235,9 @@ namespace EvteLin
                     paramFields.Add(addParameter("pol_mol",(string)odbcReader2["kime"]));
                     paramFields.Add(addParameter("izd_mol",(string)odbcReader2["nime"]));
 
-                    // The filter ties the report to both the sale and the invoice number taken
-                    // from the last query, so both must match rows in the report's own tables.
-                    crystalReportViewer1.SelectionFormula= "{prodajbi.pk} = " + GlobalVars.KreditnoDebitno.prodPK + " and {fakturi.pk} = " + (string)odbcReader2["faktura"];
+                    // The filter ties the report to both the sale and the note's key, so both must
+                    // match rows in the report's own tables.
+                    crystalReportViewer1.SelectionFormula= "{prodajbi.pk} = " + GlobalVars.KreditnoDebitno.prodPK + " and {fakturi.pk} = " + GlobalVars.KreditnoDebitno.faktPK;
                     crystalReportViewer1.ParameterFieldInfo = paramFields;
                 
                 }

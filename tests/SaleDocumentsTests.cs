@@ -96,6 +96,18 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ADebitNoteIsPrintedWithItsOwnKey()
+        {
+            MolNaKlienta();
+            var form = new ProdDebitnoInfForm();
+            Assert.Empty(Ui.Messages(() => form.Show()));
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonMake").PerformClick()));
+
+            long note = DataManip.SelectInt64("select pk from fakturi where smetki_fk = 1 and fakturi_vid_fk = 4");
+            Assert.Contains("{prodajbi.pk} = 1 and {fakturi.pk} = " + note, Dokument<ProdDebForm>());
+        }
+
+        [Fact]
         public void AWarrantyCardIsPrintedForTheGoodsLeftTicked()
         {
             var form = new GaranciqInfForm(new List<string> { "0R1. Хладилник", "0R2. Фурна" });
