@@ -148,8 +148,6 @@ namespace EvteLin
                 // A second reader is opened on the same connection while the first is still open,
                 // so the driver must allow several active result sets.
                 OdbcDataReader odbcReader2 = odbcCom2.ExecuteReader();
-                // The later queries on this command take only the sale key.
-                odbcCom2.Parameters.RemoveAt(1);
 
                 if(odbcReader2.Read()){
                 	string closeNomer = odbcReader2["nomer"].ToString();
@@ -195,10 +193,10 @@ namespace EvteLin
                             break;
                     }
                     // The reader must be closed before the command text can change and the command
-                    // run again; the command keeps its pk parameter, so the new query's single
-                    // placeholder reuses it.
+                    // run again; the command keeps its sale and note parameters, so the new query's
+                    // two placeholders reuse them.
                     odbcReader2.Close();
-                    odbcCom2.CommandText = "select f.priel, fk.ime||' '||v1.init pol_ime, fn.ime||' '||v2.init izd_ime from smetki s, fakturi f, firmi fk, nasha_firma_info fn, kontragenti k, prodajbi p, vidove_firmi v1, vidove_firmi v2 where f.smetki_fk = s.pk and p.smetki_fk = s.pk and p.kontragenti_fk = k.pk and fk.vidove_firmi_fk = v1.pk and fn.vidove_firmi_fk = v2.pk and fk.kontragenti_fk = k.pk and p.pk = ?";
+                    odbcCom2.CommandText = "select f.priel, fk.ime||' '||v1.init pol_ime, fn.ime||' '||v2.init izd_ime from smetki s, fakturi f, firmi fk, nasha_firma_info fn, kontragenti k, prodajbi p, vidove_firmi v1, vidove_firmi v2 where f.smetki_fk = s.pk and p.smetki_fk = s.pk and p.kontragenti_fk = k.pk and fk.vidove_firmi_fk = v1.pk and fn.vidove_firmi_fk = v2.pk and fk.kontragenti_fk = k.pk and p.pk = ? and f.pk = ?";
                     odbcReader2 = odbcCom2.ExecuteReader();
                     // The Read result is not checked; with no row, the column access below throws.
                     odbcReader2.Read();
@@ -213,7 +211,7 @@ namespace EvteLin
                     paramFields.Add(addParameter("izd_ime",(string)odbcReader2["izd_ime"]));
                     odbcReader2.Close();
 
-                    odbcCom2.CommandText = "select b.ime banka, bs.iban smetka, s.valuti_fk valuta from smetki s, prodajbi p, bankovi_smetki bs, banki b, fakturi f where f.smetki_fk = s.pk and p.smetki_fk = s.pk and f.pol_bankovi_smetki_fk = bs.pk and bs.banki_fk = b.pk and p.pk = ?";
+                    odbcCom2.CommandText = "select b.ime banka, bs.iban smetka, s.valuti_fk valuta from smetki s, prodajbi p, bankovi_smetki bs, banki b, fakturi f where f.smetki_fk = s.pk and p.smetki_fk = s.pk and f.pol_bankovi_smetki_fk = bs.pk and bs.banki_fk = b.pk and p.pk = ? and f.pk = ?";
                     odbcReader2 = odbcCom2.ExecuteReader();
 
                     // No matching bank account gives empty bank and account fields, and
@@ -227,7 +225,7 @@ namespace EvteLin
                         paramFields.Add(addParameter("smetka",""));
                     }
 
-                    odbcCom2.CommandText = "select f.nomer faktura, mk.ime kime, mn.ime nime from smetki s, prodajbi p, fakturi f, mol_kontr mk, mol_nashi mn where f.smetki_fk = s.pk and p.smetki_fk = s.pk and f.pol_mol_fk = mk.pk and f.izd_mol_fk = mn.pk and p.pk = ?";
+                    odbcCom2.CommandText = "select f.nomer faktura, mk.ime kime, mn.ime nime from smetki s, prodajbi p, fakturi f, mol_kontr mk, mol_nashi mn where f.smetki_fk = s.pk and p.smetki_fk = s.pk and f.pol_mol_fk = mk.pk and f.izd_mol_fk = mn.pk and p.pk = ? and f.pk = ?";
                     odbcReader2.Close();
                     odbcReader2 = odbcCom2.ExecuteReader();
                     odbcReader2.Read();

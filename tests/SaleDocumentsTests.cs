@@ -108,6 +108,21 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ADebitNoteOnASaleWithAnAdvanceInvoiceNamesItsOwnRecipient()
+        {
+            MolNaKlienta();
+            DataManip.EditRecord("insert into mol_kontr (pk, is_del, reg_number, ime, kontragenti_fk) values (2, 0, '0R2', 'Стоян Стоев', 2)");
+            DataManip.EditRecord("insert into fakturi (pk, is_del, nomer, data, smetki_fk, fakturi_vid_fk, nachini_plashtane_fk, pol_mol_fk, izd_mol_fk) values (2, 0, '0000000040', '01.03.2026', 1, 2, 1, 2, 1)");
+            var form = new ProdDebitnoInfForm();
+            Assert.Empty(Ui.Messages(() => form.Show()));
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonMake").PerformClick()));
+
+            string text = Dokument<ProdDebForm>();
+            Assert.Contains("avans_text = Авансово плащане по фактура номер: 0000000040", text);
+            Assert.Contains("pol_mol = Иван Петров", text);
+        }
+
+        [Fact]
         public void AWarrantyCardIsPrintedForTheGoodsLeftTicked()
         {
             var form = new GaranciqInfForm(new List<string> { "0R1. Хладилник", "0R2. Фурна" });
