@@ -491,6 +491,8 @@ namespace EvteLin
                                     + (long)readerList["valuti_fk"] + "', "
                                     + "?)";
                                 executeInsert(qReklamaList, reklamacii[i].serienNomer, reklamacii[i].prichina);
+                                readerList.Close();
+                                execQryList.Connection.Close();
                             }
                         }
                     }

@@ -291,6 +291,34 @@ namespace EvteLin.Tests
             Assert.Contains("{prodajbi.pk} = 3", Viewer(Open<KreditnoIzvForm>()));
         }
 
+        // The return of one piece, saved, then opened again from the list of returns.
+        static VryshtaniqForm returnOpenedAgain()
+        {
+            VryshtaniqForm form = returnOfASale();
+            Ui.Find<TextBox>(form, "textKolichestvo").Text = "1";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonAdd").PerformClick()));
+            foreach (string combo in new[] { "comboMagazini", "comboRabMesta", "comboSlujitel" })
+                Ui.Find<ComboBox>(form, combo).SelectedIndex = 0;
+            Assert.Equal("Връщането е извършено.", Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()).Single());
+
+            GlobalVars.Vryshtaniq.nov_star = 2;
+            GlobalVars.Vryshtaniq.staraReklamPK = DataManip.SelectInt64("select pk from reklamacii_prod");
+            var again = new VryshtaniqForm();
+            Assert.Empty(Ui.Messages(() => again.Show()));
+            foreach (string combo in new[] { "comboMagazini", "comboRabMesta", "comboSlujitel" })
+                Ui.Find<ComboBox>(again, combo).SelectedIndex = 0;
+            return again;
+        }
+
+        [Fact]
+        public void SavingAReturnOpenedAgainLeavesNoConnectionOpen()
+        {
+            VryshtaniqForm form = returnOpenedAgain();
+            int attachments = DataManip.SelectInt("select count(*) from mon$attachments");
+            Assert.Equal("Връщането е извършено.", Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()).Single());
+            Assert.Equal(attachments, DataManip.SelectInt("select count(*) from mon$attachments"));
+        }
+
         [Fact]
         public void ReturningMoreThanWasSoldIsRefused()
         {
