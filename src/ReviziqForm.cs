@@ -401,7 +401,8 @@ namespace EvteLin
                             {
                                 c4.Items.Add(comboVina.Items[i]);
                             }
-                            dataGrid.Rows[dataGrid.Rows.Count - 1].Cells[4] = c5;
+                            dataGrid.Rows[dataGrid.Rows.Count - 1].Cells.RemoveAt(4);
+                            dataGrid.Rows[dataGrid.Rows.Count - 1].Cells[4] = c4;
                             c4.Value = comboVina.Items[comboVina.SelectedIndex];
                         }
                         else
