@@ -483,7 +483,7 @@ namespace EvteLin
                                     + reklamacii[i].stokaPK + "', '" + reklamacii[i].sklad_fk + "', '" + reklamacii[i].kolichestvo + "', '"
                                     + reklamacii[i].stokiMedniEd + "', '" + conv.doubleToString((double)readerList["ed_cena"]) + "', '"
                                     + conv.doubleToString((double)readerList["ed_cena_dds"]) + "', '"
-                                    + conv.doubleToString((double)readerList["cena"]) + "', '"
+                                    + conv.doubleToString((double)readerList["ed_cena"] * reklamacii[i].kolichestvo) + "', '"
                                     + conv.doubleToString((double)readerList["ed_cena_dds"] * reklamacii[i].kolichestvo - (double)readerList["ed_cena"] * reklamacii[i].kolichestvo) + "', '"
                                     + conv.doubleToString((double)readerList["ed_cena_dds"] * reklamacii[i].kolichestvo) + "', '"
                                     + conv.doubleToString((float)readerList["otstypka_procent"]) + "', ' ', "

@@ -320,6 +320,14 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void AReturnOpenedAgainAndSavedKeepsThePriceOfTheReturnedQuantity()
+        {
+            VryshtaniqForm form = returnOpenedAgain();
+            Assert.Equal("Връщането е извършено.", Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()).Single());
+            Assert.Equal(10.0, DataManip.SelectDouble("select cena from reklamacii_prod_list where is_del = 0"));
+        }
+
+        [Fact]
         public void ReturningMoreThanWasSoldIsRefused()
         {
             VryshtaniqForm form = returnOfASale();
