@@ -163,12 +163,12 @@ namespace EvteLin
             try
             {
                 // With an empty tree the call below is still reached. If textParent is empty,
-                // Substring then throws and the error is shown in the catch.
+                // the group gets no parent (key 0) and becomes the root of the tree.
                 if (textParent.Text != "" || treeStoki.Nodes.Count == 0)
                 {
                     TreeOperations.TreeOperations treeNode = new TreeOperations.TreeOperations();
 
-                    treeNode.insertNode("kontragenti_vid", textElement.Text, selectVidPK(textParent.Text.Substring(0, textParent.Text.IndexOf(". "))));
+                    treeNode.insertNode("kontragenti_vid", textElement.Text, textParent.Text == "" ? 0 : selectVidPK(textParent.Text.Substring(0, textParent.Text.IndexOf(". "))));
                     
                     treeStoki.Nodes.Clear();
                     GroupKontr_Load(null, null);

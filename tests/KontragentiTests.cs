@@ -165,6 +165,17 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheFirstGroupOfAnEmptyTreeIsAddedAsItsRoot()
+        {
+            DataManip.EditRecord("delete from kontragenti_vid");
+            var form = new GroupKontr();
+            Ui.Messages(() => form.Show());
+            Ui.Find<TextBox>(form, "textElement").Text = "Клиенти";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonAdd").PerformClick()));
+            Assert.EndsWith(". Клиенти", Ui.Find<TreeView>(form, "treeStoki").Nodes.Cast<TreeNode>().Single().Text);
+        }
+
+        [Fact]
         public void AGroupIsAddedFilledAndDeletedWithItsSubgroups()
         {
             DataManip.EditRecord("insert into kontragenti (pk, is_del, reg_number, ime, kontragenti_vid_fk) values (3, 0, '0R3', 'Клиент', 1)");
