@@ -112,11 +112,11 @@ namespace EvteLin
                 OdbcCommand cmd = new OdbcCommand("", con);
                 cmd.Connection.Open();
                 cmd.CommandText = "select m.pk, s.pk stoka_nomer, s.ime stoka, sk.reg_number||'. '||sk.ime sklad, m.min_kolichestvo, m.max_kolichestvo," +
-                    " me.iniciali from min_max_nalichnosti m, stoki s, stoki_merni_ed sm, merni_edinici me, skaldove sk where m.stoki_fk = sm.pk" +
+                    " me.iniciali from min_max_nalichnosti m, stoki s, stoki_merni_ed sm, merni_edinici me, skaldove sk where m.stoki_fk = s.pk and m.stoki_merni_ed_fk = me.pk" +
                     " and sm.stoki_fk = s.pk and sm.merni_edinici_fk = me.pk and m.skaldove_fk = sk.pk"+
                     " and m.is_del = '0' and s.is_del = '0' union all "+
                     "select m.pk, s.pk stoka_nomer, s.ime stoka, '', m.min_kolichestvo, m.max_kolichestvo, me.iniciali from min_max_nalichnosti m, stoki s, stoki_merni_ed sm, merni_edinici me"+
-                    " where m.stoki_fk = sm.pk and sm.stoki_fk = s.pk and sm.merni_edinici_fk = me.pk and m.skaldove_fk = '0' and m.is_del = '0' and s.is_del = '0'";
+                    " where m.stoki_fk = s.pk and m.stoki_merni_ed_fk = me.pk and sm.stoki_fk = s.pk and sm.merni_edinici_fk = me.pk and m.skaldove_fk = '0' and m.is_del = '0' and s.is_del = '0'";
                 
                 OdbcDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())

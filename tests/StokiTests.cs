@@ -115,6 +115,28 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ANewLimitIsListedWithTheGoodAndUnitItWasAddedFor()
+        {
+            DataManip.EditRecord("insert into merni_edinici (pk, is_del, reg_number, ime, iniciali) values (2, 0, '0R2', 'килограм', 'кг')");
+            DataManip.EditRecord("insert into stoki (pk, is_del, reg_number, ime) values (1, 0, '0R1', 'Брашно')");
+            DataManip.EditRecord("insert into stoki (pk, is_del, reg_number, ime) values (2, 0, '0R2', 'Захар')");
+            foreach (string sm in new[] { "1, 0, 1, 1, 1", "2, 0, 1, 2, 0", "3, 0, 2, 1, 1" })
+                DataManip.EditRecord("insert into stoki_merni_ed (pk, is_del, stoki_fk, merni_edinici_fk, osnovna) values (" + sm + ")");
+            var min = new MinNalichnostiForm();
+            Assert.Empty(Ui.Messages(() => min.Show()));
+            Ui.Find<ComboBox>(min, "comboStoki").SelectedItem = "0R2. Захар";
+            Ui.Find<CheckBox>(min, "checkVsichki").Checked = true;
+            Ui.Find<TextBox>(min, "textMin").Text = "5";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(min, "buttonAdd").PerformClick()));
+            Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(min, "buttonSave").PerformClick());
+            min.Close();
+            min = new MinNalichnostiForm();
+            Assert.Empty(Ui.Messages(() => min.Show()));
+            DataGridViewRow row = Ui.Find<DataGridView>(min, "dataGridNalichnosti").Rows.Cast<DataGridViewRow>().Single();
+            Assert.Equal(new object[] { "Захар", "бр." }, new[] { row.Cells[2].Value, row.Cells[6].Value });
+        }
+
+        [Fact]
         public void AUnitAddedFromTheGoodsScreenIsTheUnitOfANewGood()
         {
             StokiForm form = openStoki();
