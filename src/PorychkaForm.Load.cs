@@ -361,7 +361,7 @@ namespace EvteLin
                         prodStoki[prodStokiCount].sklad_fk = DataManip.SelectInt64("select pk from skaldove where reg_number = '" + comboSklad.Text.Substring(0, comboSklad.Text.IndexOf(". ")).Replace("'", "''") + "'");
                         prodStoki[prodStokiCount].kolichestvo = stringToDouble(textKolichestvo.Text);
                         prodStoki[prodStokiCount].merna_ed = comboMerniEd.Text;
-                        prodStoki[prodStokiCount].merna_ed_fk = DataManip.SelectInt64("select sm.pk from merni_edinici m, stoki_merni_ed sm where sm.merni_edinici_fk = m.pk and m.iniciali = '" + comboMerniEd.Text.Replace("'", "''") + "' and sm.is_del = '0'");
+                        prodStoki[prodStokiCount].merna_ed_fk = DataManip.SelectInt64("select sm.pk from merni_edinici m, stoki_merni_ed sm where sm.merni_edinici_fk = m.pk and m.iniciali = '" + comboMerniEd.Text.Replace("'", "''") + "' and sm.stoki_fk = '" + prodStoki[prodStokiCount].stoka_fk + "' and sm.is_del = '0'");
                         prodStoki[prodStokiCount].ed_cena = cEdBDDS;
                         prodStoki[prodStokiCount].ed_cena_dds = cEdSDDS;
                         prodStoki[prodStokiCount].dds_procent = (float)stringToDouble(textDDSprocent.Text);
