@@ -146,9 +146,9 @@ namespace EvteLin
         {
             try
             {
-                nov_star = 2;
                 
                 molPK = DataManip.SelectInt64("select pk from mol_nashi where pk = '" + dataGridMOL.Rows[dataGridMOL.CurrentRow.Index].Cells[0].Value.ToString().Replace("'", "''") + "'");
+                nov_star = 2;
 
                 string slPK = DataManip.SelectString("select s.reg_number||'. '||s.mime||' '||s.fime ime from mol_nashi m, slujiteli s where s.pk = m.rabotnici_fk and m.pk = '" + molPK + "'");
                 

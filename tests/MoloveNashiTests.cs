@@ -50,5 +50,18 @@ namespace EvteLin.Tests
             Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
             Assert.Equal(new[] { "0R1. Мария Петрова", "0R2. Петя Димова" }, DataManip.arrString("select reg_number||'. '||ime mol from mol_nashi where is_del = 0 order by pk"));
         }
+
+        [Fact]
+        public void AMolAddedAfterALoadWithNoRowIsSavedAsANewMol()
+        {
+            var form = new MoloveNashiForm();
+            Assert.Empty(Ui.Messages(() => form.Show()));
+            Ui.Messages(() => Ui.Find<Button>(form, "buttonLoad").PerformClick());
+            Ui.Find<ComboBox>(form, "comboSlujitel").SelectedIndex = 0;
+            Ui.Find<TextBox>(form, "textIme").Text = "Мария Колева";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonAdd").PerformClick()));
+            Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            Assert.Equal(new[] { "Мария Колева" }, DataManip.arrString("select ime from mol_nashi where is_del = 0"));
+        }
     }
 }
