@@ -2008,7 +2008,7 @@ namespace EvteLin
 
                     }
 
-                    return (new byte[2] { (byte)(calculatebcc & 0xFF), (byte)((calculatebcc & 0xFF00) / 100) });
+                    return (new byte[2] { (byte)((calculatebcc & 0x00F0) / 16 + 48), (byte)((calculatebcc) % 16 + 48) });
                 }
                 catch (Exception ex)
                 {

@@ -58,6 +58,15 @@ namespace EvteLin.Tests
             return new byte[] { 1 }.Concat(body).Concat(new[] { 12, 8, 4, 0 }.Select(s => (byte)(0x30 + ((sum >> s) & 0xF)))).Concat(new byte[] { 3 }).ToArray();
         }
 
+        // A Tremol frame: 02, length, sequence, command, data, the XOR of the bytes from the length
+        // to the data as two hex digits (each plus 30h), 0A.
+        static byte[] tremol(byte seq, byte cmd, string data)
+        {
+            byte[] body = new byte[] { (byte)(0x20 + 3 + cp1251.GetByteCount(data)), seq, cmd }.Concat(cp1251.GetBytes(data)).ToArray();
+            int xor = body.Aggregate(0, (x, b) => x ^ b);
+            return new byte[] { 2 }.Concat(body).Concat(new[] { (byte)(0x30 + xor / 16), (byte)(0x30 + xor % 16), (byte)0x0A }).ToArray();
+        }
+
         [Fact]
         public void CashPutInAndTakenOutReachesTheTremolPrinter()
         {
@@ -122,6 +131,14 @@ namespace EvteLin.Tests
             Assert.Equal(new[] { "S,1,______,_,__;Хляб;1.20;2.000;1;1;2;0;0;", "S,1,______,_,__;Мляко;2.35;1.000;1;1;2;0;0;", "C,1,______,_,__;1;10.00;;;;", "T,1,______,_,__;" },
                 File.ReadAllLines(file, Encoding.Default));
             File.Delete(file);
+        }
+
+        [Fact]
+        public void ATremolReceiptIsOpenedAndClosedWithItsChecksumAsTwoDigits()
+        {
+            var fp = new FiscalPrinters.Tremol();
+            Assert.Equal(tremol(0x20, 0x30, "1;0000;0;1"), fp.otvoriProdajba("1", "0000", true, false));
+            Assert.Equal(tremol(0x22, 0x36, ""), fp.zatvoriProdajba(0x22));
         }
 
         [Fact]
