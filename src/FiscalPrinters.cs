@@ -2140,7 +2140,6 @@ namespace EvteLin
                     byte[] data = new byte[text.Length + 1 + 1 + 1 + doubleToMoney(cena, 2).Length + 1 + doubleToMoney(cena, 2).Length];
 
                     data = concatByte(stringToUTFBytes(text), stringToUTFBytes(";"));
-                    data = concatByte(data, concatByte(stringToUTFBytes(text), stringToUTFBytes(";")));
                     data = concatByte(data, concatByte(stringToUTFBytes(vidDanyk), stringToUTFBytes(";")));
                     data = concatByte(data, concatByte(stringToUTFBytes(doubleToMoney(cena, 2)), stringToUTFBytes("*")));
                     data = concatByte(data, stringToUTFBytes(doubleToMoney(kolich, 2)));

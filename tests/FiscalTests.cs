@@ -142,6 +142,12 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ATremolSaleLineNamesTheArticleOnceBeforeItsTaxGroupPriceAndQuantity()
+        {
+            Assert.Equal(tremol(0x21, 0x31, "Хляб;Б;1.20*2.00"), new FiscalPrinters.Tremol().prodaiArtikul("Хляб", "Б", "+", 1.2, 2, 0x21));
+        }
+
+        [Fact]
         public void TheRateForASaleInAnotherCurrencyIsSavedForTheDayOfTheSale()
         {
             Db.Fresh();
