@@ -1325,7 +1325,7 @@ namespace EvteLin
                     }
                     else
                     {
-                        serPort.Write(datecsFP.prodaiArtikul("Плащане по сметка: " + DataManip.SelectString("select s.reg_number from smetki s where s.pk = '" + GlobalVars.Prodajbi.smetki_fk + "'"), defaultSaleDep, "+", avans_sum, 1, sPlu), 0, datecsFP.prodaiArtikul("Плащане по сметка номер: " + DataManip.SelectString("select s.reg_number from smetki s where s.pk = '" + GlobalVars.Prodajbi.smetki_fk + "'"), defaultSaleDep, "+", avans_sum, 1, sPlu).Length);
+                        serPort.Write(datecsFP.prodaiArtikul("Плащане по сметка: " + DataManip.SelectString("select s.reg_number from smetki s where s.pk = '" + GlobalVars.Prodajbi.smetki_fk + "'"), defaultSaleDep, "+", avans_sum, 1, sPlu), 0, datecsFP.prodaiArtikul("Плащане по сметка: " + DataManip.SelectString("select s.reg_number from smetki s where s.pk = '" + GlobalVars.Prodajbi.smetki_fk + "'"), defaultSaleDep, "+", avans_sum, 1, sPlu).Length);
                     }
 
                     Thread.Sleep(80);
@@ -1375,7 +1375,7 @@ namespace EvteLin
                     }
                     else
                     {
-                        serPort.Write(tre.prodaiArtikul("Плащане по сметка: " + DataManip.SelectString("select s.reg_number from smetki s where s.pk = '" + GlobalVars.Prodajbi.smetki_fk + "'"), defaultSaleDep, "+", avans_sum, 1, sPlu), 0, tre.prodaiArtikul("Плащане по сметка номер: " + DataManip.SelectString("select s.reg_number from smetki s where s.pk = '" + GlobalVars.Prodajbi.smetki_fk + "'"), defaultSaleDep, "+", avans_sum, 1, sPlu).Length);
+                        serPort.Write(tre.prodaiArtikul("Плащане по сметка: " + DataManip.SelectString("select s.reg_number from smetki s where s.pk = '" + GlobalVars.Prodajbi.smetki_fk + "'"), defaultSaleDep, "+", avans_sum, 1, sPlu), 0, tre.prodaiArtikul("Плащане по сметка: " + DataManip.SelectString("select s.reg_number from smetki s where s.pk = '" + GlobalVars.Prodajbi.smetki_fk + "'"), defaultSaleDep, "+", avans_sum, 1, sPlu).Length);
                     }
 
                     Thread.Sleep(80);
