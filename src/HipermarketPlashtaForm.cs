@@ -1270,12 +1270,15 @@ namespace EvteLin
                             GlobalVars.prodPlasht.val1 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + prod_list[prod_list_count].valutaIni + "'");
                             GlobalVars.prodPlasht.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + (string)dr["iniciali"] + "'");
                             GlobalVars.prodPlasht.dataProd = dat;
+                            this.Invoke((MethodInvoker) delegate
+                            {
                             GlobalVars.prodPlasht.rabMqsto = DataManip.SelectInt64("select rm.pk from rabotni_mesta rm, kasi k where k.rab_mesta_fk = rm.pk and k.reg_number = '" + comboKasi.Text.Substring(0, comboKasi.Text.IndexOf(". ")) + "'");
 
                             FiscKursoveZadai fisk = new FiscKursoveZadai();
                             fisk.Show();
                             fisk.FormClosed += new FormClosedEventHandler(this.formEnable2);
                             this.Enabled = false;
+                            });
                         }
                         else
                         {

@@ -1248,11 +1248,14 @@ namespace EvteLin
                                 GlobalVars.prodPlasht.val1 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + prod_list[prod_list_count].valutaIni + "'");
                                 GlobalVars.prodPlasht.val2 = DataManip.SelectInt64("select pk from valuti where iniciali = '" + (string)reader["iniciali"] + "'");
                                 GlobalVars.prodPlasht.dataProd = valutaDate;
+                                this.Invoke((MethodInvoker) delegate
+                                {
                                 GlobalVars.prodPlasht.rabMqsto = DataManip.SelectInt64("select rm.pk from rabotni_mesta rm, kasi k where k.rab_mesta_fk = rm.pk and k.reg_number = '" + comboKasi.Text.Substring(0, comboKasi.Text.IndexOf(". ")) + "'");
                                 FiscKursoveZadai kursForm = new FiscKursoveZadai();
                                 kursForm.Show();
                                 kursForm.FormClosed += new FormClosedEventHandler(formEnable2);
                                 this.Enabled = false;
+                                });
 
                             }
                             else if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)reader["ini2"] + "' and b.iniciali ='" + (string)reader["iniciali"] + "'and a.data = '" + valutaDate.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
