@@ -910,7 +910,8 @@ end^
 
 /* sel_dylgove_grop(by document, by date, by shop, by counterparty, filter): the debts of
    sel_dylgove summed per chosen column and currency; :filtyr is the argument tuple of
-   sel_dylgove as text (SpravkaDylgoveForm.cs:625). Columns not grouped on are null. */
+   sel_dylgove as text, with any where clause after it (SpravkaDylgoveForm.cs:625). Columns
+   not grouped on are null. */
 create or alter procedure sel_dylgove_grop (g_dokument smallint, g_data smallint,
                                             g_magazin smallint, g_kontragent smallint,
                                             filtyr varchar(4000))

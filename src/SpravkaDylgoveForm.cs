@@ -620,10 +620,17 @@ namespace EvteLin
                     {
                         intStr += "0, ";
                     }
-                    // The filter tuple is embedded as a single quoted string argument, so every
+                    // The filter tuple, with the hidden-sales clause of the per-row view where the
+                    // user lacks the right, is embedded as a single quoted string argument, so every
                     // quote inside it is doubled first; without this the nested quotes would end
                     // the literal early. The tuple keeps its own outer parentheses.
-                    intStr += "'" + giveWhereStr().Replace("'", "''") + "'";
+                    string whereStr = giveWhereStr();
+                    allRight = checkPrava("7R2P1");
+                    if (allRight != "")
+                    {
+                        whereStr += " where SEL_PK not in (select sp.prodajbi_fk from skriti_prodajbi sp where sp.is_del = 0) ";
+                    }
+                    intStr += "'" + whereStr.Replace("'", "''") + "'";
                     query += "sum_smetka, sum_plateni, sum_dylg, valuta from sel_dylgove_grop(";
                     query += intStr + ")";
 

@@ -78,6 +78,12 @@ namespace EvteLin.Tests
                 .Select(r => string.Join("|", columns.Select(c => r.Cells[c].FormattedValue))).ToArray();
         }
 
+        // Takes the right with the given code from the group of the user (admin, user 1).
+        static void withoutRight(string kod)
+        {
+            DataManip.EditRecord("update potr_grupi_prava set is_del = 1 where vidove_prava_fk = (select pk from vidove_prava where kod = '" + kod + "')");
+        }
+
         [Fact]
         public void ThePaymentsReportListsThePaymentsOfThePeriodWithMoneyInAndOut()
         {
@@ -167,6 +173,20 @@ namespace EvteLin.Tests
             Ui.Find<CheckBox>(form, "checkNashi").Checked = true;
 
             Assert.True(Ui.Find<CheckBox>(form, "checkZaemi").Enabled);
+        }
+
+        [Fact]
+        public void TheDebtsReportGroupedLeavesOutAHiddenSaleForAUserWithoutTheRight()
+        {
+            DataManip.EditRecord("insert into skriti_prodajbi (pk, is_del, prodajbi_fk) values (1, 0, 1)");
+            withoutRight("7R2P1");
+            var form = open<SpravkaDylgoveForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
+            Ui.Find<CheckBox>(form, "checkKontr").Checked = true;
+            Ui.Find<CheckBox>(form, "checkNashi").Checked = true;
+            Ui.Find<CheckBox>(form, "checkDokument").Checked = true;
+            make(form);
+
+            Assert.Equal(new[] { "Dostavka|30|10|20.00|лв." }, rows(form, "dataGridView", 0, 1, 2, 3, 4));
         }
 
         [Fact]
