@@ -518,6 +518,8 @@ namespace EvteLin
                                         comboKontr.Text.Substring(0, comboKontr.Text.IndexOf(". ")) + "') ";
                             }
 
+                            if (checkPrava("6R5P1") != "")
+                                whereString += " and pr.potrebiteli_fk = " + GlobalVars.potrebiteli.UserPK;
                             selectString += whereString;
                             #endregion
                         }
@@ -607,6 +609,8 @@ namespace EvteLin
                             {
                                 whereString = whereString + "and bs.iban = '" + comboBankovaSmetka.Text + "' ";
                             }
+                            if (checkPrava("6R5P1") != "")
+                                whereString += " and d.potrebiteli_fk = " + GlobalVars.potrebiteli.UserPK;
                             selectString += whereString;
                             #endregion
                         }
@@ -711,6 +715,8 @@ namespace EvteLin
                                 whereString = whereString + "and o.kontragenti_fk = (select pk from kontragenti where reg_number = '" +
                                         comboKontr.Text.Substring(0, comboKontr.Text.IndexOf(". ")) + "') ";
                             }
+                            if (checkPrava("6R5P1") != "")
+                                whereString += " and o.potrebiteli_fk = " + GlobalVars.potrebiteli.UserPK;
                             selectString += whereString;
                             #endregion
                         }
@@ -805,6 +811,8 @@ namespace EvteLin
                             {
                                 whereString = whereString + "and bs.iban = '" + comboBankovaSmetka.Text + "' ";
                             }
+                            if (checkPrava("6R5P1") != "")
+                                whereString += " and po.potrebiteli_fk = " + GlobalVars.potrebiteli.UserPK;
                             selectString += whereString;
                             #endregion
                         }

@@ -84,6 +84,13 @@ namespace EvteLin.Tests
             DataManip.EditRecord("update potr_grupi_prava set is_del = 1 where vidove_prava_fk = (select pk from vidove_prava where kod = '" + kod + "')");
         }
 
+        // The sale becomes one that user 2 made.
+        static void saleOfAnotherUser()
+        {
+            DataManip.EditRecord("insert into potrebiteli (pk, is_del, reg_number, \"USER\", rabotnici_fk, potr_grupi_fk) values (2, 0, '0R2', 'ivan', 1, 1)");
+            DataManip.EditRecord("update prodajbi set potrebiteli_fk = 2");
+        }
+
         [Fact]
         public void ThePaymentsReportListsThePaymentsOfThePeriodWithMoneyInAndOut()
         {
@@ -146,6 +153,18 @@ namespace EvteLin.Tests
             make(form);
 
             Assert.Empty(rows(form, "dataGridView", 0, 5));
+        }
+
+        [Fact]
+        public void ThePaymentsReportShowsAUserWithoutTheRightOnlyThePaymentsOnTheirOwnDocuments()
+        {
+            saleOfAnotherUser();
+            withoutRight("6R5P1");
+            var form = open<SpravkaPlashtForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
+            Ui.Find<CheckBox>(form, "checkDostavka").Checked = true;
+            make(form);
+
+            Assert.Equal(new[] { "Доставка|1|60.00", "Доставка|2|10.00" }, rows(form, "dataGridView", 0, 1, 5).OrderBy(r => r));
         }
 
         [Fact]
