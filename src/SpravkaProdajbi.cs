@@ -1254,6 +1254,13 @@ namespace EvteLin
 
                     s2 = "where p.kontragenti_fk = k.pk and p.magazini_fk = m.pk and p.valuti_fk = v.pk and p.potrebiteli_fk = po.pk and p.slujiteli_fk = s.pk and p.rab_mesta_fk = r.pk and p.is_del = '0' ";
 
+                    allRight = checkPrava("6R2P1");
+
+                    if (allRight != "")
+                    {
+                        s2 += " and p.potrebiteli_fk = " + GlobalVars.potrebiteli.UserPK;
+                    }
+
                     allRight = checkPrava("7R2P1");
 
                     if (allRight != "")

@@ -256,6 +256,19 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheSalesReportGroupedShowsAUserWithoutTheRightOnlyTheirOwnSales()
+        {
+            saleOfAnotherUser();
+            withoutRight("6R2P1");
+            var form = open<SpravkaProdajbi>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
+            Ui.Find<CheckBox>(form, "checkDost").Checked = true;
+            Ui.Find<CheckBox>(form, "checkGroupMesec").Checked = true;
+            make(form, "buttonLoadSpravka");
+
+            Assert.Equal(new[] { "Доставка|12м. 2025г.|1|60.00" }, rows(form, "dataGridView1", 0, 1, 2, 4));
+        }
+
+        [Fact]
         public void TheGoodsReportListsTheGoodsSoldAndDeliveredInThePeriodWithTheirTotals()
         {
             var form = open<SpravkaProdArtikuli>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
