@@ -2812,10 +2812,13 @@ namespace EvteLin
                             }
                         }
                     }
-                    else
+                    if (checkDost.Checked)
                     {
                         if (checkProd.Checked)
-                            query = "(" + query + ") union all (select 'Доставени' dokument_vid, ";
+                        {
+                            query += where + (group.Length == 0 ? "group by valuta" : group + ", valuta") + ", di.systav, di.model union all select 'Доставени' dokument_vid, ";
+                            group = "";
+                        }
                         else
                             query = "select ";
                         if (checkGroupData.Checked)

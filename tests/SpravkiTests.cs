@@ -285,6 +285,17 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheGoodsReportGroupedWithSoldAndDeliveredTickedSumsBoth()
+        {
+            var form = open<SpravkaProdArtikuli>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
+            Ui.Find<CheckBox>(form, "checkDost").Checked = true;
+            Ui.Find<CheckBox>(form, "checkGroupStoki").Checked = true;
+            make(form);
+
+            Assert.Equal(new[] { "Доставени|Захар|5|50.00|60.00", "Продадени|Захар|2|100.00|120.00" }, rows(form, "dataGridView", 0, 1, 2, 5, 6).OrderBy(r => r));
+        }
+
+        [Fact]
         public void TheInvoicesReportListsTheInvoicesOrTheCreditNotesOfThePeriod()
         {
             foreach (string f in new[] { "1, '0000000001', '10.12.2025', 1, 100, 120", "2, '0000000002', '12.12.2025', 3, 20, 24", "3, '0000000003', '20.12.2025', 4, 10, 12" })
