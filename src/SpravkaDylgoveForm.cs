@@ -474,13 +474,13 @@ namespace EvteLin
                 {
                     query = "select * from sel_dylgove ";
                     query += giveWhereStr();
-                    // Users without this right do not see rows whose SEL_PK appears among the
+                    // Users without this right do not see the sales whose SEL_PK appears among the
                     // undeleted rows of skriti_prodajbi. This where clause comes after the
                     // parameter tuple.
                     allRight = checkPrava("7R2P1");
                     if (allRight != "")
                     {
-                        query += " where SEL_PK not in (select sp.prodajbi_fk from skriti_prodajbi sp where sp.is_del = 0) ";
+                        query += " where (DOKUMENT <> 'Prodajba' or SEL_PK not in (select sp.prodajbi_fk from skriti_prodajbi sp where sp.is_del = 0)) ";
                     }
 
                     DA.SelectCommand.CommandText = query;
@@ -628,7 +628,7 @@ namespace EvteLin
                     allRight = checkPrava("7R2P1");
                     if (allRight != "")
                     {
-                        whereStr += " where SEL_PK not in (select sp.prodajbi_fk from skriti_prodajbi sp where sp.is_del = 0) ";
+                        whereStr += " where (DOKUMENT <> 'Prodajba' or SEL_PK not in (select sp.prodajbi_fk from skriti_prodajbi sp where sp.is_del = 0)) ";
                     }
                     intStr += "'" + whereStr.Replace("'", "''") + "'";
                     query += "sum_smetka, sum_plateni, sum_dylg, valuta from sel_dylgove_grop(";

@@ -209,6 +209,20 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheDebtsReportOfAUserWithoutTheRightKeepsADeliveryNumberedLikeAHiddenSale()
+        {
+            DataManip.EditRecord("insert into skriti_prodajbi (pk, is_del, prodajbi_fk) values (1, 0, 1)");
+            DataManip.EditRecord("update dostavki set platena = 0 where pk = 1");
+            DataManip.EditRecord("update plashtaniq set suma = 10 where pk = 3");
+            withoutRight("7R2P1");
+            var form = open<SpravkaDylgoveForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
+            Ui.Find<CheckBox>(form, "checkNashi").Checked = true;
+            make(form);
+
+            Assert.Equal(new[] { "Доставка|1|50.00", "Доставка|2|20.00" }, rows(form, "dataGridView", 1, 2, 9).OrderBy(r => r));
+        }
+
+        [Fact]
         public void TheVatBalanceSetsTheDeliveriesAgainstTheSales()
         {
             var form = open<SpravkaDDSbalansForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
