@@ -71,6 +71,17 @@ namespace EvteLin
             return value == null ? "" : value.Replace("'", "''");
         }
 
+        /// <summary>
+        /// Users without the right 7R2P1 do not see the sales whose SEL_PK appears among the
+        /// undeleted rows of skriti_prodajbi. The where clause returned comes after the parameter
+        /// tuple of sel_dylgove; it is empty for a user with the right.
+        /// </summary>
+        private string skritiProdajbiWhere()
+        {
+            allRight = checkPrava("7R2P1");
+            return allRight != "" ? " where (DOKUMENT <> 'Prodajba' or SEL_PK not in (select sp.prodajbi_fk from skriti_prodajbi sp where sp.is_del = 0)) " : "";
+        }
+
         private string giveWhereStr()
         {
             // Builds the parenthesised argument list appended after the view name. Position
@@ -473,15 +484,7 @@ namespace EvteLin
                 if (!checkDokument.Checked && !checkData.Checked && !checkKontragent.Checked && !checkMagazin.Checked)
                 {
                     query = "select * from sel_dylgove ";
-                    query += giveWhereStr();
-                    // Users without this right do not see the sales whose SEL_PK appears among the
-                    // undeleted rows of skriti_prodajbi. This where clause comes after the
-                    // parameter tuple.
-                    allRight = checkPrava("7R2P1");
-                    if (allRight != "")
-                    {
-                        query += " where (DOKUMENT <> 'Prodajba' or SEL_PK not in (select sp.prodajbi_fk from skriti_prodajbi sp where sp.is_del = 0)) ";
-                    }
+                    query += giveWhereStr() + skritiProdajbiWhere();
 
                     DA.SelectCommand.CommandText = query;
                     DS = new DataSet();
@@ -624,13 +627,7 @@ namespace EvteLin
                     // user lacks the right, is embedded as a single quoted string argument, so every
                     // quote inside it is doubled first; without this the nested quotes would end
                     // the literal early. The tuple keeps its own outer parentheses.
-                    string whereStr = giveWhereStr();
-                    allRight = checkPrava("7R2P1");
-                    if (allRight != "")
-                    {
-                        whereStr += " where (DOKUMENT <> 'Prodajba' or SEL_PK not in (select sp.prodajbi_fk from skriti_prodajbi sp where sp.is_del = 0)) ";
-                    }
-                    intStr += "'" + whereStr.Replace("'", "''") + "'";
+                    intStr += "'" + (giveWhereStr() + skritiProdajbiWhere()).Replace("'", "''") + "'";
                     query += "sum_smetka, sum_plateni, sum_dylg, valuta from sel_dylgove_grop(";
                     query += intStr + ")";
 
