@@ -24,7 +24,7 @@ namespace EvteLin{
         private void buttonOK_Click(object sender, EventArgs e){
             try{
                 // For a global base only the path text is used here. The server is joined to it as
-                // "server:path" further down, and only when the DSN already exists.
+                // "server:path" further down, when the connection string is built.
                 if (File.Exists(textBaza.Text) || radioGlobalBase.Checked){
                     GlobalVars.DataBase.dbPath = textBaza.Text;
                     RegistryKey key;
@@ -147,9 +147,8 @@ namespace EvteLin{
                     fileW.WriteLine(textServer.Text);
                     fileW.Close();
 
-                    // In this branch the connection string is always local (path only), even when
-                    // radioGlobalBase is checked.
-                    GlobalVars.DataBase.conStr = "Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=" + GlobalVars.DataBase.User + ";Pwd=" + GlobalVars.DataBase.Password + "; DbName=" + textBaza.Text + ";";
+                    if (radioLocalBase.Checked) GlobalVars.DataBase.conStr = "Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=" + GlobalVars.DataBase.User + ";Pwd=" + GlobalVars.DataBase.Password + "; DbName=" + textBaza.Text + ";";
+                    else if (radioGlobalBase.Checked) GlobalVars.DataBase.conStr = "Dsn=FENNEREL Soft;Driver=Firebird/InterBase(r) driver;Uid=" + GlobalVars.DataBase.User + ";Pwd=" + GlobalVars.DataBase.Password + "; DbName=" + textServer.Text + ":" + textBaza.Text + ";";
                     con.ConnectionString = GlobalVars.DataBase.conStr;
 
                     com.CommandText = "select count(*) from potrebiteli";

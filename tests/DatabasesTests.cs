@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace EvteLin.Tests
@@ -50,6 +51,29 @@ namespace EvteLin.Tests
             Assert.Single(Ui.OpenForms().OfType<User_Login>());
             Assert.Contains("Нова.FDB", GlobalVars.DataBase.conStr);
             Assert.Equal("admin", DataManip.SelectString("select \"USER\" from potrebiteli"));
+        }
+
+        [Fact]
+        public void AGlobalBaseChosenBeforeTheDataSourceIsRegisteredIsOpenedThroughItsServer()
+        {
+            string path = Db.Fresh();
+            Registry.LocalMachine.OpenSubKey(@"software\odbc\odbc.ini\odbc data sources", true)?.DeleteValue("FENNEREL Soft", false);
+            string location = AppDomain.CurrentDomain.BaseDirectory + "Base Location.fennerel";
+            string saved = File.Exists(location) ? File.ReadAllText(location) : null;
+            try
+            {
+                DB_Login form = login(0);
+                Ui.Find<RadioButton>(form, "radioGlobalBase").Checked = true;
+                Ui.Find<TextBox>(form, "textServer").Text = Server;
+                Ui.Find<TextBox>(form, "textBaza").Text = path;
+                Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonOK").PerformClick()));
+                Assert.Single(Ui.OpenForms().OfType<User_Login>());
+                Assert.Equal("TCPv4", DataManip.SelectObject("select mon$remote_protocol from mon$attachments where mon$attachment_id = current_connection"));
+            }
+            finally
+            {
+                if (saved == null) File.Delete(location); else File.WriteAllText(location, saved);
+            }
         }
 
         [Fact]
