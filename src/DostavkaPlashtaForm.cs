@@ -303,15 +303,6 @@ namespace EvteLin
                         else vidPlashtane = 1;
 
 
-                        // The delivery and its bill are marked paid when the typed amount equals
-                        // the remaining sum: "100" against "100.00" counts as paid in full.
-                        if (stringToDouble(textVBroi.Text) == stringToDouble(textPlashtSuma.Text))
-                        {
-                            DataManip.EditRecord("update dostavki set platena = '1' where pk = '" + GlobalVars.Dostavki.dostPK + "'");
-
-                            DataManip.EditRecord("update smetki set platena = '1' where pk = '" + GlobalVars.Dostavki.smetki_fk + "'");
-                        }
-
                         OdbcCommand insertCommand = new OdbcCommand("insert into plashtaniq values(?, '0', ?, ?, null, ?, ?, ?, ?, ?, ?, ?, ?, ?, null)", con);
                         insertCommand.Parameters.AddWithValue("@pk", DataManip.pkGen("plashtaniq"));
                         insertCommand.Parameters.AddWithValue("@reg_number", DataManip.regGen("plashtaniq"));
@@ -338,6 +329,16 @@ namespace EvteLin
                         finally
                         {
                             insertCommand.Connection.Close();
+                        }
+
+                        // Once the payment is stored, the delivery and its bill are marked paid when
+                        // the typed amount equals the remaining sum: "100" against "100.00" counts
+                        // as paid in full.
+                        if (stringToDouble(textVBroi.Text) == stringToDouble(textPlashtSuma.Text))
+                        {
+                            DataManip.EditRecord("update dostavki set platena = '1' where pk = '" + GlobalVars.Dostavki.dostPK + "'");
+
+                            DataManip.EditRecord("update smetki set platena = '1' where pk = '" + GlobalVars.Dostavki.smetki_fk + "'");
                         }
 
                         MessageBox.Show("Плащането е извършено.");

@@ -243,6 +243,20 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ADeliveryWhosePaymentCannotBeStoredStaysUnpaid()
+        {
+            var form = Document<DostavkaForm>("Захар 10 4");
+            Ui.Answering(DialogResult.No, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            DataManip.EditRecord("alter table plashtaniq add check (suma < 0)");   // the database refuses the payment row
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonPay").PerformClick()));
+            var plashta = Ui.OpenForms().OfType<DostavkaPlashtaForm>().Single();
+            Ui.Find<ComboBox>(plashta, "comboMagazini").SelectedIndex = 0;
+            Ui.Find<ComboBox>(plashta, "comboKasi").SelectedIndex = 0;
+            Assert.NotEqual(new[] { "Плащането е извършено." }, Ui.Messages(() => Ui.Find<Button>(plashta, "buttonPlati").PerformClick()));
+            Assert.Equal(new[] { "0 0" }, Rows("select d.platena, s.platena from dostavki d join smetki s on s.pk = d.smetki_fk"));
+        }
+
+        [Fact]
         public void ADeliveryLineGivenItsPriceWithVatOnlyIsSavedWithItsNetPrice()
         {
             var form = Document<DostavkaForm>();
