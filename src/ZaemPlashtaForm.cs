@@ -243,13 +243,6 @@ namespace EvteLin
 						{
 							num = 1;
 						}
-						// The loan and its account are marked settled when the typed amount equals
-						// the remaining sum: "70" against "70.00" settles it too.
-						if (this.stringToDouble(this.textVBroi.Text) == this.stringToDouble(this.textPlashtSuma.Text))
-						{
-							DataManip.EditRecord("update zaemi set vyrnat = '1' where pk = '" + GlobalVars.Zaemi.zaemPK + "'");
-							DataManip.EditRecord("update smetki set platena = '1' where pk = '" + GlobalVars.Zaemi.smetki_fk + "'");
-						}
 						// The eighth value is this payment's sequence number, taken as the count
 						// of earlier payments shown in the grid plus one. With 3 rows listed, the
 						// new payment gets 4.
@@ -281,6 +274,14 @@ namespace EvteLin
 							DataManip.SelectInt64("select pk from magazini where reg_number = '" + sqlString(this.comboMagazini.Text.Substring(0, this.comboMagazini.Text.IndexOf(". "))) + "'"),
 							"', null)"
 						}));
+						// Once the payment is stored, the loan and its account are marked settled
+						// when the typed amount equals the remaining sum: "70" against "70.00"
+						// settles it too.
+						if (this.stringToDouble(this.textVBroi.Text) == this.stringToDouble(this.textPlashtSuma.Text))
+						{
+							DataManip.EditRecord("update zaemi set vyrnat = '1' where pk = '" + GlobalVars.Zaemi.zaemPK + "'");
+							DataManip.EditRecord("update smetki set platena = '1' where pk = '" + GlobalVars.Zaemi.smetki_fk + "'");
+						}
 						MessageBox.Show("Плащането е извършено.");
 
 						// The last shop and till are saved only after a successful insert, and

@@ -165,6 +165,16 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ALoanWhosePaymentCannotBeStoredStaysOpen()
+        {
+            ZaemPlashtaForm form = pay(loans());
+            DataManip.EditRecord("alter table plashtaniq add check (suma < 0)");   // the database refuses the payment row
+            Assert.NotEqual("Плащането е извършено.", Ui.Messages(() => Ui.Find<Button>(form, "buttonPlati").PerformClick()).Single());
+            Assert.Equal(0, DataManip.SelectInt16("select vyrnat from zaemi where pk = 1"));
+            Assert.Equal(0, DataManip.SelectInt16("select platena from smetki where pk = 1"));
+        }
+
+        [Fact]
         public void ALoanIsRepaidInAnotherCurrencyAtTheRateEnteredOnTheWay()
         {
             DataManip.EditRecord("insert into valuti (pk, is_del, reg_number, ime, iniciali) values (2, 0, '0R2', 'Евро', 'EUR')");
