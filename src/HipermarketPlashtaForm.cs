@@ -841,11 +841,10 @@ namespace EvteLin
                                             GlobalVars.prodPlasht.rabMqsto = DataManip.SelectInt64("select rm.pk from rabotni_mesta rm, kasi k where k.rab_mesta_fk = rm.pk and k.reg_number = '" + comboKasi.Text.Substring(0, comboKasi.Text.IndexOf(". ")) + "'");
 
                                             FiscKursoveZadai fisk = new FiscKursoveZadai();
-                                            fisk.Show();
                                             fisk.FormClosed += new FormClosedEventHandler(this.formEnable2);
                                             this.Enabled = false;
+                                            fisk.ShowDialog();
                                         }
-                                        else
                                         {
                                             if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)dr["ini2"] + "' and b.iniciali ='" + (string)dr["iniciali"] + "'and a.data = '" + dat.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
                                             {
@@ -927,11 +926,10 @@ namespace EvteLin
                                                 GlobalVars.prodPlasht.rabMqsto = DataManip.SelectInt64("select rm.pk from rabotni_mesta rm, kasi k where k.rab_mesta_fk = rm.pk and k.reg_number = '" + comboKasi.Text.Substring(0, comboKasi.Text.IndexOf(". ")) + "'");
 
                                                 FiscKursoveZadai fisk = new FiscKursoveZadai();
-                                                fisk.Show();
                                                 fisk.FormClosed += new FormClosedEventHandler(this.formEnable2);
                                                 this.Enabled = false;
+                                                fisk.ShowDialog();
                                             }
-                                            else
                                             {
                                                 if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)dr["ini2"] + "' and b.iniciali ='" + (string)dr["iniciali"] + "'and a.data = '" + dat.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
                                                 {
@@ -1048,11 +1046,10 @@ namespace EvteLin
                                             GlobalVars.prodPlasht.rabMqsto = DataManip.SelectInt64("select rm.pk from rabotni_mesta rm, kasi k where k.rab_mesta_fk = rm.pk and k.reg_number = '" + comboKasi.Text.Substring(0, comboKasi.Text.IndexOf(". ")) + "'");
 
                                             FiscKursoveZadai fisk = new FiscKursoveZadai();
-                                            fisk.Show();
                                             fisk.FormClosed += new FormClosedEventHandler(this.formEnable2);
                                             this.Enabled = false;
+                                            fisk.ShowDialog();
                                         }
-                                        else
                                         {
                                             if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)dr["ini2"] + "' and b.iniciali ='" + (string)dr["iniciali"] + "'and a.data = '" + dat.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
                                             {
@@ -1275,12 +1272,11 @@ namespace EvteLin
                             GlobalVars.prodPlasht.rabMqsto = DataManip.SelectInt64("select rm.pk from rabotni_mesta rm, kasi k where k.rab_mesta_fk = rm.pk and k.reg_number = '" + comboKasi.Text.Substring(0, comboKasi.Text.IndexOf(". ")) + "'");
 
                             FiscKursoveZadai fisk = new FiscKursoveZadai();
-                            fisk.Show();
                             fisk.FormClosed += new FormClosedEventHandler(this.formEnable2);
                             this.Enabled = false;
+                            fisk.ShowDialog();
                             });
                         }
-                        else
                         {
                             if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)dr["ini2"] + "' and b.iniciali ='" + (string)dr["iniciali"] + "'and a.data = '" + dat.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
                             {

@@ -800,12 +800,12 @@ namespace EvteLin
                                                     GlobalVars.prodPlasht.dataProd = valutaDate;
                                                     GlobalVars.prodPlasht.rabMqsto = DataManip.SelectInt64("select rm.pk from rabotni_mesta rm, kasi k where k.rab_mesta_fk = rm.pk and k.reg_number = '" + comboKasi.Text.Substring(0, comboKasi.Text.IndexOf(". ")) + "'");
                                                     FiscKursoveZadai kursForm = new FiscKursoveZadai();
-                                                    kursForm.Show();
                                                     kursForm.FormClosed += new FormClosedEventHandler(formEnable2);
                                                     this.Enabled = false;
+                                                    kursForm.ShowDialog();
 
                                                 }
-                                                else if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)reader["ini2"] + "' and b.iniciali ='" + (string)reader["iniciali"] + "'and a.data = '" + valutaDate.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
+                                                if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)reader["ini2"] + "' and b.iniciali ='" + (string)reader["iniciali"] + "'and a.data = '" + valutaDate.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
                                                 {
                                                     prod_list[prod_list_count].ed_cena = (double)reader["ed_cena_dds"] * DataManip.SelectDouble("select a.kurs_prodava from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)reader["ini2"] + "' and b.iniciali ='" + (string)reader["iniciali"] + "'and a.data = '" + valutaDate.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'");
                                                 }
@@ -888,12 +888,12 @@ namespace EvteLin
                                                     GlobalVars.prodPlasht.dataProd = valutaDate;
                                                     GlobalVars.prodPlasht.rabMqsto = DataManip.SelectInt64("select rm.pk from rabotni_mesta rm, kasi k where k.rab_mesta_fk = rm.pk and k.reg_number = '" + comboKasi.Text.Substring(0, comboKasi.Text.IndexOf(". ")) + "'");
                                                     FiscKursoveZadai kursForm = new FiscKursoveZadai();
-                                                    kursForm.Show();
                                                     kursForm.FormClosed += new FormClosedEventHandler(formEnable2);
                                                     this.Enabled = false;
+                                                    kursForm.ShowDialog();
 
                                                 }
-                                                else
+                                                if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)reader["ini2"] + "' and b.iniciali ='" + (string)reader["iniciali"] + "'and a.data = '" + valutaDate.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
                                                 {
                                                     prod_list[prod_list_count].ed_cena = (double)reader["ed_cena_dds"] * DataManip.SelectDouble("select a.kurs_prodava from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)reader["ini2"] + "' and b.iniciali ='" + (string)reader["iniciali"] + "'and a.data = '" + valutaDate.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'");
                                                 }
@@ -1009,12 +1009,12 @@ namespace EvteLin
                                                 GlobalVars.prodPlasht.dataProd = valutaDate;
                                                 GlobalVars.prodPlasht.rabMqsto = DataManip.SelectInt64("select rm.pk from rabotni_mesta rm, kasi k where k.rab_mesta_fk = rm.pk and k.reg_number = '" + comboKasi.Text.Substring(0, comboKasi.Text.IndexOf(". ")) + "'");
                                                 FiscKursoveZadai kursForm = new FiscKursoveZadai();
-                                                kursForm.Show();
                                                 kursForm.FormClosed += new FormClosedEventHandler(formEnable2);
                                                 this.Enabled = false;
+                                                kursForm.ShowDialog();
 
                                             }
-                                            else if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)reader["ini2"] + "' and b.iniciali ='" + (string)reader["iniciali"] + "'and a.data = '" + valutaDate.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
+                                            if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)reader["ini2"] + "' and b.iniciali ='" + (string)reader["iniciali"] + "'and a.data = '" + valutaDate.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
                                             {
                                                 prod_list[prod_list_count].ed_cena = (double)reader["ed_cena_dds"] * DataManip.SelectDouble("select a.kurs_prodava from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)reader["ini2"] + "' and b.iniciali ='" + (string)reader["iniciali"] + "'and a.data = '" + valutaDate.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'");
                                             }
@@ -1252,13 +1252,13 @@ namespace EvteLin
                                 {
                                 GlobalVars.prodPlasht.rabMqsto = DataManip.SelectInt64("select rm.pk from rabotni_mesta rm, kasi k where k.rab_mesta_fk = rm.pk and k.reg_number = '" + comboKasi.Text.Substring(0, comboKasi.Text.IndexOf(". ")) + "'");
                                 FiscKursoveZadai kursForm = new FiscKursoveZadai();
-                                kursForm.Show();
                                 kursForm.FormClosed += new FormClosedEventHandler(formEnable2);
                                 this.Enabled = false;
+                                kursForm.ShowDialog();
                                 });
 
                             }
-                            else if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)reader["ini2"] + "' and b.iniciali ='" + (string)reader["iniciali"] + "'and a.data = '" + valutaDate.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
+                            if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)reader["ini2"] + "' and b.iniciali ='" + (string)reader["iniciali"] + "'and a.data = '" + valutaDate.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
                             {
                                 prod_list[prod_list_count].ed_cena = (double)reader["ed_cena_dds"] * DataManip.SelectDouble("select a.kurs_prodava from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (string)reader["ini2"] + "' and b.iniciali ='" + (string)reader["iniciali"] + "'and a.data = '" + valutaDate.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'");
                             }

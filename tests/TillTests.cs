@@ -183,12 +183,15 @@ namespace EvteLin.Tests
             scan(form, "3800001");
             scan(form, "3800002");
             var plashtane = pay<ProdajbaPlashtaFastForm>(form);
-            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(plashtane, "buttonPlati").PerformClick()));
-
-            var kurs = Ui.OpenForms().OfType<FiscKursoveZadai>().Single();
-            Ui.Find<TextBox>(kurs, "textProdava").Text = "1,9558";
-            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(kurs, "buttonEnter").PerformClick()));
+            // The receipt waits for the rate that the rate form asks for.
+            Assert.Empty(Ui.Messages(() => Ui.Filling<FiscKursoveZadai>(kurs =>
+            {
+                Ui.Find<TextBox>(kurs, "textProdava").Text = "1,9558";
+                Ui.Find<Button>(kurs, "buttonEnter").PerformClick();
+            }, () => Ui.Find<Button>(plashtane, "buttonPlati").PerformClick())));
             Assert.Equal(1.9558, DataManip.SelectDouble("select kurs_prodava from valutni_kursove where pyrva_valuti_fk = 10 and vtora_valuti_fk = 1 and data = current_date"));
+            // The milk at 2.35 euro is sold in leva at that rate.
+            Assert.Matches(new Regex("^\x02..01;0000;0;0;1..\n\x02..1Хляб;Б;1\\.20;1\\.00;0\\.00;1..\n\x02..1Мляко;Б;4\\.60;1\\.00;0\\.00;1..\n", RegexOptions.Singleline), receipt());
         }
     }
 }
