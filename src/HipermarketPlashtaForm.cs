@@ -546,7 +546,7 @@ namespace EvteLin
         {
             double chislo;
             char point = Convert.ToChar(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
-            chislo = Convert.ToDouble(str.Replace('.', point));
+            chislo = Convert.ToDouble(str.Replace(',', '.').Replace('.', point));
             return chislo;
         }
 
@@ -727,7 +727,7 @@ namespace EvteLin
                             cmd.Connection.Close();
                         }
 
-                        if (Convert.ToDouble(textVBroi.Text.Replace('.', ',')) >= Convert.ToDouble(textPlashtSuma.Text.Replace('.', ',')))
+                        if (this.stringToDouble(textVBroi.Text) >= this.stringToDouble(textPlashtSuma.Text))
                         {
                             DataManip.EditRecord("update prodajbi set platena = '1' where pk = '" + GlobalVars.Prodajbi.prodPK + "'");
                             DataManip.EditRecord("update smetki set platena = '1' where pk = '" + GlobalVars.Prodajbi.smetki_fk + "'");

@@ -525,7 +525,7 @@ namespace EvteLin
         {
             double conv_chislo;
             char decimal_separator = Convert.ToChar(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
-            conv_chislo = Convert.ToDouble(str.Replace('.', decimal_separator));
+            conv_chislo = Convert.ToDouble(str.Replace(',', '.').Replace('.', decimal_separator));
             return conv_chislo;
         }
 

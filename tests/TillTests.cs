@@ -117,6 +117,21 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheHypermarketTillReadsTheCashGivenWithACommaOrWithoutDecimals()
+        {
+            var form = new ProdajbaFastForm { hipermarket = true };
+            Assert.Empty(Ui.Messages(() => form.Show()));
+            Ui.Find<ComboBox>(form, "comboKontragent").SelectedIndex = 0;
+            scan(form, "3800002");
+            var plashtane = pay<HipermarketPlashtaForm>(form);
+            Ui.Find<TextBox>(plashtane, "textVBroi").Text = "2,30";
+            Assert.Equal(new[] { "Моля въведете сума по-голяма или равна на 2.35." }, Ui.Messages(() => Ui.Find<Button>(plashtane, "buttonPlati").PerformClick()));
+            Ui.Find<TextBox>(plashtane, "textVBroi").Text = "3";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(plashtane, "buttonPlati").PerformClick()));
+            Assert.Equal(1, DataManip.SelectInt16("select platena from prodajbi where pk = " + GlobalVars.Prodajbi.prodPK));
+        }
+
+        [Fact]
         public void TheClientSearchListsTheClientsWhenFewerThanSixHaveSales()
         {
             DataManip.EditRecord("delete from prodajbi where pk > 102");
@@ -145,6 +160,19 @@ namespace EvteLin.Tests
             Assert.Equal(2.35, DataManip.SelectDouble("select pl.suma from plashtaniq pl, prodajbi p where pl.smetki_fk = p.smetki_fk and p.kontragenti_fk = 3 and p.platena = 1 and pl.nachin = 3"));
             // Paid by card: the rest of the receipt (-1) by card, then closed.
             Assert.Matches(new Regex("^\x02..01;0000;0;0;1..\n\x02..1Мляко;Б;2\\.35;1\\.00;0\\.00;1..\n\x02..51;-1\\.00;1;0..\n\x02..8..\n\x02..\\)..\n$", RegexOptions.Singleline), receipt());
+        }
+
+        [Fact]
+        public void AFastSalePaidWithACommaInTheCashSumIsPaid()
+        {
+            var form = new ProdajbaFastForm();
+            Assert.Empty(Ui.Messages(() => form.Show()));
+            Ui.Find<ComboBox>(form, "comboKontragent").SelectedIndex = 0;
+            scan(form, "3800002");
+            var plashtane = pay<ProdajbaPlashtaFastForm>(form);
+            Ui.Find<TextBox>(plashtane, "textVBroi").Text = "2,35";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(plashtane, "buttonPlati").PerformClick()));
+            Assert.Equal(1, DataManip.SelectInt16("select platena from prodajbi where pk = " + GlobalVars.Prodajbi.prodPK));
         }
 
         [Fact]
