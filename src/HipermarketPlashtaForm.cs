@@ -817,6 +817,7 @@ namespace EvteLin
 
                                 FPrint fprint = new FPrint();
 
+                                prod_list_count = 0;
                                 while (dr.Read())
                                 {
                                     prod_list[prod_list_count].ime = dr["ime"].ToString().Replace("\t", "");
@@ -902,6 +903,7 @@ namespace EvteLin
 
                                     FPrint fprint = new FPrint();
 
+                                    prod_list_count = 0;
                                     while (dr.Read())
                                     {
                                         prod_list[prod_list_count].ime = dr["ime"].ToString().Replace("\t", "");
@@ -1022,6 +1024,7 @@ namespace EvteLin
 
                                 Eltrade el = new Eltrade();
 
+                                prod_list_count = 0;
                                 while (dr.Read())
                                 {
                                     prod_list[prod_list_count].ime = (string)dr["ime"];
@@ -1246,6 +1249,7 @@ namespace EvteLin
 
                 fiscPrinter.Close();
 
+                prod_list_count = 0;
                 while (dr.Read())
                 {
                     prod_list[prod_list_count].ime = (string)dr["ime"];

@@ -777,6 +777,7 @@ namespace EvteLin
 
                                     FPrint kkm = new FPrint();
 
+                                    prod_list_count = 0;
                                     while (reader.Read())
                                     {
                                         prod_list[prod_list_count].ime = reader["ime"].ToString().Replace("\t", "");
@@ -865,6 +866,7 @@ namespace EvteLin
 
                                     FPrint kkm = new FPrint();
 
+                                    prod_list_count = 0;
                                     while (reader.Read())
                                     {
                                         prod_list[prod_list_count].ime = reader["ime"].ToString().Replace("\t", "");
@@ -986,6 +988,7 @@ namespace EvteLin
 
                                 Eltrade eltFP = new Eltrade();
 
+                                prod_list_count = 0;
                                 while (reader.Read())
                                 {
                                     prod_list[prod_list_count].ime = (string)reader["ime"];
@@ -1227,6 +1230,7 @@ namespace EvteLin
 
                 fs.Close();
 
+                prod_list_count = 0;
                 while (reader.Read())
                 {
                     prod_list[prod_list_count].ime = (string)reader["ime"];
