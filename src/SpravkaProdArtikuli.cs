@@ -2964,7 +2964,8 @@ namespace EvteLin
                     if(query.IndexOf("di.systav, di.model") > 0) {
                     	query += ", di.systav, di.model";
                     }
-                    query += sortFunction(true);
+                    if (checkProd.Checked && checkDost.Checked) query = "select * from (" + query + ")"; // Firebird sorts a union by column numbers only, a derived table by names too
+                    query += " " + sortFunction(true);
                     DA.SelectCommand.CommandText = query;
                     DataSet ds = new DataSet();
                     ds.Clear();
