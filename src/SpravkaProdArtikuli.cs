@@ -1912,28 +1912,28 @@ namespace EvteLin
                                 sort += "sum_ed_cena_dds asc";
                                 break;
                             case 7:
-                                sort += "avg_cena desc";
+                                sort += "sum_cena desc";
                                 break;
                             case 8:
-                                sort += "avg_cena asc";
+                                sort += "sum_cena asc";
                                 break;
                             case 9:
-                                sort += "avg_cena_dds desc";
+                                sort += "sum_cena_dds desc";
                                 break;
                             case 10:
-                                sort += "avg_cena_dds asc";
+                                sort += "sum_cena_dds asc";
                                 break;
                             case 11:
-                                sort += "avg_cena_to desc";
+                                sort += "sum_cena_to desc";
                                 break;
                             case 12:
-                                sort += "avg_cena_to asc";
+                                sort += "sum_cena_to asc";
                                 break;
                             case 13:
-                                sort += "avg_cena_to_dds desc";
+                                sort += "sum_cena_to_dds desc";
                                 break;
                             case 14:
-                                sort += "avg_cena_to_dds asc";
+                                sort += "sum_cena_to_dds asc";
                                 break;
 
 
@@ -1996,28 +1996,28 @@ namespace EvteLin
                                 sort += "sum_ed_cena_dds asc";
                                 break;
                             case 7:
-                                sort += "avg_cena desc";
+                                sort += "sum_cena desc";
                                 break;
                             case 8:
-                                sort += "avg_cena asc";
+                                sort += "sum_cena asc";
                                 break;
                             case 9:
-                                sort += "avg_cena_dds desc";
+                                sort += "sum_cena_dds desc";
                                 break;
                             case 10:
-                                sort += "avg_cena_dds asc";
+                                sort += "sum_cena_dds asc";
                                 break;
                             case 11:
-                                sort += "avg_cena_to desc";
+                                sort += "sum_cena_to desc";
                                 break;
                             case 12:
-                                sort += "avg_cena_to asc";
+                                sort += "sum_cena_to asc";
                                 break;
                             case 13:
-                                sort += "avg_cena_to_dds desc";
+                                sort += "sum_cena_to_dds desc";
                                 break;
                             case 14:
-                                sort += "avg_cena_to_dds asc";
+                                sort += "sum_cena_to_dds asc";
                                 break;
 
 
@@ -2080,28 +2080,28 @@ namespace EvteLin
                                 sort += "sum_ed_cena_dds asc";
                                 break;
                             case 7:
-                                sort += "avg_cena desc";
+                                sort += "sum_cena desc";
                                 break;
                             case 8:
-                                sort += "avg_cena asc";
+                                sort += "sum_cena asc";
                                 break;
                             case 9:
-                                sort += "avg_cena_dds desc";
+                                sort += "sum_cena_dds desc";
                                 break;
                             case 10:
-                                sort += "avg_cena_dds asc";
+                                sort += "sum_cena_dds asc";
                                 break;
                             case 11:
-                                sort += "avg_cena_to desc";
+                                sort += "sum_cena_to desc";
                                 break;
                             case 12:
-                                sort += "avg_cena_to asc";
+                                sort += "sum_cena_to asc";
                                 break;
                             case 13:
-                                sort += "avg_cena_to_dds desc";
+                                sort += "sum_cena_to_dds desc";
                                 break;
                             case 14:
-                                sort += "avg_cena_to_dds asc";
+                                sort += "sum_cena_to_dds asc";
                                 break;
 
 

@@ -377,6 +377,25 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheGroupedGoodsReportSortedBySumPriceOrdersByTheSumsAlsoWithDeliveries()
+        {
+            DataManip.EditRecord("insert into prodajbi (pk, is_del, data, \"TIME\", kontragenti_fk, magazini_fk, platena, prikliuchena, smetka, smetka_dds, \"DANYCHNA OSNOVA\", valuti_fk, potrebiteli_fk, slujiteli_fk, smetki_fk, rab_mesta_fk) " +
+                "values (2, 0, '10.12.2025', '11:00', 1, 1, 0, 0, 120, 144, 24, 1, 1, 1, 1, 1)");
+            foreach (int pk in new[] { 2, 3 })
+                DataManip.EditRecord("insert into prodajbi_list (pk, is_del, prodajbi_fk, stoki_fk, skladove_fk, stoki_merni_ed_fk, valuti_fk, kolichestvo, ed_cena, ed_cena_dds, cena, cena_dds, cena_otstypka, cena_dds_otstypka) " +
+                    "values (" + pk + ", 0, 2, 1, 1, 1, 1, 1, 60, 72, 60, 72, 60, 72)");
+            var form = open<SpravkaProdArtikuli>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 12));
+            Ui.Find<CheckBox>(form, "checkGroupProd").Checked = true;
+            Ui.Find<ComboBox>(form, "comboSort1").SelectedIndex = 7;
+            make(form);
+            Assert.Equal(new[] { "2|120.00", "1|100.00" }, rows(form, "dataGridView", 0, 4));
+
+            Ui.Find<CheckBox>(form, "checkDost").Checked = true;
+            make(form);
+            Assert.Equal(new[] { "Продадени|2|120.00", "Продадени|1|100.00", "Доставени|1|50.00", "Доставени|2|25.00" }, rows(form, "dataGridView", 0, 1, 5));
+        }
+
+        [Fact]
         public void AReportExportedToExcelReadsBack()
         {
             string file = Path.Combine(Path.GetTempPath(), "evtelin-spravka-" + Guid.NewGuid().ToString("N") + ".xls");
