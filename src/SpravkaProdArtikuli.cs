@@ -1606,191 +1606,192 @@ namespace EvteLin
                 string sort = "order by ";
                     if (!Grouped)
                     {
+                        int counter = checkProd.Checked && checkDost.Checked ? 1 : 0; // the select's column numbers, after the kind of document when both are ticked: Firebird sorts a union by numbers only
                         switch (comboSort1.SelectedIndex)
                         {
                             case 1:
-                                sort += "pk desc";
+                                sort += (counter + 1) + " desc";
                                 break;
                             case 2:
-                                sort += "pk asc";
+                                sort += (counter + 1) + " asc";
                                 break;
                             case 3:
-                                sort += "stoka desc";
+                                sort += (counter + 2) + " desc";
                                 break;
                             case 4:
-                                sort += "stoka asc";
+                                sort += (counter + 2) + " asc";
                                 break;
                             case 5:
-                                sort += "prodajba desc";
+                                sort += (counter + 5) + " desc";
                                 break;
                             case 6:
-                                sort += "prodajba asc";
+                                sort += (counter + 5) + " asc";
                                 break;
                             case 7:
-                                sort += "data desc";
+                                sort += (counter + 6) + " desc";
                                 break;
                             case 8:
-                                sort += "data asc";
+                                sort += (counter + 6) + " asc";
                                 break;
                             case 9:
-                                sort += "kontragent desc";
+                                sort += (counter + 9) + " desc";
                                 break;
                             case 10:
-                                sort += "kontragent asc";
+                                sort += (counter + 9) + " asc";
                                 break;
                             case 11:
-                                sort += "magazin desc";
+                                sort += (counter + 10) + " desc";
                                 break;
                             case 12:
-                                sort += "magazin asc";
+                                sort += (counter + 10) + " asc";
                                 break;
                             case 13:
-                                sort += "ed_cena desc";
+                                sort += (counter + 12) + " desc";
                                 break;
                             case 14:
-                                sort += "ed_cena asc";
+                                sort += (counter + 12) + " asc";
                                 break;
                             case 15:
-                                sort += "ed_cena_dds desc";
+                                sort += (counter + 13) + " desc";
                                 break;
                             case 16:
-                                sort += "ed_cena_dds asc";
+                                sort += (counter + 13) + " asc";
                                 break;
                             case 17:
-                                sort += "kolichestvo desc";
+                                sort += (counter + 3) + " desc";
                                 break;
                             case 18:
-                                sort += "kolichestvo asc";
+                                sort += (counter + 3) + " asc";
                                 break;
                             case 19:
-                                sort += "cena desc";
+                                sort += (counter + 15) + " desc";
                                 break;
                             case 20:
-                                sort += "cena asc";
+                                sort += (counter + 15) + " asc";
                                 break;
                             case 21:
-                                sort += "cena_dds desc";
+                                sort += (counter + 16) + " desc";
                                 break;
                             case 22:
-                                sort += "cena_dds asc";
+                                sort += (counter + 16) + " asc";
                                 break;
                             case 23:
-                                sort += "valuta desc";
+                                sort += (counter + 17) + " desc";
                                 break;
                             case 24:
-                                sort += "valuta asc";
+                                sort += (counter + 17) + " asc";
                                 break;
                             case 25:
-                                sort += "TO desc";
+                                sort += (counter + 18) + " desc";
                                 break;
                             case 26:
-                                sort += "TO asc";
+                                sort += (counter + 18) + " asc";
                                 break;
                             case 27:
-                                sort += "cena_to desc";
+                                sort += (counter + 19) + " desc";
                                 break;
                             case 28:
-                                sort += "cena_to asc";
+                                sort += (counter + 19) + " asc";
                                 break;
                             case 29:
-                                sort += "cena_to_dds desc";
+                                sort += (counter + 20) + " desc";
                                 break;
                             case 30:
-                                sort += "cena_to_dds asc";
+                                sort += (counter + 20) + " asc";
                                 break;
                         }
                         if (comboSort2.SelectedIndex > 0 && comboSort1.SelectedIndex > 0) sort += ", ";
                         switch (comboSort2.SelectedIndex)
                         {
                             case 1:
-                                sort += "pk desc";
+                                sort += (counter + 1) + " desc";
                                 break;
                             case 2:
-                                sort += "pk asc";
+                                sort += (counter + 1) + " asc";
                                 break;
                             case 3:
-                                sort += "stoka desc";
+                                sort += (counter + 2) + " desc";
                                 break;
                             case 4:
-                                sort += "stoka asc";
+                                sort += (counter + 2) + " asc";
                                 break;
                             case 5:
-                                sort += "prodajba desc";
+                                sort += (counter + 5) + " desc";
                                 break;
                             case 6:
-                                sort += "prodajba asc";
+                                sort += (counter + 5) + " asc";
                                 break;
                             case 7:
-                                sort += "data desc";
+                                sort += (counter + 6) + " desc";
                                 break;
                             case 8:
-                                sort += "data asc";
+                                sort += (counter + 6) + " asc";
                                 break;
                             case 9:
-                                sort += "kontragent desc";
+                                sort += (counter + 9) + " desc";
                                 break;
                             case 10:
-                                sort += "kontragent asc";
+                                sort += (counter + 9) + " asc";
                                 break;
                             case 11:
-                                sort += "magazin desc";
+                                sort += (counter + 10) + " desc";
                                 break;
                             case 12:
-                                sort += "magazin asc";
+                                sort += (counter + 10) + " asc";
                                 break;
                             case 13:
-                                sort += "ed_cena desc";
+                                sort += (counter + 12) + " desc";
                                 break;
                             case 14:
-                                sort += "ed_cena asc";
+                                sort += (counter + 12) + " asc";
                                 break;
                             case 15:
-                                sort += "ed_cena_dds desc";
+                                sort += (counter + 13) + " desc";
                                 break;
                             case 16:
-                                sort += "ed_cena_dds asc";
+                                sort += (counter + 13) + " asc";
                                 break;
                             case 17:
-                                sort += "kolichestvo desc";
+                                sort += (counter + 3) + " desc";
                                 break;
                             case 18:
-                                sort += "kolichestvo asc";
+                                sort += (counter + 3) + " asc";
                                 break;
                             case 19:
-                                sort += "cena desc";
+                                sort += (counter + 15) + " desc";
                                 break;
                             case 20:
-                                sort += "cena asc";
+                                sort += (counter + 15) + " asc";
                                 break;
                             case 21:
-                                sort += "cena_dds desc";
+                                sort += (counter + 16) + " desc";
                                 break;
                             case 22:
-                                sort += "cena_dds asc";
+                                sort += (counter + 16) + " asc";
                                 break;
                             case 23:
-                                sort += "valuta desc";
+                                sort += (counter + 17) + " desc";
                                 break;
                             case 24:
-                                sort += "valuta asc";
+                                sort += (counter + 17) + " asc";
                                 break;
                             case 25:
-                                sort += "TO desc";
+                                sort += (counter + 18) + " desc";
                                 break;
                             case 26:
-                                sort += "TO asc";
+                                sort += (counter + 18) + " asc";
                                 break;
                             case 27:
-                                sort += "cena_to desc";
+                                sort += (counter + 19) + " desc";
                                 break;
                             case 28:
-                                sort += "cena_to asc";
+                                sort += (counter + 19) + " asc";
                                 break;
                             case 29:
-                                sort += "cena_to_dds desc";
+                                sort += (counter + 20) + " desc";
                                 break;
                             case 30:
-                                sort += "cena_to_dds asc";
+                                sort += (counter + 20) + " asc";
                                 break;
                             
                         }
@@ -1798,94 +1799,94 @@ namespace EvteLin
                         switch (comboSort3.SelectedIndex)
                         {
                             case 1:
-                                sort += "pk desc";
+                                sort += (counter + 1) + " desc";
                                 break;
                             case 2:
-                                sort += "pk asc";
+                                sort += (counter + 1) + " asc";
                                 break;
                             case 3:
-                                sort += "stoka desc";
+                                sort += (counter + 2) + " desc";
                                 break;
                             case 4:
-                                sort += "stoka asc";
+                                sort += (counter + 2) + " asc";
                                 break;
                             case 5:
-                                sort += "prodajba desc";
+                                sort += (counter + 5) + " desc";
                                 break;
                             case 6:
-                                sort += "prodajba asc";
+                                sort += (counter + 5) + " asc";
                                 break;
                             case 7:
-                                sort += "data desc";
+                                sort += (counter + 6) + " desc";
                                 break;
                             case 8:
-                                sort += "data asc";
+                                sort += (counter + 6) + " asc";
                                 break;
                             case 9:
-                                sort += "kontragent desc";
+                                sort += (counter + 9) + " desc";
                                 break;
                             case 10:
-                                sort += "kontragent asc";
+                                sort += (counter + 9) + " asc";
                                 break;
                             case 11:
-                                sort += "magazin desc";
+                                sort += (counter + 10) + " desc";
                                 break;
                             case 12:
-                                sort += "magazin asc";
+                                sort += (counter + 10) + " asc";
                                 break;
                             case 13:
-                                sort += "ed_cena desc";
+                                sort += (counter + 12) + " desc";
                                 break;
                             case 14:
-                                sort += "ed_cena asc";
+                                sort += (counter + 12) + " asc";
                                 break;
                             case 15:
-                                sort += "ed_cena_dds desc";
+                                sort += (counter + 13) + " desc";
                                 break;
                             case 16:
-                                sort += "ed_cena_dds asc";
+                                sort += (counter + 13) + " asc";
                                 break;
                             case 17:
-                                sort += "kolichestvo desc";
+                                sort += (counter + 3) + " desc";
                                 break;
                             case 18:
-                                sort += "kolichestvo asc";
+                                sort += (counter + 3) + " asc";
                                 break;
                             case 19:
-                                sort += "cena desc";
+                                sort += (counter + 15) + " desc";
                                 break;
                             case 20:
-                                sort += "cena asc";
+                                sort += (counter + 15) + " asc";
                                 break;
                             case 21:
-                                sort += "cena_dds desc";
+                                sort += (counter + 16) + " desc";
                                 break;
                             case 22:
-                                sort += "cena_dds asc";
+                                sort += (counter + 16) + " asc";
                                 break;
                             case 23:
-                                sort += "valuta desc";
+                                sort += (counter + 17) + " desc";
                                 break;
                             case 24:
-                                sort += "valuta asc";
+                                sort += (counter + 17) + " asc";
                                 break;
                             case 25:
-                                sort += "TO desc";
+                                sort += (counter + 18) + " desc";
                                 break;
                             case 26:
-                                sort += "TO asc";
+                                sort += (counter + 18) + " asc";
                                 break;
                             case 27:
-                                sort += "cena_to desc";
+                                sort += (counter + 19) + " desc";
                                 break;
                             case 28:
-                                sort += "cena_to asc";
+                                sort += (counter + 19) + " asc";
                                 break;
                             case 29:
-                                sort += "cena_to_dds desc";
+                                sort += (counter + 20) + " desc";
                                 break;
                             case 30:
-                                sort += "cena_to_dds asc";
+                                sort += (counter + 20) + " asc";
                                 break;
                         }
                     }

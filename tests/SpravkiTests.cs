@@ -377,6 +377,23 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheGoodsReportSortsByNumberCurrencyDiscountAndPriceWithDiscountAlsoWithDeliveries()
+        {
+            var form = open<SpravkaProdArtikuli>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 12));
+            ComboBox sort = Ui.Find<ComboBox>(form, "comboSort1");
+            foreach (int i in new[] { 1, 23, 25, 27, 29 })
+            {
+                sort.SelectedIndex = i;
+                make(form);
+            }
+
+            Ui.Find<CheckBox>(form, "checkDost").Checked = true;
+            sort.SelectedIndex = 28;
+            make(form);
+            Assert.Equal(new[] { "Доставени|25.00", "Доставени|50.00", "Продадени|100.00" }, rows(form, "dataGridView", 0, 19));
+        }
+
+        [Fact]
         public void TheGroupedGoodsReportSortedBySumPriceOrdersByTheSumsAlsoWithDeliveries()
         {
             DataManip.EditRecord("insert into prodajbi (pk, is_del, data, \"TIME\", kontragenti_fk, magazini_fk, platena, prikliuchena, smetka, smetka_dds, \"DANYCHNA OSNOVA\", valuti_fk, potrebiteli_fk, slujiteli_fk, smetki_fk, rab_mesta_fk) " +
