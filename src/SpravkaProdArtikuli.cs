@@ -3583,8 +3583,8 @@ namespace EvteLin
             try
             {
                 int counter = 0;
-                GlobalVars.DataTypes.DS.Tables[0].Columns.Add("dataSonita", typeof(string));
-                GlobalVars.DataTypes.DS.Tables[0].Columns.Add("timeSonita", typeof(string));
+                if (!GlobalVars.DataTypes.DS.Tables[0].Columns.Contains("dataSonita")) GlobalVars.DataTypes.DS.Tables[0].Columns.Add("dataSonita", typeof(string));
+                if (!GlobalVars.DataTypes.DS.Tables[0].Columns.Contains("timeSonita")) GlobalVars.DataTypes.DS.Tables[0].Columns.Add("timeSonita", typeof(string));
                 string[] headers = new string[GlobalVars.DataTypes.DS.Tables[0].Columns.Count];
                 for (int i = 0; i < GlobalVars.DataTypes.DS.Tables[0].Rows.Count; i++) {
                     GlobalVars.DataTypes.DS.Tables[0].Rows[i]["dataSonita"] = ((DateTime)GlobalVars.DataTypes.DS.Tables[0].Rows[i][5]).ToString("yyyyMMdd");

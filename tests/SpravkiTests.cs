@@ -377,6 +377,16 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheGoodsReportIsExportedAgain()
+        {
+            var form = open<SpravkaProdArtikuli>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 12));
+            Action export = () => form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Text == "Експорт към Excel").PerformClick();
+            make(form);
+            Assert.Empty(Ui.Messages(export));
+            Assert.Empty(Ui.Messages(export));
+        }
+
+        [Fact]
         public void TheGoodsReportSortsByNumberCurrencyDiscountAndPriceWithDiscountAlsoWithDeliveries()
         {
             var form = open<SpravkaProdArtikuli>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 12));
