@@ -3587,8 +3587,8 @@ namespace EvteLin
                 if (!GlobalVars.DataTypes.DS.Tables[0].Columns.Contains("timeSonita")) GlobalVars.DataTypes.DS.Tables[0].Columns.Add("timeSonita", typeof(string));
                 string[] headers = new string[GlobalVars.DataTypes.DS.Tables[0].Columns.Count];
                 for (int i = 0; i < GlobalVars.DataTypes.DS.Tables[0].Rows.Count; i++) {
-                    GlobalVars.DataTypes.DS.Tables[0].Rows[i]["dataSonita"] = ((DateTime)GlobalVars.DataTypes.DS.Tables[0].Rows[i][5]).ToString("yyyyMMdd");
-                    GlobalVars.DataTypes.DS.Tables[0].Rows[i]["timeSonita"] = ((TimeSpan)GlobalVars.DataTypes.DS.Tables[0].Rows[i][6]).ToString("c");
+                    GlobalVars.DataTypes.DS.Tables[0].Rows[i]["dataSonita"] = ((DateTime)GlobalVars.DataTypes.DS.Tables[0].Rows[i]["data"]).ToString("yyyyMMdd");
+                    GlobalVars.DataTypes.DS.Tables[0].Rows[i]["timeSonita"] = ((TimeSpan)GlobalVars.DataTypes.DS.Tables[0].Rows[i]["TIME"]).ToString("c");
                 }
                 foreach (DataGridViewColumn x in dataGridView.Columns)
                 {

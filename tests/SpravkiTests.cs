@@ -377,13 +377,18 @@ namespace EvteLin.Tests
         }
 
         [Fact]
-        public void TheGoodsReportIsExportedAgain()
+        public void TheGoodsReportIsExportedAgainAndWithDeliveriesTicked()
         {
             var form = open<SpravkaProdArtikuli>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 12));
             Action export = () => form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Text == "Експорт към Excel").PerformClick();
             make(form);
             Assert.Empty(Ui.Messages(export));
             Assert.Empty(Ui.Messages(export));
+
+            Ui.Find<CheckBox>(form, "checkDost").Checked = true;
+            make(form);
+            Assert.Empty(Ui.Messages(export));
+            Assert.Equal(new[] { "20251210", "20251211", "20251212" }, GlobalVars.DataTypes.DS.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => (string)r["dataSonita"]).OrderBy(d => d));
         }
 
         [Fact]
