@@ -295,7 +295,7 @@ namespace EvteLin
                                                         + "where dl.stoki_merni_ed_fk = sm.pk and sm.merni_edinici_fk = me.pk and dl.reg_number = '" + reg_number + "'");
                         for (int x = 0; x < comboMerniEd.Items.Count; x++)
                         {
-                            if (tmpStr == comboMerniEd.Items[x].ToString().Substring(0, comboMerniEd.Items[x].ToString().IndexOf(". ")))
+                            if (tmpStr == comboMerniEd.Items[x].ToString())
                             {
                                 comboMerniEd.SelectedIndex = x;
                             }

@@ -346,5 +346,41 @@ namespace EvteLin.Tests
                 Ui.Messages(() => Ui.Find<Button>(form, "buttonAdd").PerformClick()).Single());
             Assert.Empty(Ui.Find<DataGridView>(form, "dataGridView2").Rows);
         }
+
+        // The delivery of five coffees at 8.00 (9.60 with VAT) and two teas at 3.00 (3.60), opened for a return.
+        static VryshtaniqForm returnOfADelivery()
+        {
+            sale();
+            DataManip.EditRecord("insert into stoki (pk, is_del, reg_number, ime) values (8, 0, '0R8', 'Чай')");
+            DataManip.EditRecord("insert into stoki_merni_ed (pk, is_del, reg_number, stoki_fk, merni_edinici_fk, osnovna) values (8, 0, '0R8', 8, 1, 1)");
+            DataManip.EditRecord("update dostavki_list set ed_cena = 8, ed_cena_dds = 9.6, dds_razmer = 8, dds_procent = 20, cena = 40, cena_dds = 48, valuti_fk = 1 where pk = 1");
+            DataManip.EditRecord("insert into dostavki_list (pk, is_del, reg_number, dostavki_fk, stoki_fk, skladove_fk, kolichestvo, stoki_merni_ed_fk, ed_cena, ed_cena_dds, " +
+                "dds_razmer, dds_procent, cena, cena_dds, valuti_fk) values (2, 0, '0R2', 1, 8, 1, 2, 8, 3, 3.6, 1.2, 20, 6, 7.2, 1)");
+            GlobalVars.Vryshtaniq.prod_dost = 2;
+            GlobalVars.Vryshtaniq.nov_star = 1;
+            GlobalVars.Vryshtaniq.PrimKey = 1;
+            var form = new VryshtaniqForm();
+            form.Show();
+            foreach (string combo in new[] { "comboMagazini", "comboRabMesta", "comboSlujitel" })
+                Ui.Find<ComboBox>(form, combo).SelectedIndex = 0;
+            Ui.Find<ComboBox>(form, "comboSklad").SelectedIndex = 1;
+            return form;
+        }
+
+        // Clicks return on a row of the delivery; returns the messages it showed.
+        static List<string> returnRow(VryshtaniqForm form, int row)
+        {
+            var grid = Ui.Find<DataGridView>(form, "dataGridView1");
+            grid.CurrentCell = grid.Rows[row].Cells[0];
+            return Ui.Messages(() => Ui.Find<Button>(form, "buttonVyrni").PerformClick());
+        }
+
+        [Fact]
+        public void ReturnOnADeliveryLineAfterAnotherGoodWasChosen()
+        {
+            VryshtaniqForm form = returnOfADelivery();
+            Ui.Find<ComboBox>(form, "comboStoki").SelectedIndex = 1;
+            Assert.Empty(returnRow(form, 0));
+        }
     }
 }
