@@ -286,7 +286,7 @@ namespace EvteLin
                         string tmpStr = DataManip.SelectString("select s.reg_number from dostavki_list dl, stoki s where dl.stoki_fk = s.pk and dl.reg_number = '" + reg_number + "'");
                         for (int x = 0; x < comboStoki.Items.Count; x++)
                         {
-                            if (reg_number == comboStoki.Items[x].ToString().Substring(0, comboStoki.Items[x].ToString().IndexOf(". ")))
+                            if (tmpStr == comboStoki.Items[x].ToString().Substring(0, comboStoki.Items[x].ToString().IndexOf(". ")))
                             {
                                 comboStoki.SelectedIndex = x;
                             }

@@ -376,6 +376,15 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ReturnOnADeliveryLinePicksItsGoodsAndUnit()
+        {
+            VryshtaniqForm form = returnOfADelivery();
+            Assert.Empty(returnRow(form, 0));
+            Assert.Equal("0R7. Кафе", Ui.Find<ComboBox>(form, "comboStoki").Text);
+            Assert.Equal("бр.", Ui.Find<ComboBox>(form, "comboMerniEd").Text);
+        }
+
+        [Fact]
         public void ReturnOnADeliveryLineAfterAnotherGoodWasChosen()
         {
             VryshtaniqForm form = returnOfADelivery();
