@@ -334,7 +334,7 @@ namespace EvteLin
                     
                         for (i = 0; i < dataGridView1.Rows.Count; i++)
                         {
-                            if (DataManip.SelectString("select s.reg_number from stoki s, prodajbi_list pl where pl.stoki_fk = s.pk and pl.reg_number = '" + dataGridView1.Rows[i].Cells[0].Value.ToString() + "'") == comboStoki.Text.Substring(0, comboStoki.Text.IndexOf(". ")))
+                            if (DataManip.SelectString("select s.reg_number from stoki s, " + (radioProd.Checked ? "prodajbi_list" : "dostavki_list") + " pl where pl.stoki_fk = s.pk and pl.reg_number = '" + dataGridView1.Rows[i].Cells[0].Value.ToString() + "'") == comboStoki.Text.Substring(0, comboStoki.Text.IndexOf(". ")))
                             {
                                 kol2 += converter.stringToDouble(dataGridView1.Rows[i].Cells[2].Value.ToString());
                             }

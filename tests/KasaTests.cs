@@ -375,6 +375,14 @@ namespace EvteLin.Tests
             return Ui.Messages(() => Ui.Find<Button>(form, "buttonVyrni").PerformClick());
         }
 
+        // Returns one piece of a row of the delivery.
+        static void returnOneOf(VryshtaniqForm form, int row)
+        {
+            Assert.Empty(returnRow(form, row));
+            Ui.Find<TextBox>(form, "textKolichestvo").Text = "1";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonAdd").PerformClick()));
+        }
+
         [Fact]
         public void ReturnOnADeliveryLinePicksItsGoodsAndUnit()
         {
@@ -390,6 +398,14 @@ namespace EvteLin.Tests
             VryshtaniqForm form = returnOfADelivery();
             Ui.Find<ComboBox>(form, "comboStoki").SelectedIndex = 1;
             Assert.Empty(returnRow(form, 0));
+        }
+
+        [Fact]
+        public void PartOfADeliveryLineIsAddedToItsReturn()
+        {
+            VryshtaniqForm form = returnOfADelivery();
+            returnOneOf(form, 0);
+            Assert.Single(Ui.Find<DataGridView>(form, "dataGridView2").Rows);
         }
     }
 }
