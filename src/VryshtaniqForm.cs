@@ -540,7 +540,7 @@ namespace EvteLin
                                                                                              + conv.doubleToString((double)readerList["cena"]) + "', '"
                                                                                              + conv.doubleToString((double)readerList["dds_razmer"]) + "', '"
                                                                                              + conv.doubleToString((double)readerList["cena_dds"]) + "', '"
-                                                                                             + conv.doubleToString((double)readerList["dds_procent"]) + "', '', "
+                                                                                             + conv.doubleToString((float)readerList["dds_procent"]) + "', '', "
                                                                                              + "?, " + "null" + ", '"
                                                                                              + (long)readerList["valuti_fk"] + "', '0')";
                             executeInsert(qReklamaList, reklamacii[i].serienNomer);

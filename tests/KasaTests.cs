@@ -407,5 +407,30 @@ namespace EvteLin.Tests
             returnOneOf(form, 0);
             Assert.Single(Ui.Find<DataGridView>(form, "dataGridView2").Rows);
         }
+
+        // Returns one piece of each given row of the delivery and saves; gives a column of the saved lines.
+        static object[] savedReturnOf(string column, params int[] rows)
+        {
+            VryshtaniqForm form = returnOfADelivery();
+            foreach (int row in rows)
+                returnOneOf(form, row);
+            Assert.Equal("Връщането е извършено.", Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()).Single());
+            var values = new List<object>();
+            using (var con = new System.Data.Odbc.OdbcConnection(GlobalVars.DataBase.conStr))
+            using (var cmd = new System.Data.Odbc.OdbcCommand("select " + column + " from reklamacii_dost_list order by pk", con))
+            {
+                con.Open();
+                using (var reader = cmd.ExecuteReader())
+                    while (reader.Read())
+                        values.Add(reader[0]);
+            }
+            return values.ToArray();
+        }
+
+        [Fact]
+        public void AReturnToTheSupplierIsSaved()
+        {
+            Assert.Equal(new object[] { 1.0 }, savedReturnOf("kolichestvo", 0));
+        }
     }
 }
