@@ -523,7 +523,7 @@ namespace EvteLin
 
                             Convertirane conv = new Convertirane();
 
-                            execQryList.CommandText = "select ed_cena, ed_cena_dds, cena, cena_dds, dds_procent, dds_razmer, cena_otstypka, cena_otstypka_dds, valuti_fk from dostavki_list "
+                            execQryList.CommandText = "select ed_cena, ed_cena_dds, cena, cena_dds, dds_procent, dds_razmer, cena_otstypka, cena_otstypka_dds, valuti_fk, stoki_fk from dostavki_list "
                                                     + "where reg_number = ?";
                             execQryList.Parameters.AddWithValue("reg_number", reg_number);
                             execQryList.Connection.Open();
@@ -533,7 +533,7 @@ namespace EvteLin
                             //qReklamaList
                             string qReklamaList = "insert into reklamacii_dost_list values('" + DataManip.pkGen("reklamacii_dost_list") + "', '0', '" + DataManip.regGen("reklamacii_dost_list") + "', '"
                                                                                              + reklama + "', '"
-                                                                                             + reklamacii[i].plPK + "', '"
+                                                                                             + (long)readerList["stoki_fk"] + "', '"
                                                                                              + reklamacii[i].sklad_fk + "', '" + reklamacii[i].kolichestvo + "', '"
                                                                                              + reklamacii[i].stokiMedniEd + "', '" + conv.doubleToString((double)readerList["ed_cena"]) + "', '"
                                                                                              + conv.doubleToString((double)readerList["ed_cena_dds"]) + "', '"

@@ -432,5 +432,11 @@ namespace EvteLin.Tests
         {
             Assert.Equal(new object[] { 1.0 }, savedReturnOf("kolichestvo", 0));
         }
+
+        [Fact]
+        public void AReturnToTheSupplierIsSavedWithItsGood()
+        {
+            Assert.Equal(new object[] { 7L }, savedReturnOf("stoki_fk", 0));
+        }
     }
 }
