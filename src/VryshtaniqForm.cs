@@ -524,8 +524,9 @@ namespace EvteLin
                             Convertirane conv = new Convertirane();
 
                             execQryList.CommandText = "select ed_cena, ed_cena_dds, cena, cena_dds, dds_procent, dds_razmer, cena_otstypka, cena_otstypka_dds, valuti_fk, stoki_fk from dostavki_list "
-                                                    + "where reg_number = ?";
-                            execQryList.Parameters.AddWithValue("reg_number", reg_number);
+                                                    + "where dostavki_fk = ? and stoki_merni_ed_fk = ?";
+                            execQryList.Parameters.AddWithValue("dostavki_fk", GlobalVars.Vryshtaniq.PrimKey);
+                            execQryList.Parameters.AddWithValue("stoki_merni_ed_fk", reklamacii[i].stokiMedniEd);
                             execQryList.Connection.Open();
                             OdbcDataReader readerList = execQryList.ExecuteReader();
                             readerList.Read();

@@ -438,5 +438,11 @@ namespace EvteLin.Tests
         {
             Assert.Equal(new object[] { 7L }, savedReturnOf("stoki_fk", 0));
         }
+
+        [Fact]
+        public void AReturnOfTwoDeliveredGoodsKeepsEachOnesUnitPrice()
+        {
+            Assert.Equal(new object[] { 8.0, 3.0 }, savedReturnOf("ed_cena", 0, 1));
+        }
     }
 }
