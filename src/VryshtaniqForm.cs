@@ -538,9 +538,9 @@ namespace EvteLin
                                                                                              + reklamacii[i].sklad_fk + "', '" + reklamacii[i].kolichestvo + "', '"
                                                                                              + reklamacii[i].stokiMedniEd + "', '" + conv.doubleToString((double)readerList["ed_cena"]) + "', '"
                                                                                              + conv.doubleToString((double)readerList["ed_cena_dds"]) + "', '"
-                                                                                             + conv.doubleToString((double)readerList["cena"]) + "', '"
-                                                                                             + conv.doubleToString((double)readerList["dds_razmer"]) + "', '"
-                                                                                             + conv.doubleToString((double)readerList["cena_dds"]) + "', '"
+                                                                                             + conv.doubleToString((double)readerList["ed_cena"] * reklamacii[i].kolichestvo) + "', '"
+                                                                                             + conv.doubleToString((double)readerList["ed_cena_dds"] * reklamacii[i].kolichestvo - (double)readerList["ed_cena"] * reklamacii[i].kolichestvo) + "', '"
+                                                                                             + conv.doubleToString((double)readerList["ed_cena_dds"] * reklamacii[i].kolichestvo) + "', '"
                                                                                              + conv.doubleToString((float)readerList["dds_procent"]) + "', '', "
                                                                                              + "?, " + "null" + ", '"
                                                                                              + (long)readerList["valuti_fk"] + "', '0')";

@@ -444,5 +444,11 @@ namespace EvteLin.Tests
         {
             Assert.Equal(new object[] { 8.0, 3.0 }, savedReturnOf("ed_cena", 0, 1));
         }
+
+        [Fact]
+        public void AReturnOfPartOfADeliveryLineKeepsThePriceOfTheReturnedQuantity()
+        {
+            Assert.Equal(new object[] { 8.0 }, savedReturnOf("cena", 0));
+        }
     }
 }
