@@ -338,6 +338,27 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void AReturnOfHalfAPieceIsSavedUnderBulgarianSettings()
+        {
+            VryshtaniqForm form = returnOfASale();
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("bg-BG");
+            try
+            {
+                Ui.Find<TextBox>(form, "textKolichestvo").Text = "1.5";
+                Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonAdd").PerformClick()));
+                foreach (string combo in new[] { "comboMagazini", "comboRabMesta", "comboSlujitel" })
+                    Ui.Find<ComboBox>(form, combo).SelectedIndex = 0;
+                Assert.Equal("Връщането е извършено.", Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()).Single());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(1.5, DataManip.SelectDouble("select kolichestvo from reklamacii_prod_list"));
+        }
+
+        [Fact]
         public void ReturningMoreThanWasSoldIsRefused()
         {
             VryshtaniqForm form = returnOfASale();
