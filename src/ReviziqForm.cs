@@ -392,8 +392,8 @@ namespace EvteLin
                     c2.Value = comboMerniEd.Items[comboMerniEd.SelectedIndex];
                                             
                     // Fault, reason and correction cells are filled only when the two quantities
-                    // differ as raw text; otherwise they stay blank.
-                    if (textPrebroeni.Text != textIzchisleni.Text)
+                    // differ as text after ',' becomes '.'; otherwise they stay blank.
+                    if (textPrebroeni.Text.Replace(',', '.') != textIzchisleni.Text.Replace(',', '.'))
                     {
                         if (comboVina.SelectedIndex > -1)
                         {
