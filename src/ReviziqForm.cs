@@ -105,10 +105,10 @@ namespace EvteLin
             try
             {
                 double rezultat;
-                // This reverses doubleToString. A '.' is turned into the culture's separator
-                // before parsing, so "2.5" reads as 2.5 under a culture that uses a comma.
+                // This reverses doubleToString. A '.' or ',' is turned into the culture's separator
+                // before parsing, so "2.5" and "2,5" read as 2.5 under any culture.
                 char currentSepartor = Convert.ToChar(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
-                rezultat = Convert.ToDouble(str.Replace('.', currentSepartor));
+                rezultat = Convert.ToDouble(str.Replace(',', '.').Replace('.', currentSepartor));
                 return rezultat;
             }
             catch (Exception ex)

@@ -88,6 +88,18 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ACountTypedWithACommaIsAddedAndSavedAsItsNumber()
+        {
+            DataManip.EditRecord("update dostavki_list set kolichestvo = 2.5 where pk = 7");
+            var form = OpenReviziq();
+            Assert.Equal("2.5", Choose(form, "0R7. Кафе"));
+            Ui.Find<TextBox>(form, "textPrebroeni").Text = "2,5";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonAdd").PerformClick()));
+            Assert.Equal(new[] { "Ревизията е запазена успешно." }, Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()));
+            Assert.Equal(2.5, DataManip.SelectDouble("select prebroeni from revizii_list"));
+        }
+
+        [Fact]
         public void ACorrectedSerialStockCheckCorrectsTheGoodsStock()
         {
             // Two more pieces of sugar, of batch S-100; one of them counted.
