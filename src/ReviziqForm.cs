@@ -726,8 +726,9 @@ namespace EvteLin
                     {
                         if (text == comboStoki.Items[i].ToString())
                         {
-                            comboStoki.SelectedIndex = i;
                             dontcall = true;
+                            comboStoki.SelectedIndex = i;
+                            dontcall = false;
                         }
                     }
                 }

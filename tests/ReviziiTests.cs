@@ -100,6 +100,18 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void EachTypedNameChoosesItsGood()
+        {
+            var form = OpenReviziq();
+            var combo = Ui.Find<ComboBox>(form, "comboStoki");
+            foreach (string ime in new[] { "Кафе", "Кафе", "Захар" })
+            {
+                Assert.Empty(Ui.Messages(() => combo.Text = ime));
+                Assert.Equal(ime, ((string)combo.SelectedItem).Substring(5));
+            }
+        }
+
+        [Fact]
         public void ACorrectedSerialStockCheckCorrectsTheGoodsStock()
         {
             // Two more pieces of sugar, of batch S-100; one of them counted.
