@@ -88,6 +88,18 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ARowIsSavedWithItsTypedFaultAndNoFaultKey()
+        {
+            var form = OpenReviziq();
+            Choose(form, "0R7. Кафе");
+            Ui.Find<TextBox>(form, "textPrebroeni").Text = "4";
+            Ui.Find<ComboBox>(form, "comboVina").Text = "Иван";
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonAdd").PerformClick()));
+            Assert.Equal(new[] { "Ревизията е запазена успешно." }, Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()));
+            Assert.Equal("null Иван", DataManip.SelectString("select coalesce(cast(vina_fk as varchar(20)), 'null') || ' ' || vina from revizii_list"));
+        }
+
+        [Fact]
         public void ACountTypedWithACommaIsAddedAndSavedAsItsNumber()
         {
             DataManip.EditRecord("update dostavki_list set kolichestvo = 2.5 where pk = 7");
