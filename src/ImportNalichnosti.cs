@@ -110,6 +110,7 @@ namespace EvteLin
             try
             {
                 string[] cols = this.getColumnNames(comboSheets.Text);
+                dataGridCols.Rows.Clear();
                 for (int i = 0; i < cols.Length; i++)
                 {
                     string col = cols[i];

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -99,6 +100,19 @@ namespace EvteLin.Tests
             Assert.Equal(new[] { "Импортът е успешен!" }, import(new ImportNalichnosti(), "buttonLoadFile", "dataGridCols", "Код", "Наличност", "Склад"));
             Assert.Equal(4.0, DataManip.SelectDouble("execute procedure gen_nalichnosti(current_date, 1, 1, 1)"));
             Assert.Equal(6.5, DataManip.SelectDouble("execute procedure gen_nalichnosti(current_date, 2, 1, 2)"));
+        }
+
+        [Fact]
+        public void ASheetChosenAfterTheSheetsAreLoadedAgainShowsItsColumnsOnce()
+        {
+            writeSheet(new object[] { "Код", "Брой", "Склад" });
+            var form = new ImportNalichnosti();
+            form.Show();
+            Ui.Find<TextBox>(form, "textFilePath").Text = file;
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonLoadFile").PerformClick()));
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonLoadFile").PerformClick()));
+            Assert.Empty(Ui.Messages(() => Ui.Find<ComboBox>(form, "comboSheets").SelectedIndex = 1));
+            Assert.Equal(new object[] { "Код", "Брой", "Склад" }, Ui.Find<DataGridView>(form, "dataGridCols").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
         }
 
         [Fact]
