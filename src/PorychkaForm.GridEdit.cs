@@ -380,12 +380,12 @@ namespace EvteLin
             try
             {
 
-                    // The account key is read before the prompt because the duplicate-sale check
-                    // in the last branch also needs it.
+                    // The account key is read before the prompt because the duplicate-delivery
+                    // check, before the prompt and in the last branch, needs it.
                     long smetkaPK = DataManip.SelectInt64("select smetki_fk from porychki where pk = '" + sqlText(textNomer.Text) + "'");
-                // A delivery can be created only from a saved order, and only after the user
-                // confirms.
-                if (zapazena && MessageBox.Show("Искате ли да създадете доставка по поръчката и да я запишете в базата данни?", "Garrimex ERP", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                // A delivery can be created only from a saved order that has none yet, and only
+                // after the user confirms.
+                if (zapazena && dostavkiPoSmetka(smetkaPK) == 0 && MessageBox.Show("Искате ли да създадете доставка по поръчката и да я запишете в базата данни?", "Garrimex ERP", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                         long doskavkaPK = DataManip.pkGen("dostavki");
                         long potrebitelPK = DataManip.SelectInt64("select pk from potrebiteli where \"USER\" = '" + sqlText(GlobalVars.potrebiteli.UserName) + "'");
@@ -430,9 +430,9 @@ namespace EvteLin
                         // have answered.
                         MessageBox.Show("Офертата не е запазена. Не можете да създадете продажба по незапазена оферта.", "Garrimex софт", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
-                else if (DataManip.SelectInt("select count(*) from prodajbi where smetki_fk = '" + smetkaPK + "'") > 0)
+                else if (dostavkiPoSmetka(smetkaPK) > 0)
                 {
-                        MessageBox.Show("Вече съществува продажба по тази оферта.", "Garrimex софт", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show("Вече съществува доставка по тази поръчка.", "Garrimex софт", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 }
             }

@@ -35,6 +35,7 @@ namespace EvteLin
                 long oferta = SelectInt64("select smetki_fk from porychki where pk = '" + EscapeSql(textNomer.Text) + "'");
 
                 if (zapazena == true &&
+                    dostavkiPoSmetka(oferta) == 0 &&
                     MessageBox.Show("Искате ли да създадете " +
                     "доставка по поръчката и да я запишете в базата данни?",
                     "Орион ERP", MessageBoxButtons.YesNo,
@@ -114,10 +115,9 @@ namespace EvteLin
                         " Не можете да създадете продажба по незапазена оферта.", "Орион Системи",
                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
-                else if (SelectInt("select count(*) from prodajbi where smetki_fk = '" +
-                        oferta + "'") > 0)
+                else if (dostavkiPoSmetka(oferta) > 0)
                 {
-                    MessageBox.Show("Вече съществува продажба по тази оферта.", "Орион Системи",
+                    MessageBox.Show("Вече съществува доставка по тази поръчка.", "Орион Системи",
                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
 

@@ -237,6 +237,20 @@ namespace EvteLin
             return value.Replace("'", "''");
         }
         /// <summary>
+        /// Counts the deliveries, not deleted, made on the order's account smetkaPK, so that an
+        /// order that already has its delivery does not make a second one.
+        /// </summary>
+        private int dostavkiPoSmetka(long smetkaPK)
+        {
+            using (OdbcConnection con = new OdbcConnection(GlobalVars.DataBase.conStr))
+            using (OdbcCommand com = new OdbcCommand("select count(*) from dostavki where smetki_fk = ? and is_del = '0'", con))
+            {
+                com.Parameters.AddWithValue("smetki_fk", smetkaPK);
+                con.Open();
+                return Convert.ToInt32(com.ExecuteScalar());
+            }
+        }
+        /// <summary>
         /// Recomputes all totals in the currency Valuta by walking every grid row and its matching
         /// prodStoki entry.
         /// </summary>

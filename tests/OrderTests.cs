@@ -121,6 +121,18 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void AnOrderThatHasADeliveryIsNotTurnedIntoASecondOne()
+        {
+            menuClick(savedOrder(), "DostavkaToolStripMenuItem", DialogResult.Yes);
+            GlobalVars.Porychki.nova = false;
+            GlobalVars.Porychki.staraPorPK = DataManip.SelectInt64("select pk from porychki");
+            var loaded = new PorychkaForm();
+            Ui.Messages(() => loaded.Show());
+            Assert.Equal(new[] { "Вече съществува доставка по тази поръчка." }, menuClick(loaded, "DostavkaToolStripMenuItem", DialogResult.Yes));
+            Assert.Equal(1, DataManip.SelectInt("select count(*) from dostavki"));
+        }
+
+        [Fact]
         public void TheLineNumberedInTheCodeBoxIsRemoved()
         {
             PorychkaForm form = newOrder();
