@@ -85,6 +85,8 @@ namespace EvteLin
         {
             string kontr = DataManip.SelectString("select reg_number || '. ' || ime from " +
                 "kontragenti where pk = '" + kontrPK + "' and is_del = '0'");
+            // The partner's item is selected, so the handler loads that partner's phones.
+            comboKontr.SelectedIndex = comboKontr.Items.IndexOf(kontr);
             // The handler does not use sender or e, so passing nulls is enough to run the query.
             buttonLoad_Click(null, null);
         }

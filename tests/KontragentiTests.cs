@@ -164,6 +164,35 @@ namespace EvteLin.Tests
             Assert.Equal(new object[] { "Иван Г. Петрова" }, lica.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
         }
 
+        // The phone book on its phones tab, opened for partner 0R1 Клиент (phone 0888111111); partner
+        // 0R3 Мелница ООД has phone 0888333333.
+        static telefonenUkazForm phoneBook()
+        {
+            DataManip.EditRecord("update or insert into kontragenti (pk, is_del, reg_number, ime) values (3, 0, '0R3', 'Мелница ООД')");
+            foreach (string lice in new[] { "1, 0, '0R1', 'Иван', 'Петров', 1", "2, 0, '0R2', 'Мария', 'Петрова', 3" })
+                DataManip.EditRecord("insert into lica_za_vryzka (pk, is_del, reg_number, l_ime, f_ime, kontragenti_fk) values (" + lice + ")");
+            foreach (string nomer in new[] { "1, 0, '0R1', '0888111111', 1", "2, 0, '0R2', '0888333333', 2" })
+                DataManip.EditRecord("insert into telefoni_lica_vryzka (pk, is_del, reg_number, tel_nomer, lica_za_vryzka_fk) values (" + nomer + ")");
+            GlobalVars.TelUkazatel.kontrPK = 1;
+            var tel = new telefonenUkazForm();
+            tel.Show();
+            Ui.Find<TabControl>(tel, "tabControl1").SelectedIndex = 3;
+            return tel;
+        }
+
+        static string phones(telefonenUkazForm tel)
+        {
+            return string.Join(" ", Ui.Find<DataGridView>(tel, "dataTelefoni").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()).OrderBy(p => p));
+        }
+
+        [Fact]
+        public void ThePhonesOfThePartnerAskedForAreListed()
+        {
+            telefonenUkazForm tel = phoneBook();
+            Assert.Empty(Ui.Messages(() => tel.loadTelefonKontr(3)));
+            Assert.Equal("0888333333", phones(tel));
+        }
+
         [Fact]
         public void TheFirstGroupOfAnEmptyTreeIsAddedAsItsRoot()
         {
