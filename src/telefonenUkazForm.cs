@@ -168,13 +168,15 @@ namespace EvteLin
                 adapter.SelectCommand.CommandText = "select k.ime kontragent, l.l_ime||' '||l." +
                     "f_ime lice, t.tel_nomer, l.email from kontragenti k, lica_za_vryzka l, " +
                     "telefoni_lica_vryzka t where l.kontragenti_fk = k.pk and t.lica_za_vryzka_fk " +
-                    "= l.pk and k.reg_number = ? " +
-                    "and k.is_del = '0' and l.is_del = '0' and t.is_del = '0' ";
+                    "= l.pk and " + (comboKontr.SelectedIndex == 0 ? "" : "k.reg_number = ? and ") +
+                    "k.is_del = '0' and l.is_del = '0' and t.is_del = '0' ";
                 // The combo items are built as "reg_number. ime", so the text before the first ".
-                // " is the registration number, e.g. "12. Acme" gives "12". An item with no ". "
-                // makes IndexOf return -1, Substring throws, and the catch shows the message.
-                adapter.SelectCommand.Parameters.AddWithValue("reg_number",
-                    comboKontr.Text.Substring(0,comboKontr.Text.IndexOf(". ")));
+                // " is the registration number, e.g. "12. Acme" gives "12". Item 0, "Всички", lists
+                // the phones of every partner. No partner chosen makes IndexOf return -1,
+                // Substring throws, and the catch shows the message.
+                if (comboKontr.SelectedIndex != 0)
+                    adapter.SelectCommand.Parameters.AddWithValue("reg_number",
+                        comboKontr.Text.Substring(0,comboKontr.Text.IndexOf(". ")));
                 adapter.Fill(dataSet);
 
                 // Header indices follow the column order of the select above, so reordering the

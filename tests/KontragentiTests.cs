@@ -194,6 +194,15 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void AllPartnersListEveryPhone()
+        {
+            telefonenUkazForm tel = phoneBook();
+            Ui.Find<ComboBox>(tel, "comboKontr").SelectedIndex = 0;
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(tel, "buttonLoad").PerformClick()));
+            Assert.Equal("0888111111 0888333333", phones(tel));
+        }
+
+        [Fact]
         public void TheFirstGroupOfAnEmptyTreeIsAddedAsItsRoot()
         {
             DataManip.EditRecord("delete from kontragenti_vid");
