@@ -23,9 +23,9 @@ namespace EvteLin
         /// </summary>
         string OTGOVORNIK, POMOSHTNIK, AVTOMOBIL, IME_KLIENT, ADRES_KLIENT, TELEFON_KLIENT;
         /// <summary>
-        /// M fields hold the text taken from the model combos; S fields hold the serial rule read
-        /// for that model. The word "null" marks an empty slot, and SqlValue turns it into SQL
-        /// null.
+        /// M fields hold the key of the model chosen in each model combo; S fields hold the serial
+        /// rule read for that model. The word "null" marks an empty slot, and SqlValue turns it
+        /// into SQL null.
         /// </summary>
         string VYT_TQLO_M1_FK = "", VYT_TQLO_M2_FK = "", VYT_TQLO_M3_FK = "", VYN_TQLO_M1_FK = "", VYN_TQLO_M2_FK = "", VYN_TQLO_M3_FK = "",
             VYT_TQLO_S1_FK = "", VYT_TQLO_S2_FK = "", VYT_TQLO_S3_FK = "", VYN_TQLO_S1_FK = "", VYN_TQLO_S2_FK = "", VYN_TQLO_S3_FK = "";
@@ -675,23 +675,23 @@ namespace EvteLin
             if (groupBox4.Enabled)
             {
                 #region Stoki
-                // This keeps the text from the last ". " onward, so "12. Split" becomes ". Split".
-                // Text typed without ". " makes LastIndexOf return -1, and Substring then throws.
-                if (comboVYТ_TQLO_M1_FK.Text != "") { VYT_TQLO_M1_FK = comboVYТ_TQLO_M1_FK.Text.Substring(comboVYТ_TQLO_M1_FK.Text.LastIndexOf(". ")); } else { VYT_TQLO_M1_FK = "null"; }
-                if (comboVYT_TQLO_M2_FK.Text != "") { VYT_TQLO_M2_FK = comboVYT_TQLO_M2_FK.Text.Substring(comboVYT_TQLO_M2_FK.Text.LastIndexOf(". ")); } else { VYT_TQLO_M2_FK = "null"; }
-                if (comboVYT_TQLO_M3_FK.Text != "") { VYT_TQLO_M3_FK = comboVYT_TQLO_M3_FK.Text.Substring(comboVYT_TQLO_M3_FK.Text.LastIndexOf(". ")); } else { VYT_TQLO_M3_FK = "null"; }
-                if (comboVYN_TQLO_M1_FK.Text != "") { VYN_TQLO_M1_FK = comboVYN_TQLO_M1_FK.Text.Substring(comboVYN_TQLO_M1_FK.Text.LastIndexOf(". ")); } else { VYN_TQLO_M1_FK = "null"; }
-                if (comboVYN_TQLO_M2_FK.Text != "") { VYN_TQLO_M2_FK = comboVYN_TQLO_M2_FK.Text.Substring(comboVYN_TQLO_M2_FK.Text.LastIndexOf(". ")); } else { VYN_TQLO_M2_FK = "null"; }
-                if (comboVYN_TQLO_M3_FK.Text != "") { VYN_TQLO_M3_FK = comboVYN_TQLO_M3_FK.Text.Substring(comboVYN_TQLO_M3_FK.Text.LastIndexOf(". ")); } else { VYN_TQLO_M3_FK = "null"; }
+                // This keeps the key of the chosen model, so "0R12. Split" becomes "12". Text typed
+                // without ". " makes StringToPK throw.
+                if (comboVYТ_TQLO_M1_FK.Text != "") { VYT_TQLO_M1_FK = DataManip.ConvertPK.StringToPK(comboVYТ_TQLO_M1_FK.Text).ToString(); } else { VYT_TQLO_M1_FK = "null"; }
+                if (comboVYT_TQLO_M2_FK.Text != "") { VYT_TQLO_M2_FK = DataManip.ConvertPK.StringToPK(comboVYT_TQLO_M2_FK.Text).ToString(); } else { VYT_TQLO_M2_FK = "null"; }
+                if (comboVYT_TQLO_M3_FK.Text != "") { VYT_TQLO_M3_FK = DataManip.ConvertPK.StringToPK(comboVYT_TQLO_M3_FK.Text).ToString(); } else { VYT_TQLO_M3_FK = "null"; }
+                if (comboVYN_TQLO_M1_FK.Text != "") { VYN_TQLO_M1_FK = DataManip.ConvertPK.StringToPK(comboVYN_TQLO_M1_FK.Text).ToString(); } else { VYN_TQLO_M1_FK = "null"; }
+                if (comboVYN_TQLO_M2_FK.Text != "") { VYN_TQLO_M2_FK = DataManip.ConvertPK.StringToPK(comboVYN_TQLO_M2_FK.Text).ToString(); } else { VYN_TQLO_M2_FK = "null"; }
+                if (comboVYN_TQLO_M3_FK.Text != "") { VYN_TQLO_M3_FK = DataManip.ConvertPK.StringToPK(comboVYN_TQLO_M3_FK.Text).ToString(); } else { VYN_TQLO_M3_FK = "null"; }
 
                 // Any model text containing "null" counts as empty and gets a null serial rule.
                 // Otherwise the rule is read only when a live serial row exists for the model.
-                if (VYT_TQLO_M1_FK.IndexOf("null") == -1 && DataManip.SelectInt("select count(ser.ser_pravila) from serial_nums ser where ser.stoki_fk = '" + DataManip.ConvertPK.StringToPK(VYT_TQLO_M1_FK) + "' and ser.is_del = 0") > 0) { VYT_TQLO_S1_FK = DataManip.SelectString("select ser.ser_pravila from serial_nums ser where ser.stoki_fk = " + DataManip.ConvertPK.StringToPK(VYT_TQLO_M1_FK) + " and ser.is_del = 0"); } else { VYT_TQLO_S1_FK = "null"; }
-                if (VYT_TQLO_M2_FK.IndexOf("null") == -1 && DataManip.SelectInt("select count(ser.ser_pravila) from serial_nums ser where ser.stoki_fk = '" + DataManip.ConvertPK.StringToPK(VYT_TQLO_M2_FK) + "' and ser.is_del = 0") > 0) { VYT_TQLO_S2_FK = DataManip.SelectString("select ser.ser_pravila from serial_nums ser where ser.stoki_fk = " + DataManip.ConvertPK.StringToPK(VYT_TQLO_M2_FK) + " and ser.is_del = 0"); } else { VYT_TQLO_S2_FK = "null"; }
-                if (VYT_TQLO_M3_FK.IndexOf("null") == -1 && DataManip.SelectInt("select count(ser.ser_pravila) from serial_nums ser where ser.stoki_fk = '" + DataManip.ConvertPK.StringToPK(VYT_TQLO_M3_FK) + "' and ser.is_del = 0") > 0) { VYT_TQLO_S3_FK = DataManip.SelectString("select ser.ser_pravila from serial_nums ser where ser.stoki_fk = " + DataManip.ConvertPK.StringToPK(VYT_TQLO_M3_FK) + " and ser.is_del = 0"); } else { VYT_TQLO_S3_FK = "null"; }
-                if (VYN_TQLO_M1_FK.IndexOf("null") == -1 && DataManip.SelectInt("select count(ser.ser_pravila) from serial_nums ser where ser.stoki_fk = '" + DataManip.ConvertPK.StringToPK(VYN_TQLO_M1_FK) + "' and ser.is_del = 0") > 0) { VYN_TQLO_S1_FK = DataManip.SelectString("select ser.ser_pravila from serial_nums ser where ser.stoki_fk = " + DataManip.ConvertPK.StringToPK(VYN_TQLO_M1_FK) + " and ser.is_del = 0"); } else { VYN_TQLO_S1_FK = "null"; }
-                if (VYN_TQLO_M2_FK.IndexOf("null") == -1 && DataManip.SelectInt("select count(ser.ser_pravila) from serial_nums ser where ser.stoki_fk = '" + DataManip.ConvertPK.StringToPK(VYN_TQLO_M2_FK) + "' and ser.is_del = 0") > 0) { VYN_TQLO_S2_FK = DataManip.SelectString("select ser.ser_pravila from serial_nums ser where ser.stoki_fk = " + DataManip.ConvertPK.StringToPK(VYN_TQLO_M2_FK) + " and ser.is_del = 0"); } else { VYN_TQLO_S2_FK = "null"; }
-                if (VYN_TQLO_M3_FK.IndexOf("null") == -1 && DataManip.SelectInt("select count(ser.ser_pravila) from serial_nums ser where ser.stoki_fk = '" + DataManip.ConvertPK.StringToPK(VYN_TQLO_M3_FK) + "' and ser.is_del = 0") > 0) { VYN_TQLO_S3_FK = DataManip.SelectString("select ser.ser_pravila from serial_nums ser where ser.stoki_fk = " + DataManip.ConvertPK.StringToPK(VYN_TQLO_M3_FK) + " and ser.is_del = 0"); } else { VYN_TQLO_S3_FK = "null"; }
+                if (VYT_TQLO_M1_FK.IndexOf("null") == -1 && DataManip.SelectInt("select count(ser.ser_pravila) from serial_nums ser where ser.stoki_fk = '" + VYT_TQLO_M1_FK + "' and ser.is_del = 0") > 0) { VYT_TQLO_S1_FK = DataManip.SelectString("select ser.ser_pravila from serial_nums ser where ser.stoki_fk = " + VYT_TQLO_M1_FK + " and ser.is_del = 0"); } else { VYT_TQLO_S1_FK = "null"; }
+                if (VYT_TQLO_M2_FK.IndexOf("null") == -1 && DataManip.SelectInt("select count(ser.ser_pravila) from serial_nums ser where ser.stoki_fk = '" + VYT_TQLO_M2_FK + "' and ser.is_del = 0") > 0) { VYT_TQLO_S2_FK = DataManip.SelectString("select ser.ser_pravila from serial_nums ser where ser.stoki_fk = " + VYT_TQLO_M2_FK + " and ser.is_del = 0"); } else { VYT_TQLO_S2_FK = "null"; }
+                if (VYT_TQLO_M3_FK.IndexOf("null") == -1 && DataManip.SelectInt("select count(ser.ser_pravila) from serial_nums ser where ser.stoki_fk = '" + VYT_TQLO_M3_FK + "' and ser.is_del = 0") > 0) { VYT_TQLO_S3_FK = DataManip.SelectString("select ser.ser_pravila from serial_nums ser where ser.stoki_fk = " + VYT_TQLO_M3_FK + " and ser.is_del = 0"); } else { VYT_TQLO_S3_FK = "null"; }
+                if (VYN_TQLO_M1_FK.IndexOf("null") == -1 && DataManip.SelectInt("select count(ser.ser_pravila) from serial_nums ser where ser.stoki_fk = '" + VYN_TQLO_M1_FK + "' and ser.is_del = 0") > 0) { VYN_TQLO_S1_FK = DataManip.SelectString("select ser.ser_pravila from serial_nums ser where ser.stoki_fk = " + VYN_TQLO_M1_FK + " and ser.is_del = 0"); } else { VYN_TQLO_S1_FK = "null"; }
+                if (VYN_TQLO_M2_FK.IndexOf("null") == -1 && DataManip.SelectInt("select count(ser.ser_pravila) from serial_nums ser where ser.stoki_fk = '" + VYN_TQLO_M2_FK + "' and ser.is_del = 0") > 0) { VYN_TQLO_S2_FK = DataManip.SelectString("select ser.ser_pravila from serial_nums ser where ser.stoki_fk = " + VYN_TQLO_M2_FK + " and ser.is_del = 0"); } else { VYN_TQLO_S2_FK = "null"; }
+                if (VYN_TQLO_M3_FK.IndexOf("null") == -1 && DataManip.SelectInt("select count(ser.ser_pravila) from serial_nums ser where ser.stoki_fk = '" + VYN_TQLO_M3_FK + "' and ser.is_del = 0") > 0) { VYN_TQLO_S3_FK = DataManip.SelectString("select ser.ser_pravila from serial_nums ser where ser.stoki_fk = " + VYN_TQLO_M3_FK + " and ser.is_del = 0"); } else { VYN_TQLO_S3_FK = "null"; }
                 #endregion
             }
 

@@ -7,7 +7,8 @@ using Xunit;
 
 namespace EvteLin.Tests
 {
-    // Goods: StokiForm with its group picker, the barcode search of another screen, revaluation.
+    // Goods: StokiForm with its group picker, the barcode search of another screen, revaluation,
+    // the models of a technical visit.
     public class StokiTests : IDisposable
     {
         public StokiTests()
@@ -201,6 +202,19 @@ namespace EvteLin.Tests
             Ui.Messages(() => Ui.Find<Button>(preocenka, "buttonSave").PerformClick());
 
             Assert.Equal(3.6, listed(form, "Ориз").Cells["CENA"].Value);
+        }
+
+        [Fact]
+        public void AModelChosenOnAVisitIsSavedByItsKeyWithItsSerial()
+        {
+            DataManip.EditRecord("insert into stoki (pk, is_del, reg_number, ime) values (7, 0, '0R7', 'Сплит')");
+            DataManip.EditRecord("insert into serial_nums (pk, is_del, reg_number, stoki_fk, ser_pravila) values (1, 0, '0R1', 7, 'S-7')");
+            DataManip.EditRecord("insert into tehnichesko_poseshtenie (pk, is_del, reg_number, otgovornik) values (1, 0, '0R1', 'Иван')");
+            var form = new TehPoseshtenieInfForm(1);
+            Ui.Messages(() => form.Show());
+            Ui.Find<ComboBox>(form, "comboVYN_TQLO_M1_FK").SelectedItem = "0R7. Сплит";
+            Assert.Equal(new[] { "Промените са записани успешено!" }, Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()));
+            Assert.Equal("7 S-7", DataManip.SelectString("select vyn_tqlo_m1_fk||' '||vyn_tqlo_s1_fk from teh_pos_model_list where teh_pos_fk = 1"));
         }
     }
 }
