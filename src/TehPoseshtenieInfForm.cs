@@ -390,13 +390,14 @@ namespace EvteLin
                 {
                     ds_edit = DataManip.SelectDataSet("select tpml.vyt_tqlo_m1_fk, tpml.vyt_tqlo_m2_fk, tpml.vyt_tqlo_m3_fk, tpml.vyn_tqlo_m1_fk, tpml.vyn_tqlo_m2_fk, tpml.vyn_tqlo_m3_fk from teh_pos_model_list tpml where tpml.teh_pos_fk = '" + Staro_FK + "'");
                     // Each stored key is turned back into the same "reg_number. name" text used
-                    // for the items, so SelectedItem can match it.
-                    comboVYТ_TQLO_M1_FK.SelectedItem = DataManip.SelectString("select s.reg_number||'. '||s.ime from stoki s where s.pk = '" + ds_edit.Tables[0].Rows[0][0].ToString() + "'");
-                    comboVYT_TQLO_M2_FK.SelectedItem = DataManip.SelectString("select s.reg_number||'. '||s.ime from stoki s where s.pk = '" + ds_edit.Tables[0].Rows[0][1].ToString() + "'");
-                    comboVYT_TQLO_M3_FK.SelectedItem = DataManip.SelectString("select s.reg_number||'. '||s.ime from stoki s where s.pk = '" + ds_edit.Tables[0].Rows[0][2].ToString() + "'");
-                    comboVYN_TQLO_M1_FK.SelectedItem = DataManip.SelectString("select s.reg_number||'. '||s.ime from stoki s where s.pk = '" + ds_edit.Tables[0].Rows[0][3].ToString() + "'");
-                    comboVYN_TQLO_M2_FK.SelectedItem = DataManip.SelectString("select s.reg_number||'. '||s.ime from stoki s where s.pk = '" + ds_edit.Tables[0].Rows[0][4].ToString() + "'");
-                    comboVYN_TQLO_M3_FK.SelectedItem = DataManip.SelectString("select s.reg_number||'. '||s.ime from stoki s where s.pk = '" + ds_edit.Tables[0].Rows[0][5].ToString() + "'");
+                    // for the items, so SelectedItem can match it. An empty slot finds no goods and
+                    // leaves its combo unselected.
+                    comboVYТ_TQLO_M1_FK.SelectedItem = DataManip.SelectString("select s.reg_number||'. '||s.ime from stoki s where s.pk = nullif('" + ds_edit.Tables[0].Rows[0][0].ToString() + "', '')");
+                    comboVYT_TQLO_M2_FK.SelectedItem = DataManip.SelectString("select s.reg_number||'. '||s.ime from stoki s where s.pk = nullif('" + ds_edit.Tables[0].Rows[0][1].ToString() + "', '')");
+                    comboVYT_TQLO_M3_FK.SelectedItem = DataManip.SelectString("select s.reg_number||'. '||s.ime from stoki s where s.pk = nullif('" + ds_edit.Tables[0].Rows[0][2].ToString() + "', '')");
+                    comboVYN_TQLO_M1_FK.SelectedItem = DataManip.SelectString("select s.reg_number||'. '||s.ime from stoki s where s.pk = nullif('" + ds_edit.Tables[0].Rows[0][3].ToString() + "', '')");
+                    comboVYN_TQLO_M2_FK.SelectedItem = DataManip.SelectString("select s.reg_number||'. '||s.ime from stoki s where s.pk = nullif('" + ds_edit.Tables[0].Rows[0][4].ToString() + "', '')");
+                    comboVYN_TQLO_M3_FK.SelectedItem = DataManip.SelectString("select s.reg_number||'. '||s.ime from stoki s where s.pk = nullif('" + ds_edit.Tables[0].Rows[0][5].ToString() + "', '')");
                 }
                 groupBox4.Enabled = true;
                 groupBox7.Enabled = true;

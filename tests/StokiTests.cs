@@ -216,5 +216,16 @@ namespace EvteLin.Tests
             Assert.Equal(new[] { "Промените са записани успешено!" }, Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()));
             Assert.Equal("7 S-7", DataManip.SelectString("select vyn_tqlo_m1_fk||' '||vyn_tqlo_s1_fk from teh_pos_model_list where teh_pos_fk = 1"));
         }
+
+        [Fact]
+        public void AVisitWithEmptyModelSlotsOpensWithItsModel()
+        {
+            DataManip.EditRecord("insert into stoki (pk, is_del, reg_number, ime) values (7, 0, '0R7', 'Сплит')");
+            DataManip.EditRecord("insert into tehnichesko_poseshtenie (pk, is_del, reg_number, otgovornik) values (1, 0, '0R1', 'Иван')");
+            DataManip.EditRecord("insert into teh_pos_model_list (pk, is_del, reg_number, teh_pos_fk, vyn_tqlo_m1_fk) values (1, 0, '0R1', 1, '7')");
+            var form = new TehPoseshtenieInfForm(1);
+            Assert.Empty(Ui.Messages(() => form.Show()));
+            Assert.Equal("0R7. Сплит", Ui.Find<ComboBox>(form, "comboVYN_TQLO_M1_FK").SelectedItem);
+        }
     }
 }
