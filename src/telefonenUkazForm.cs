@@ -166,7 +166,7 @@ namespace EvteLin
                 DataSet dataSet = new DataSet();
 
                 adapter.SelectCommand.CommandText = "select k.ime kontragent, l.l_ime||' '||l." +
-                    "f_ime lice, t.tel_nomer, l.email from kontragenti k, lica_za_vryzka l, " +
+                    "f_ime lice, t.tel_nomer, l.email, t.reg_number from kontragenti k, lica_za_vryzka l, " +
                     "telefoni_lica_vryzka t where l.kontragenti_fk = k.pk and t.lica_za_vryzka_fk " +
                     "= l.pk and " + (comboKontr.SelectedIndex == 0 ? "" : "k.reg_number = ? and ") +
                     "k.is_del = '0' and l.is_del = '0' and t.is_del = '0' ";
@@ -186,6 +186,7 @@ namespace EvteLin
                 dataTelefoni.Columns[1].HeaderText = "Лице за връзка";
                 dataTelefoni.Columns[2].HeaderText = "Телефон";
                 dataTelefoni.Columns[3].HeaderText = "Е-mail";
+                dataTelefoni.Columns[4].Visible = false;
             }
             catch (Exception ex)
             {
@@ -323,10 +324,10 @@ namespace EvteLin
                 "искате да изтриете текущия телефонен номер?", "Демо ERP", 
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                // Rows are matched by the number text alone, so every phone row with that number
-                // is flagged as deleted, not only the selected one.
-                DataManip.EditRecord("update telefoni_lica_vryzka set is_del = 1 where tel_nomer"+
-                    " = '" + sqlText(dataTelefoni.Rows[dataTelefoni.CurrentRow.Index].Cells[2].Value
+                // The row is matched by its hidden reg_number, so only the selected phone is
+                // flagged as deleted, not another contact's row with the same number.
+                DataManip.EditRecord("update telefoni_lica_vryzka set is_del = 1 where reg_number"+
+                    " = '" + sqlText(dataTelefoni.Rows[dataTelefoni.CurrentRow.Index].Cells[4].Value
                     .ToString()) + "'");
                 // Refreshes the grid for the partner still selected in comboKontr.
                 buttonLoad_Click(null, null);

@@ -203,6 +203,18 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ADeletedPhoneLeavesTheSameNumberOfAnotherContact()
+        {
+            telefonenUkazForm tel = phoneBook();
+            DataManip.EditRecord("insert into telefoni_lica_vryzka (pk, is_del, reg_number, tel_nomer, lica_za_vryzka_fk) values (3, 0, '0R3', '0888111111', 2)");
+            Ui.Find<Button>(tel, "buttonLoad").PerformClick();
+            DataGridView grid = Ui.Find<DataGridView>(tel, "dataTelefoni");
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(tel, "buttonPhoneDelete").PerformClick());
+            Assert.Equal("1 0 0", string.Join(" ", DataManip.arrString("select is_del || '' d from telefoni_lica_vryzka order by pk")));
+        }
+
+        [Fact]
         public void TheFirstGroupOfAnEmptyTreeIsAddedAsItsRoot()
         {
             DataManip.EditRecord("delete from kontragenti_vid");
