@@ -423,11 +423,11 @@ namespace EvteLin
                                                 GlobalVars.prodPlasht.rabMqsto = DataManip.SelectInt64("select rm.pk from rabotni_mesta rm, kasi k where k.rab_mesta_fk = rm.pk and k.reg_number = '" + this.comboKasi.Text.Substring(0, comboKasi.Text.IndexOf(". ")) + "'");
 
                                                 FiscKursoveZadai kurs = new FiscKursoveZadai();
-                                                kurs.Show();
                                                 kurs.FormClosed += new FormClosedEventHandler(this.formEnable2);
                                                 this.Enabled = false;
+                                                kurs.ShowDialog();
                                             }
-                                            else
+                                            // the price from the rate found or the one just entered
                                             {
                                                 if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (String)readArt["ini2"] + "' and b.iniciali ='" + ((String)readArt["iniciali"]) + "'and a.data = '" + data.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
                                                 {
@@ -540,11 +540,11 @@ namespace EvteLin
                                                 GlobalVars.prodPlasht.rabMqsto = DataManip.SelectInt64("select rm.pk from rabotni_mesta rm, kasi k where k.rab_mesta_fk = rm.pk and k.reg_number = '" + this.comboKasi.Text.Substring(0, comboKasi.Text.IndexOf(". ")) + "'");
 
                                                 FiscKursoveZadai kurs = new FiscKursoveZadai();
-                                                kurs.Show();
                                                 kurs.FormClosed += new FormClosedEventHandler(this.formEnable2);
                                                 this.Enabled = false;
+                                                kurs.ShowDialog();
                                             }
-                                            else
+                                            // the price from the rate found or the one just entered
                                             {
                                                 if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (String)readArt["ini2"] + "' and b.iniciali ='" + ((String)readArt["iniciali"]) + "'and a.data = '" + data.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
                                                 {
@@ -667,11 +667,11 @@ namespace EvteLin
                                             GlobalVars.prodPlasht.rabMqsto = DataManip.SelectInt64("select rm.pk from rabotni_mesta rm, kasi k where k.rab_mesta_fk = rm.pk and k.reg_number = '" + this.comboKasi.Text.Substring(0, comboKasi.Text.IndexOf(". ")) + "'");
 
                                             FiscKursoveZadai kurs = new FiscKursoveZadai();
-                                            kurs.Show();
                                             kurs.FormClosed += new FormClosedEventHandler(this.formEnable2);
                                             this.Enabled = false;
+                                            kurs.ShowDialog();
                                         }
-                                        else
+                                        // the price from the rate found or the one just entered
                                         {
                                             if (DataManip.SelectInt("select count(*) from valutni_kursove a, valuti b, valuti c where a.pyrva_valuti_fk = b.pk and a.vtora_valuti_fk = c.pk and c.iniciali = '" + (String)readArt["ini2"] + "' and b.iniciali ='" + ((String)readArt["iniciali"]) + "'and a.data = '" + data.Date.ToString("dd.MM.yyyy") + "' and a.is_del = '0' and b.is_del = '0' and c.is_del = '0'") > 0)
                                             {
@@ -944,12 +944,12 @@ namespace EvteLin
                                     this.comboKasi.Text.Substring(0, comboKasi.Text.IndexOf(". ")) + "'");
 
                             FiscKursoveZadai kurs = new FiscKursoveZadai();
-                            kurs.Show();
                             kurs.FormClosed += new FormClosedEventHandler(this.formEnable2);
                             this.Enabled = false;
+                            kurs.ShowDialog();
                                                             });
                         }
-                        else
+                        // the price from the rate found or the one just entered
                         {
                             if (
                                 DataManip.SelectInt(

@@ -124,6 +124,28 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ARateAskedForALineInAnotherCurrencyPutsItOnTheReceiptInTheSalesCurrency()
+        {
+            File.WriteAllText(confs[2], "-Magazin\n0R1\n-Kasa\n0R1\n-Avtomat\n1\n");
+            File.Delete("FiscalPrinter.tty");
+            device = Process.Start(AppDomain.CurrentDomain.BaseDirectory + "../../../../stubs/fiscal-device/fiscal-device", "FiscalPrinter.tty " + received);
+            while (!File.Exists("FiscalPrinter.tty")) Thread.Sleep(10);
+            DataManip.EditRecord("insert into valuti (pk, is_del, reg_number, ime, iniciali) values (2, 0, '0R2', 'Евро', 'EUR')");
+
+            var form = Document<ProdajbaForm>("Захар 2 10", "Брашно 1 5 EUR");
+            Ui.Find<ComboBox>(form, "comboObshtoValuta").SelectedItem = "лв.";
+            Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            // No rate for the day: the receipt waits for the one the rate form asks for.
+            Ui.Answering(DialogResult.No, () => Ui.Filling<FiscKursoveZadai>(kurs =>
+            {
+                Ui.Find<TextBox>(kurs, "textProdava").Text = "2";
+                Ui.Find<Button>(kurs, "buttonEnter").PerformClick();
+            }, () => Ui.Find<Button>(Ui.OpenForms().OfType<ProdajbaPlashtaForm>().Single(), "buttonPlati").PerformClick()));
+            // 6.00 euro with VAT at 2 leva a euro.
+            Assert.Contains("Брашно;Б;12.00;1.00;0.00;1", Encoding.GetEncoding(1251).GetString(Ui.Arrived(received)));
+        }
+
+        [Fact]
         public void APaidSaleSavedAgainUnchangedStaysPaid()
         {
             DataManip.EditRecord("update kontragenti set nachin_plashtane_fk = 2");
