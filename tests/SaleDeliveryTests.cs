@@ -58,6 +58,16 @@ namespace EvteLin.Tests
             return DataManip.SelectDouble("execute procedure gen_nalichnosti(current_date, " + stoka + ", 1, " + stoka + ")");
         }
 
+        // The payment settings name shop and till 0R1 with the receipt ticked, and the fiscal device
+        // keeps what it receives in `received`.
+        void StartDevice()
+        {
+            File.WriteAllText(confs[2], "-Magazin\n0R1\n-Kasa\n0R1\n-Avtomat\n1\n");
+            File.Delete("FiscalPrinter.tty");
+            device = Process.Start(AppDomain.CurrentDomain.BaseDirectory + "../../../../stubs/fiscal-device/fiscal-device", "FiscalPrinter.tty " + received);
+            while (!File.Exists("FiscalPrinter.tty")) Thread.Sleep(10);
+        }
+
         // The sale or delivery screen with a line for each "good quantity unit-price [currency]".
         static T Document<T>(params string[] lines) where T : Form, new()
         {
@@ -81,10 +91,7 @@ namespace EvteLin.Tests
         [Fact]
         public void ASaleOfTwoGoodsIsSavedLowersTheStockAndIsPaidInCashWithItsReceipt()
         {
-            File.WriteAllText(confs[2], "-Magazin\n0R1\n-Kasa\n0R1\n-Avtomat\n1\n");
-            File.Delete("FiscalPrinter.tty");
-            device = Process.Start(AppDomain.CurrentDomain.BaseDirectory + "../../../../stubs/fiscal-device/fiscal-device", "FiscalPrinter.tty " + received);
-            while (!File.Exists("FiscalPrinter.tty")) Thread.Sleep(10);
+            StartDevice();
 
             var form = Document<ProdajbaForm>("Захар 2 10", "Брашно 3 5");
             string nomer = Ui.Find<TextBox>(form, "textNomer").Text;
@@ -107,10 +114,7 @@ namespace EvteLin.Tests
         [Fact]
         public void ADiscountOnALineInAnotherCurrencyIsTakenOnceOnTheReceipt()
         {
-            File.WriteAllText(confs[2], "-Magazin\n0R1\n-Kasa\n0R1\n-Avtomat\n1\n");
-            File.Delete("FiscalPrinter.tty");
-            device = Process.Start(AppDomain.CurrentDomain.BaseDirectory + "../../../../stubs/fiscal-device/fiscal-device", "FiscalPrinter.tty " + received);
-            while (!File.Exists("FiscalPrinter.tty")) Thread.Sleep(10);
+            StartDevice();
             DataManip.EditRecord("insert into valuti (pk, is_del, reg_number, ime, iniciali) values (2, 0, '0R2', 'Евро', 'EUR')");
             DataManip.EditRecord("insert into valutni_kursove (pk, is_del, data, pyrva_valuti_fk, vtora_valuti_fk, kurs_kupuva, kurs_prodava, broi) values (1, 0, current_date, 2, 1, 2, 2, 1)");
 
@@ -126,10 +130,7 @@ namespace EvteLin.Tests
         [Fact]
         public void ARateAskedForALineInAnotherCurrencyPutsItOnTheReceiptInTheSalesCurrency()
         {
-            File.WriteAllText(confs[2], "-Magazin\n0R1\n-Kasa\n0R1\n-Avtomat\n1\n");
-            File.Delete("FiscalPrinter.tty");
-            device = Process.Start(AppDomain.CurrentDomain.BaseDirectory + "../../../../stubs/fiscal-device/fiscal-device", "FiscalPrinter.tty " + received);
-            while (!File.Exists("FiscalPrinter.tty")) Thread.Sleep(10);
+            StartDevice();
             DataManip.EditRecord("insert into valuti (pk, is_del, reg_number, ime, iniciali) values (2, 0, '0R2', 'Евро', 'EUR')");
 
             var form = Document<ProdajbaForm>("Захар 2 10", "Брашно 1 5 EUR");
