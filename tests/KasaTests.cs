@@ -436,16 +436,7 @@ namespace EvteLin.Tests
             foreach (int row in rows)
                 returnOneOf(form, row);
             Assert.Equal("Връщането е извършено.", Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick()).Single());
-            var values = new List<object>();
-            using (var con = new System.Data.Odbc.OdbcConnection(GlobalVars.DataBase.conStr))
-            using (var cmd = new System.Data.Odbc.OdbcCommand("select " + column + " from reklamacii_dost_list order by pk", con))
-            {
-                con.Open();
-                using (var reader = cmd.ExecuteReader())
-                    while (reader.Read())
-                        values.Add(reader[0]);
-            }
-            return values.ToArray();
+            return DataManip.SelectDataSet("select " + column + " from reklamacii_dost_list order by pk").Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r[0]).ToArray();
         }
 
         [Fact]
