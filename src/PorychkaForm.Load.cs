@@ -150,6 +150,7 @@ namespace EvteLin
                             break;
                     }
                 }
+                npNastr.Close();
                 textBox1.Focus();
                 if (GlobalVars.Nomenclaturi.AutoAdd == "1") checkDobavi.CheckState = CheckState.Checked;
                 else checkDobavi.CheckState = CheckState.Unchecked;

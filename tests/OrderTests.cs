@@ -162,5 +162,14 @@ namespace EvteLin.Tests
             Assert.Equal(new[] { "Стойността за количеството е неправилна" }, add(form, 0, "пет", "2"));
             Assert.Equal(0, Ui.Find<DataGridView>(form, "dataGridView").Rows.Count);
         }
+
+        // The sale and offer screens write their last choices into the settings file that an
+        // open order has read.
+        [Fact]
+        public void AnOpenOrderLeavesTheSettingsFileFreeToBeWritten()
+        {
+            newOrder();
+            new System.IO.FileStream(AppDomain.CurrentDomain.BaseDirectory + "conf/Nomenclatures.fennerel", System.IO.FileMode.Open, System.IO.FileAccess.Write, System.IO.FileShare.Read).Dispose();
+        }
     }
 }
