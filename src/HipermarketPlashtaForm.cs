@@ -868,6 +868,8 @@ namespace EvteLin
 
                                     prod_list_count++;
                                 }
+                                dr.Close();
+                                cmd.Connection.Close();
 
                                 string[] products = new string[prod_list_count];
 
@@ -951,6 +953,8 @@ namespace EvteLin
 
                                         prod_list_count++;
                                     }
+                                    dr.Close();
+                                    cmd.Connection.Close();
 
                                     FP fp = new FP();
 
@@ -1075,6 +1079,8 @@ namespace EvteLin
 
                                     prod_list_count++;
                                 }
+                                dr.Close();
+                                cmd.Connection.Close();
 
                                 string[] products = new string[prod_list_count];
 

@@ -828,6 +828,8 @@ namespace EvteLin
                                         }
                                         prod_list_count++;
                                     }
+                                    reader.Close();
+                                    cmd.Connection.Close();
 
                                     string[] strFP = new string[prod_list_count];
 
@@ -916,6 +918,8 @@ namespace EvteLin
                                         }
                                         prod_list_count++;
                                     }
+                                    reader.Close();
+                                    cmd.Connection.Close();
 
                                     string[] strPrint = new string[prod_list_count];
 
@@ -1039,6 +1043,8 @@ namespace EvteLin
                                     }
                                     prod_list_count++;
                                 }
+                                reader.Close();
+                                cmd.Connection.Close();
 
                                 string[] strEltrade = new string[prod_list_count];
 

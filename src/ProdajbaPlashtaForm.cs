@@ -451,6 +451,8 @@ namespace EvteLin
                                         this.prod_list_count++;
                                     }
                                 }
+                                readArt.Close();
+                                cmd.Connection.Close();
 
                                 string[] comm = new string[this.prod_list_count];
 
@@ -567,6 +569,8 @@ namespace EvteLin
 
                                         this.prod_list_count++;
                                     }
+                                    readArt.Close();
+                                    cmd.Connection.Close();
 
                                     string[] comm = new string[this.prod_list_count];
 
@@ -693,6 +697,8 @@ namespace EvteLin
 
                                     this.prod_list_count++;
                                 }
+                                readArt.Close();
+                                cmd.Connection.Close();
 
                                 string[] comm = new string[this.prod_list_count];
 

@@ -106,6 +106,7 @@ namespace EvteLin.Tests
             Assert.Equal("42.00", Ui.Find<TextBox>(plashta, "textVBroi").Text);
             Assert.Equal("Плащането е извършено.", Ui.Answering(DialogResult.No, () => Ui.Find<Button>(plashta, "buttonPlati").PerformClick()).First());
             Assert.Equal(new[] { "1 42 1" }, Rows("select nachin, suma, kasi_fk from plashtaniq"));
+            Assert.True(Ui.ConnectionClosed(plashta));
             // The Tremol receipt (Tremol.FP frames: open, an article a line, close in cash, cut), once no more comes.
             Assert.Matches(new Regex("^\x02..0[^\n]*\n\x02..1Захар;Б;12\\.00;2\\.00;0\\.00;1..\n\x02..1Брашно;Б;6\\.00;3\\.00;0\\.00;1..\n\x02..6..\n\x02..\\)..\n$", RegexOptions.Singleline),
                 Encoding.GetEncoding(1251).GetString(Ui.Arrived(received)));

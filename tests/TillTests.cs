@@ -109,6 +109,7 @@ namespace EvteLin.Tests
             Assert.Empty(Ui.Messages(() => Ui.Find<Button>(plashtane, "buttonPlati").PerformClick()));
 
             Assert.False(plashtane.Visible);
+            Assert.True(Ui.ConnectionClosed(plashtane));
             Assert.Equal(4.75, DataManip.SelectDouble("select p.smetka_dds from prodajbi p where p.kontragenti_fk = 4 and p.platena = 1"));
             Assert.Equal(2, DataManip.SelectInt("select count(*) from prodajbi_list pl, prodajbi p where pl.prodajbi_fk = p.pk and p.kontragenti_fk = 4"));
             Assert.Equal(4.75, DataManip.SelectDouble("select pl.suma from plashtaniq pl, prodajbi p where pl.smetki_fk = p.smetki_fk and p.kontragenti_fk = 4 and pl.nachin = 1 and pl.kasi_fk = 1"));
@@ -156,6 +157,7 @@ namespace EvteLin.Tests
             var plashtane = pay<ProdajbaPlashtaFastForm>(form);
             Ui.Find<RadioButton>(plashtane, "radioSkarta").Checked = true;
             Assert.Empty(Ui.Messages(() => Ui.Find<Button>(plashtane, "buttonPlati").PerformClick()));
+            Assert.True(Ui.ConnectionClosed(plashtane));
 
             Assert.Equal(2.35, DataManip.SelectDouble("select pl.suma from plashtaniq pl, prodajbi p where pl.smetki_fk = p.smetki_fk and p.kontragenti_fk = 3 and p.platena = 1 and pl.nachin = 3"));
             // Paid by card: the rest of the receipt (-1) by card, then closed.

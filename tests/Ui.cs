@@ -117,6 +117,15 @@ namespace EvteLin.Tests
             return System.IO.File.ReadAllBytes(file);
         }
 
+        /// <summary>
+        /// Whether the database connection that a form keeps in its field "con" is closed.
+        /// </summary>
+        public static bool ConnectionClosed(Form form)
+        {
+            var con = (System.Data.Odbc.OdbcConnection)form.GetType().GetField("con", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            return con.State == System.Data.ConnectionState.Closed;
+        }
+
         public static IEnumerable<Form> OpenForms()
         {
             return Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
