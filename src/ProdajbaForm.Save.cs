@@ -202,8 +202,8 @@ namespace EvteLin
                         + "' where pk = (select smetki_fk from prodajbi where pk = '" + SqlText(textNomer.Text) + "')");
 
                         // An unpaid sale becomes paid again when its live payments add up to
-                        // exactly obshto, for example two payments of 50 against a total of 100.
-                        // The comparison uses exact double equality.
+                        // obshto, for example two payments of 50 against a total of 100. Both are
+                        // compared in whole cents, the amounts that the payment screen shows.
                         if ((platena = DataManip.SelectInt16("select p.platena from prodajbi p where p.pk = '" + SqlText(textNomer.Text) + "'")) == 0)
                         {
                             // With no live payments, sum returns NULL, which becomes "" here, so
@@ -211,7 +211,7 @@ namespace EvteLin
                             if (DataManip.SelectObject("select sum(suma) suma from plashtaniq p,prodajbi pr where pr.smetki_fk = p.smetki_fk and p.is_del = 0 and pr.pk = '" + SqlText(textNomer.Text) + "'").ToString() != "")
                             {
 
-                                if (DataManip.SelectDouble("select sum(suma) suma from plashtaniq p,prodajbi pr where pr.smetki_fk = p.smetki_fk and p.is_del = 0 and pr.pk = '" + SqlText(textNomer.Text) + "'") == obshto)
+                                if (Math.Round(DataManip.SelectDouble("select sum(suma) suma from plashtaniq p,prodajbi pr where pr.smetki_fk = p.smetki_fk and p.is_del = 0 and pr.pk = '" + SqlText(textNomer.Text) + "'"), 2) == Math.Round(obshto, 2))
                                 {
                                     platena = 1;
                                 }

@@ -163,6 +163,24 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ASalePaidInPartAndCutDownToWhatWasPaidBecomesPaid()
+        {
+            var form = Document<ProdajbaForm>("Захар 1 0.1", "Брашно 1 1.1", "Захар 1 5");
+            Ui.Answering(DialogResult.Yes, () => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            var plashta = Ui.OpenForms().OfType<ProdajbaPlashtaForm>().Single();
+            Ui.Find<ComboBox>(plashta, "comboMagazini").SelectedIndex = 0;
+            Ui.Find<ComboBox>(plashta, "comboKasi").SelectedIndex = 0;
+            Ui.Find<TextBox>(plashta, "textVBroi").Text = "1.44";
+            Assert.Equal("Плащането е извършено.", Ui.Answering(DialogResult.No, () => Ui.Find<Button>(plashta, "buttonPlati").PerformClick()).First());
+            var grid = Ui.Find<DataGridView>(form, "dataGridView");
+            grid.CurrentCell = grid.Rows[2].Cells[0];
+            Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, "buttonRemove").PerformClick()));
+            // 0.12 and 1.32 left, as the 1.44 paid, though their sum as doubles is 1.4400000000000002.
+            Ui.Messages(() => Ui.Find<Button>(form, "buttonSave").PerformClick());
+            Assert.Equal(new[] { "1" }, Rows("select platena from prodajbi"));
+        }
+
+        [Fact]
         public void ASaleIsSavedAfterItsGoodsWereSortedByName()
         {
             var form = Document<ProdajbaForm>("Захар 2 10");
