@@ -108,7 +108,7 @@ namespace EvteLin
                             whereProdajbi += "and p.smetki_fk = s.pk ";
                         }
                         prodajbiStr += ", plashtaniq pl, kasovi_bonove fb";
-                        whereProdajbi += " and p.smetki_fk = pl.pk and fb.plashtaniq_fk = pl.pk ";
+                        whereProdajbi += " and p.smetki_fk = pl.smetki_fk and fb.plashtaniq_fk = pl.pk ";
                     }
 
                     if (checkProdPlat.Checked)

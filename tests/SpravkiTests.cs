@@ -252,6 +252,18 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheVatBalanceOfSalesWithAFiscalReceiptFindsTheReceiptOfAnyOfTheSalesPayments()
+        {
+            DataManip.EditRecord("insert into kasovi_bonove (pk, is_del, plashtaniq_fk) values (1, 0, 2)");
+            var form = open<SpravkaDDSbalansForm>(new DateTime(2025, 12, 1), new DateTime(2025, 12, 15));
+            Ui.Find<CheckBox>(form, "checkProdajbi").Checked = true;
+            Ui.Find<CheckBox>(form, "checkProdFisc").Checked = true;
+            make(form);
+
+            Assert.Equal(new[] { "Продажба|100.00|120.00|20.00" }, rows(form, "dataGridView1", 0, 3, 4, 5));
+        }
+
+        [Fact]
         public void TheSalesReportListsTheDocumentsOfThePeriodAndTotalsThemByMonthAndYear()
         {
             var form = open<SpravkaProdajbi>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
