@@ -204,9 +204,10 @@ namespace EvteLin
                         zAV = c.stringToDouble(reader[avNum].ToString());
                     }
 
-                    if (skladNum != -1)
+                    // A row without a warehouse number is skipped, as a row whose code is not found.
+                    if (skladNum != -1 && !long.TryParse(reader[skladNum].ToString(), out zSkl))
                     {
-                        zSkl = Convert.ToInt64(reader[skladNum].ToString());
+                        continue;
                     }
 
                     

@@ -103,6 +103,20 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ARowWithoutAWarehouseIsSkippedAndTheRowsAfterItAreImported()
+        {
+            foreach (int pk in new[] { 1, 2 })
+            {
+                DataManip.EditRecord("insert into stoki (pk, is_del, ime, kod) values (" + pk + ", 0, 'Стока " + pk + "', 'S-" + pk + "')");
+                DataManip.EditRecord("insert into stoki_merni_ed (pk, is_del, stoki_fk, merni_edinici_fk, osnovna) values (" + pk + ", 0, " + pk + ", 1, 1)");
+            }
+            writeSheet(new object[] { "Код", "Брой", "Склад" }, new object[] { "S-1", 4.0, "" }, new object[] { "S-2", 6.5, 1.0 });
+
+            Assert.Equal(new[] { "Импортът е успешен!" }, import(new ImportNalichnosti(), "buttonLoadFile", "dataGridCols", "Код", "Наличност", "Склад"));
+            Assert.Equal(new[] { "2 6.5" }, DataManip.arrString("select stoki_fk || ' ' || cast(prebroeni as numeric(9, 1)) r from revizii_list"));
+        }
+
+        [Fact]
         public void ASheetChosenAfterTheSheetsAreLoadedAgainShowsItsColumnsOnce()
         {
             writeSheet(new object[] { "Код", "Брой", "Склад" });
