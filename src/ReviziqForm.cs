@@ -267,11 +267,11 @@ namespace EvteLin
                 {
                     comboMerniEd.Items.Add((string)dr["iniciali"]);
                 }
+                com.Connection.Close();
                 // Choosing the first unit raises comboMerniEd_SelectedIndexChanged, which fills in
                 // the computed quantity. An item with no units makes this line throw, and the
                 // error is shown.
                 comboMerniEd.SelectedIndex = 0;
-                com.Connection.Close();
                 dontcall = false;
             }
             catch (Exception ex)

@@ -112,6 +112,16 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void AGoodIsChosenAfterOneWithoutUnits()
+        {
+            DataManip.EditRecord("insert into stoki (pk, is_del, reg_number, ime) values (9, 0, '0R9', 'Сол')");
+            var form = OpenReviziq();
+            var combo = Ui.Find<ComboBox>(form, "comboStoki");
+            Assert.Single(Ui.Messages(() => combo.SelectedIndex = combo.Items.IndexOf("0R9. Сол")));
+            Assert.Equal("5", Choose(form, "0R7. Кафе"));
+        }
+
+        [Fact]
         public void EachTypedNameChoosesItsGood()
         {
             var form = OpenReviziq();
