@@ -618,42 +618,42 @@ namespace EvteLin
                     {
                         case 1:
                             {
-                                s += " sum_smetki desc";
+                                s += " sum_smetka desc";
                                 break;
                             }
                         case 2:
                             {
-                                s += " sum_smetki asc";
+                                s += " sum_smetka asc";
                                 break;
                             }
                         case 3:
                             {
-                                s += " sum_smetki_dds desc";
+                                s += " sum_smetka_dds desc";
                                 break;
                             }
                         case 4:
                             {
-                                s += " sum_smetki_dds asc";
+                                s += " sum_smetka_dds asc";
                                 break;
                             }
                         case 5:
                             {
-                                s += " avg_smetki desc";
+                                s += " avg_smetka desc";
                                 break;
                             }
                         case 6:
                             {
-                                s += " avg_smetki asc";
+                                s += " avg_smetka asc";
                                 break;
                             }
                         case 7:
                             {
-                                s += " avg_smetki_dds desc";
+                                s += " avg_smetka_dds desc";
                                 break;
                             }
                         case 8:
                             {
-                                s += " avg_smetki_dds asc";
+                                s += " avg_smetka_dds asc";
                                 break;
                             }
                     }
@@ -665,42 +665,42 @@ namespace EvteLin
                     {
                         case 1:
                             {
-                                s += " sum_smetki desc";
+                                s += " sum_smetka desc";
                                 break;
                             }
                         case 2:
                             {
-                                s += " sum_smetki asc";
+                                s += " sum_smetka asc";
                                 break;
                             }
                         case 3:
                             {
-                                s += " sum_smetki_dds desc";
+                                s += " sum_smetka_dds desc";
                                 break;
                             }
                         case 4:
                             {
-                                s += " sum_smetki_dds asc";
+                                s += " sum_smetka_dds asc";
                                 break;
                             }
                         case 5:
                             {
-                                s += " avg_smetki desc";
+                                s += " avg_smetka desc";
                                 break;
                             }
                         case 6:
                             {
-                                s += " avg_smetki asc";
+                                s += " avg_smetka asc";
                                 break;
                             }
                         case 7:
                             {
-                                s += " avg_smetki_dds desc";
+                                s += " avg_smetka_dds desc";
                                 break;
                             }
                         case 8:
                             {
-                                s += " avg_smetki_dds asc";
+                                s += " avg_smetka_dds asc";
                                 break;
                             }
                     }
@@ -712,42 +712,42 @@ namespace EvteLin
                     {
                         case 1:
                             {
-                                s += " sum_smetki desc";
+                                s += " sum_smetka desc";
                                 break;
                             }
                         case 2:
                             {
-                                s += " sum_smetki asc";
+                                s += " sum_smetka asc";
                                 break;
                             }
                         case 3:
                             {
-                                s += " sum_smetki_dds desc";
+                                s += " sum_smetka_dds desc";
                                 break;
                             }
                         case 4:
                             {
-                                s += " sum_smetki_dds asc";
+                                s += " sum_smetka_dds asc";
                                 break;
                             }
                         case 5:
                             {
-                                s += " avg_smetki desc";
+                                s += " avg_smetka desc";
                                 break;
                             }
                         case 6:
                             {
-                                s += " avg_smetki asc";
+                                s += " avg_smetka asc";
                                 break;
                             }
                         case 7:
                             {
-                                s += " avg_smetki_dds desc";
+                                s += " avg_smetka_dds desc";
                                 break;
                             }
                         case 8:
                             {
-                                s += " avg_smetki_dds asc";
+                                s += " avg_smetka_dds asc";
                                 break;
                             }
                     }

@@ -295,6 +295,16 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheGroupedSalesReportSortedBySumOrdersByIt()
+        {
+            var form = open<SpravkaProdajbi>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 12));
+            Ui.Find<CheckBox>(form, "checkGroupMesec").Checked = true;
+            Ui.Find<ComboBox>(form, "comboSort1").SelectedIndex = 2;
+            make(form, "buttonLoadSpravka");
+            Assert.Equal(new[] { "12м. 2025г.|1|100.00" }, rows(form, "dataGridView1", 0, 1, 2));
+        }
+
+        [Fact]
         public void TheGoodsReportListsTheGoodsSoldAndDeliveredInThePeriodWithTheirTotals()
         {
             var form = open<SpravkaProdArtikuli>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
