@@ -1333,7 +1333,8 @@ namespace EvteLin
 
                     s1 = s1 + s12 + s2 + " group by " + s + ", v.iniciali ";
 
-                    if (srt.Length > 9)
+                    // With deliveries the sort goes after the union, over it as a derived table: Firebird takes no names in a union's order by
+                    if (srt.Length > 9 && !checkDost.Checked)
                         s1 += srt;
 
                     if (checkDost.Checked)
@@ -1473,7 +1474,7 @@ namespace EvteLin
                         s1 = s1 + "from dostavki p, kontragenti k, magazini m, valuti v, potrebiteli po, slujiteli s, rabotni_mesta r " + s2 + " group by " + s + ", v.iniciali ";
 
                         if (srt.Length > 9)
-                            s1 += srt;
+                            s1 = "select * from (" + s1 + ") " + srt;
                     }
 
                     OdbcConnection netConnection = new OdbcConnection(GlobalVars.DataBase.conStr);

@@ -295,13 +295,17 @@ namespace EvteLin.Tests
         }
 
         [Fact]
-        public void TheGroupedSalesReportSortedBySumOrdersByIt()
+        public void TheGroupedSalesReportSortedBySumOrdersByItAlsoWithDeliveries()
         {
             var form = open<SpravkaProdajbi>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 12));
             Ui.Find<CheckBox>(form, "checkGroupMesec").Checked = true;
             Ui.Find<ComboBox>(form, "comboSort1").SelectedIndex = 2;
             make(form, "buttonLoadSpravka");
             Assert.Equal(new[] { "12м. 2025г.|1|100.00" }, rows(form, "dataGridView1", 0, 1, 2));
+
+            Ui.Find<CheckBox>(form, "checkDost").Checked = true;
+            make(form, "buttonLoadSpravka");
+            Assert.Equal(new[] { "Доставка|12м. 2025г.|2|75.00", "Продажба|12м. 2025г.|1|100.00" }, rows(form, "dataGridView1", 0, 1, 2, 3));
         }
 
         [Fact]
