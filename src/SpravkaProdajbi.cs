@@ -1073,7 +1073,7 @@ namespace EvteLin
                         if (comboSlujitel.Text != "" && comboSlujitel.Text != "Всички")
                             kakyvSlujitel = "'" + DataManip.ConvertPK.StringToPK(comboSlujitel.Text).ToString() + "'";
 
-                        if (comboRabMqsto.Text != "")
+                        if (comboRabMqsto.Text != "" && comboRabMqsto.Text != "Всички")
                             kakRabMqsto = "'" + DataManip.ConvertPK.StringToPK(comboRabMqsto.Text).ToString() + "'";
 
                         s1 = s1 + "* from spravka_vyrnati_prodajbi(" + kawKontragent + ", '" + dateTimeStart.Text + "', '" + dateTimeEnd.Text + "', " + kakvoMagazin + ", " + kakyvSlujitel + ", " + kakRabMqsto + ", " + prikliuchen_plateno + ") as svp";
@@ -1111,7 +1111,7 @@ namespace EvteLin
                         if (comboSlujitel.Text != "" && comboSlujitel.Text != "Всички")
                             kakyvSlujitel = "'" + DataManip.ConvertPK.StringToPK(comboSlujitel.Text).ToString() + "'";
 
-                        if (comboRabMqsto.Text != "")
+                        if (comboRabMqsto.Text != "" && comboRabMqsto.Text != "Всички")
                             kakRabMqsto = "'" + DataManip.ConvertPK.StringToPK(comboRabMqsto.Text).ToString() + "'";
 
                         s1 = s1 + "* from spravka_vyrnati_dostavki(" + kawKontragent + ", '" + dateTimeStart.Text + "', '" + dateTimeEnd.Text + "', " + kakvoMagazin + ", " + kakyvSlujitel + ", " + kakRabMqsto + ", " + prikliuchen_plateno + ") as svp";
