@@ -1082,7 +1082,7 @@ namespace EvteLin
 
                     if (checkDostVryshtaniq.Checked)
                     {
-                        if (checkDost.Checked)
+                        if (checkProd.Checked || checkDost.Checked || checkProdVryshtaniq.Checked)
                         {
                             s1 += " union all select 'Връщане по доставка' dokument_vid, svp.";
                         }

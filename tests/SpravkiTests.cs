@@ -322,6 +322,18 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheSalesReportWithDeliveryReturnsTickedKeepsTheSales()
+        {
+            DataManip.EditRecord("insert into reklamacii_dost (pk, is_del, prodajbi, data, vreme, magazini_fk, rab_mesta_fk, slujiteli_fk) values (1, 0, 1, '11.12.2025', '12:00', 1, 1, 1)");
+            DataManip.EditRecord("insert into reklamacii_dost_list (pk, is_del, reklamacii_dost_fk, cena, cena_dds) values (1, 0, 1, 10, 12)");
+            var form = open<SpravkaProdajbi>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
+            Ui.Find<CheckBox>(form, "checkDostVryshtaniq").Checked = true;
+            make(form, "buttonLoadSpravka");
+
+            Assert.Equal(new[] { "1|Клиент|120.00", "1|Доставчик|12.00" }, rows(form, "dataGridView1", 1, 5, 9));
+        }
+
+        [Fact]
         public void TheGoodsReportListsTheGoodsSoldAndDeliveredInThePeriodWithTheirTotals()
         {
             var form = open<SpravkaProdArtikuli>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
