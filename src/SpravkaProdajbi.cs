@@ -902,7 +902,7 @@ namespace EvteLin
                             s2 += " and p.pk = '" + textProdNomer.Text + "'";
                         }
 
-                        if (comboKontragenti.SelectedIndex > 0)
+                        if (comboKontragenti.SelectedIndex >= 0)
                         {
                             s2 += " and p.kontragenti_fk = '" + DataManip.SelectInt64("select pk from kontragenti where reg_number ='" + comboKontragenti.Text.Substring(0, comboKontragenti.Text.IndexOf(". ")).Replace("'", "''") + "'") + "'";
                         }
@@ -991,7 +991,7 @@ namespace EvteLin
                             s2 += " and p.pk = '" + textProdNomer.Text + "'";
                         }
 
-                        if (comboKontragenti.SelectedIndex > 0)
+                        if (comboKontragenti.SelectedIndex >= 0)
                         {
                             s2 += " and p.kontragenti_fk = '" + DataManip.SelectInt64("select pk from kontragenti where reg_number ='" + comboKontragenti.Text.Substring(0, comboKontragenti.Text.IndexOf(". ")).Replace("'", "''") + "'") + "'";
                         }
@@ -1278,7 +1278,7 @@ namespace EvteLin
                         s2 += " and p.pk = '" + textProdNomer.Text + "'";
                     }
 
-                    if (comboKontragenti.SelectedIndex > 0)
+                    if (comboKontragenti.SelectedIndex >= 0)
                     {
                         s2 += " and p.kontragenti_fk = '" + DataManip.SelectInt64("select pk from kontragenti where reg_number ='" + comboKontragenti.Text.Substring(0, comboKontragenti.Text.IndexOf(". ")).Replace("'", "''") + "'") + "'";
                     }
@@ -1412,7 +1412,7 @@ namespace EvteLin
                             s2 += " and p.pk = '" + textProdNomer.Text + "'";
                         }
 
-                        if (comboKontragenti.SelectedIndex > 0)
+                        if (comboKontragenti.SelectedIndex >= 0)
                         {
                             s2 += " and p.kontragenti_fk = '" + DataManip.SelectInt64("select pk from kontragenti where reg_number ='" + comboKontragenti.Text.Substring(0, comboKontragenti.Text.IndexOf(". ")).Replace("'", "''") + "'") + "'";
                         }
@@ -2432,7 +2432,7 @@ namespace EvteLin
                 else if (checkDost.Checked)
                     sqlCommand.CommandText = "select pk, smetki_fk, smetka_dds, rabotni_mesta_fk rab_mesta_fk, valuti_fk, magazini_fk from dostavki p where p.data between '" + dateTimeStart.Value.ToString("dd.MM.yyyy") + "' and '" + dateTimeEnd.Value.ToString("dd.MM.yyyy") + "' and p.is_del = '0' and p.platena = '0' ";
 
-                if (comboKontragenti.SelectedIndex > 0)
+                if (comboKontragenti.SelectedIndex >= 0)
                 {
                     sqlCommand.CommandText += " and p.kontragenti_fk = '" + DataManip.ConvertPK.RegToPK(comboKontragenti.Text.Substring(0, comboKontragenti.Text.IndexOf(". ")).Replace("'", "''")).ToString().Replace("'", "''") + "' ";
                 }

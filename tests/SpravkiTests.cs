@@ -334,6 +334,17 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheSalesReportOfTheFirstPartnerInTheListShowsOnlyTheirDocuments()
+        {
+            var form = open<SpravkaProdajbi>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 12));
+            Ui.Find<CheckBox>(form, "checkDost").Checked = true;
+            Ui.Find<ComboBox>(form, "comboKontragenti").SelectedIndex = 0;
+            make(form, "buttonLoadSpravka");
+
+            Assert.Equal(new[] { "Доставка|1|Доставчик", "Доставка|2|Доставчик" }, rows(form, "dataGridView1", 0, 1, 5).OrderBy(r => r));
+        }
+
+        [Fact]
         public void TheGoodsReportListsTheGoodsSoldAndDeliveredInThePeriodWithTheirTotals()
         {
             var form = open<SpravkaProdArtikuli>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
