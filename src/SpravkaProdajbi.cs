@@ -925,9 +925,9 @@ namespace EvteLin
                         if ((textOtSmetka.Text != "" && RegExChecks.isStrNumber(textOtSmetka.Text)) || (textDoSmetka.Text != "" && RegExChecks.isStrNumber(textDoSmetka.Text)))
                         {
                             if (!check_S_DDS.Checked)
-                                s2 += " and (p.smetka between '" + textOtSmetka.Text.Replace("'", "''") + "' and '" + textDoSmetka.Text.Replace("'", "''") + "')";
+                                s2 += " and (p.smetka between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka") + ")";
                             else
-                                s2 += " and (p.smetka_dds between '" + textOtSmetka.Text.Replace("'", "''") + "' and '" + textDoSmetka.Text.Replace("'", "''") + "')";
+                                s2 += " and (p.smetka_dds between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka_dds") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka_dds") + ")";
                         }
 
                         if (checkKraenSrok.Checked && dateKraenSrokOt.Value <= dateKraenSrokDo.Value)
@@ -1014,9 +1014,9 @@ namespace EvteLin
                         if ((textOtSmetka.Text != "" && RegExChecks.isStrNumber(textOtSmetka.Text)) || (textDoSmetka.Text != "" && RegExChecks.isStrNumber(textDoSmetka.Text)))
                         {
                             if (!check_S_DDS.Checked)
-                                s2 += " and (p.smetka between '" + textOtSmetka.Text.Replace("'", "''") + "' and '" + textDoSmetka.Text.Replace("'", "''") + "')";
+                                s2 += " and (p.smetka between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka") + ")";
                             else
-                                s2 += " and (p.smetka_dds between '" + textOtSmetka.Text.Replace("'", "''") + "' and '" + textDoSmetka.Text.Replace("'", "''") + "')";
+                                s2 += " and (p.smetka_dds between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka_dds") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka_dds") + ")";
                         }
 
                         if (checkKraenSrok.Checked && dateKraenSrokOt.Value <= dateKraenSrokDo.Value)
@@ -1301,9 +1301,9 @@ namespace EvteLin
                     if ((textOtSmetka.Text != "" && RegExChecks.isStrNumber(textOtSmetka.Text)) || (textDoSmetka.Text != "" && RegExChecks.isStrNumber(textDoSmetka.Text)))
                     {
                         if (!check_S_DDS.Checked)
-                            s2 += " and (p.smetka between '" + textOtSmetka.Text.Replace("'", "''") + "' and '" + textDoSmetka.Text.Replace("'", "''") + "')";
+                            s2 += " and (p.smetka between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka") + ")";
                         else
-                            s2 += " and (p.smetka_dds between '" + textOtSmetka.Text.Replace("'", "''") + "' and '" + textDoSmetka.Text.Replace("'", "''") + "')";
+                            s2 += " and (p.smetka_dds between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka_dds") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka_dds") + ")";
                     }
 
                     if (checkKraenSrok.Checked && dateKraenSrokOt.Value <= dateKraenSrokDo.Value)
@@ -1435,9 +1435,9 @@ namespace EvteLin
                         if ((textOtSmetka.Text != "" && RegExChecks.isStrNumber(textOtSmetka.Text)) || (textDoSmetka.Text != "" && RegExChecks.isStrNumber(textDoSmetka.Text)))
                         {
                             if (!check_S_DDS.Checked)
-                                s2 += " and (p.smetka between '" + textOtSmetka.Text.Replace("'", "''") + "' and '" + textDoSmetka.Text.Replace("'", "''") + "')";
+                                s2 += " and (p.smetka between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka") + ")";
                             else
-                                s2 += " and (p.smetka_dds between '" + textOtSmetka.Text.Replace("'", "''") + "' and '" + textDoSmetka.Text.Replace("'", "''") + "')";
+                                s2 += " and (p.smetka_dds between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka_dds") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka_dds") + ")";
                         }
 
                         if (checkKraenSrok.Checked && dateKraenSrokOt.Value <= dateKraenSrokDo.Value)

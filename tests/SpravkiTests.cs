@@ -345,6 +345,17 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheSalesReportWithOnlyALowestBillShowsTheDocumentsFromIt()
+        {
+            var form = open<SpravkaProdajbi>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 12));
+            Ui.Find<CheckBox>(form, "checkDost").Checked = true;
+            Ui.Find<TextBox>(form, "textOtSmetka").Text = "30";
+            make(form, "buttonLoadSpravka");
+
+            Assert.Equal(new[] { "Доставка|1|50.00", "Продажба|1|100.00" }, rows(form, "dataGridView1", 0, 1, 8).OrderBy(r => r));
+        }
+
+        [Fact]
         public void TheGoodsReportListsTheGoodsSoldAndDeliveredInThePeriodWithTheirTotals()
         {
             var form = open<SpravkaProdArtikuli>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
