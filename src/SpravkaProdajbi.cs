@@ -2078,7 +2078,7 @@ namespace EvteLin
             {
                 String allRightNakladna = checkPrava("4R14P1");
 
-                if (allRightNakladna == "" && ((dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[0].Value.ToString() == "Продажба") || (checkProd.Checked && !checkDost.Checked)))
+                if (allRightNakladna == "" && ((dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[0].Value.ToString().Trim() == "Продажба") || (checkProd.Checked && !checkDost.Checked)))
                 {
                     if (MessageBox.Show("Искате ли да заредите избраната от вас продажба?", "Garvilia софт", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
@@ -2123,7 +2123,7 @@ namespace EvteLin
         {
             try
             {
-                if ((dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[0].Value.ToString() == "Продажба") || (checkProd.Checked && !checkDost.Checked))
+                if ((dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[0].Value.ToString().Trim() == "Продажба") || (checkProd.Checked && !checkDost.Checked))
                 {
                     GlobalVars.Vryshtaniq.prod_dost = 1;
                     if (!checkDost.Checked && checkProd.Checked)
@@ -2246,7 +2246,7 @@ namespace EvteLin
 
                 // With several kinds of document listed, the kind comes first and the number second.
                 int nomer = dataGridView1.Columns[0].Name == "dokument_vid" ? 1 : 0;
-                if ((dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[0].Value.ToString() == "Продажба") || (checkProd.Checked && !checkDost.Checked))
+                if ((dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[0].Value.ToString().Trim() == "Продажба") || (checkProd.Checked && !checkDost.Checked))
                 {
                     if (MessageBox.Show("Сигурни ли сте, че искате да изтриете продажба номер \"" + dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[nomer].Value.ToString() + "\"?", "Garvilia софт", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {

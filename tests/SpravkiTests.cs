@@ -322,6 +322,23 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void ASaleListedWithDeliveriesAndSaleReturnsIsTheOneDeleted()
+        {
+            DataManip.EditRecord("insert into reklamacii_prod (pk, is_del, prodajbi_fk, data, vreme, magazini_fk, rab_mesta_fk, slujiteli_fk) values (1, 0, 1, '11.12.2025', '12:00', 1, 1, 1)");
+            var form = open<SpravkaProdajbi>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
+            Ui.Find<CheckBox>(form, "checkDost").Checked = true;
+            Ui.Find<CheckBox>(form, "checkProdVryshtaniq").Checked = true;
+            make(form, "buttonLoadSpravka");
+            // The union pads each kind to the longest, "Връщане по продажба".
+            var grid = Ui.Find<DataGridView>(form, "dataGridView1");
+            grid.CurrentCell = grid.Rows[0].Cells[1];
+            Assert.Equal("Продажба           ", grid.CurrentRow.Cells[0].Value);
+            var delete = Ui.Find<MenuStrip>(form, "menuStrip").Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).Single(i => i.Name == "DelToolStripMenuItem");
+            Assert.Equal("Сигурни ли сте, че искате да изтриете продажба номер \"1\"?", Ui.Answering(DialogResult.Yes, () => delete.PerformClick()).First());
+            Assert.Equal("1 0", DataManip.SelectString("select p.is_del || ' ' || d.is_del from prodajbi p, dostavki d where p.pk = 1 and d.pk = 1"));
+        }
+
+        [Fact]
         public void TheSalesReportWithDeliveryReturnsTickedKeepsTheSales()
         {
             DataManip.EditRecord("insert into reklamacii_dost (pk, is_del, prodajbi, data, vreme, magazini_fk, rab_mesta_fk, slujiteli_fk) values (1, 0, 1, '11.12.2025', '12:00', 1, 1, 1)");
