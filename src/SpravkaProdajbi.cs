@@ -1308,7 +1308,7 @@ namespace EvteLin
 
                     if (checkKraenSrok.Checked && dateKraenSrokOt.Value <= dateKraenSrokDo.Value)
                     {
-                        s2 += " and (kraen_srok_plashtane between '" + dateKraenSrokOt.Text + "' and '" + dateKraenSrokDo.Text + "')";
+                        s2 += " and (p.kraen_srok_plashane between '" + dateKraenSrokOt.Text + "' and '" + dateKraenSrokDo.Text + "')";
                     }
 
                     if (checkPlateni.Checked && !checkNeplateni.Checked)
