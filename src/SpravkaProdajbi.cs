@@ -975,7 +975,7 @@ namespace EvteLin
                         }
                         else
                         {
-                            s1 = "select ";
+                            s1 = checkProdVryshtaniq.Checked || checkDostVryshtaniq.Checked ? "select 'Доставка' dokument_vid, " : "select ";
                         }
 
                         s1 += "p.pk, p.data, p.\"TIME\", k.pk kontr_nomer, k.ime kontragent,m.ime || ' ' || m.adres magazin, platena.text_bg platena_prod, p.smetka, p.smetka_dds, v.iniciali, p.kraen_srok_plashtane, prikliuchena.text_bg prikliuchena_prod, s.mime || ' ' || s.fime slujitel, r.rab_mqsto_nomer, p.nomer_dokument from dostavki p, yes_no platena, yes_no prikliuchena, kontragenti k, magazini m, valuti v, potrebiteli po, slujiteli s, rabotni_mesta r ";
@@ -1044,13 +1044,13 @@ namespace EvteLin
 
                     if (checkProdVryshtaniq.Checked)
                     {
-                        if (checkProd.Checked)
+                        if (checkProd.Checked || checkDost.Checked)
                         {
                             s1 += " union all select 'Връщане по продажба' dokument_vid, svp.";
                         }
                         else
                         {
-                            s1 = "select ";
+                            s1 = checkDostVryshtaniq.Checked ? "select 'Връщане по продажба' dokument_vid, svp." : "select ";
                         }
 
                         String kawKontragent = "null", kakvoMagazin = "null", kakyvSlujitel = "null", kakRabMqsto = "null", prikliuchen_plateno = "null";

@@ -339,6 +339,20 @@ namespace EvteLin.Tests
         }
 
         [Fact]
+        public void TheSalesReportOfDeliveriesAndSaleReturnsListsBoth()
+        {
+            DataManip.EditRecord("insert into reklamacii_prod (pk, is_del, prodajbi_fk, data, vreme, magazini_fk, rab_mesta_fk, slujiteli_fk) values (1, 0, 1, '11.12.2025', '12:00', 1, 1, 1)");
+            DataManip.EditRecord("insert into reklamacii_prod_list (pk, is_del, reklamacii_prod_fk, cena, cena_dds) values (1, 0, 1, 50, 60)");
+            var form = open<SpravkaProdajbi>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
+            Ui.Find<CheckBox>(form, "checkProd").Checked = false;
+            Ui.Find<CheckBox>(form, "checkDost").Checked = true;
+            Ui.Find<CheckBox>(form, "checkProdVryshtaniq").Checked = true;
+            make(form, "buttonLoadSpravka");
+
+            Assert.Equal(new[] { "1|Доставчик|60.00", "1|Клиент|60.00" }, rows(form, "dataGridView1", 1, 5, 9));
+        }
+
+        [Fact]
         public void TheSalesReportWithDeliveryReturnsTickedKeepsTheSales()
         {
             DataManip.EditRecord("insert into reklamacii_dost (pk, is_del, prodajbi, data, vreme, magazini_fk, rab_mesta_fk, slujiteli_fk) values (1, 0, 1, '11.12.2025', '12:00', 1, 1, 1)");
