@@ -762,6 +762,14 @@ namespace EvteLin
             }
         }
 
+        // The bill bounds as a condition on the given column. A bound that is not a number leaves
+        // that side open, so it goes into the SQL only as a number.
+        private String smetkaMezhdu(String kolona)
+        {
+            return " and (" + kolona + " between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : kolona)
+                + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : kolona) + ")";
+        }
+
         String allRight = "";
         private String checkPrava(String kod)
         {
@@ -925,9 +933,9 @@ namespace EvteLin
                         if ((textOtSmetka.Text != "" && RegExChecks.isStrNumber(textOtSmetka.Text)) || (textDoSmetka.Text != "" && RegExChecks.isStrNumber(textDoSmetka.Text)))
                         {
                             if (!check_S_DDS.Checked)
-                                s2 += " and (p.smetka between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka") + ")";
+                                s2 += smetkaMezhdu("p.smetka");
                             else
-                                s2 += " and (p.smetka_dds between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka_dds") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka_dds") + ")";
+                                s2 += smetkaMezhdu("p.smetka_dds");
                         }
 
                         if (checkKraenSrok.Checked && dateKraenSrokOt.Value <= dateKraenSrokDo.Value)
@@ -1014,9 +1022,9 @@ namespace EvteLin
                         if ((textOtSmetka.Text != "" && RegExChecks.isStrNumber(textOtSmetka.Text)) || (textDoSmetka.Text != "" && RegExChecks.isStrNumber(textDoSmetka.Text)))
                         {
                             if (!check_S_DDS.Checked)
-                                s2 += " and (p.smetka between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka") + ")";
+                                s2 += smetkaMezhdu("p.smetka");
                             else
-                                s2 += " and (p.smetka_dds between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka_dds") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka_dds") + ")";
+                                s2 += smetkaMezhdu("p.smetka_dds");
                         }
 
                         if (checkKraenSrok.Checked && dateKraenSrokOt.Value <= dateKraenSrokDo.Value)
@@ -1301,9 +1309,9 @@ namespace EvteLin
                     if ((textOtSmetka.Text != "" && RegExChecks.isStrNumber(textOtSmetka.Text)) || (textDoSmetka.Text != "" && RegExChecks.isStrNumber(textDoSmetka.Text)))
                     {
                         if (!check_S_DDS.Checked)
-                            s2 += " and (p.smetka between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka") + ")";
+                            s2 += smetkaMezhdu("p.smetka");
                         else
-                            s2 += " and (p.smetka_dds between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka_dds") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka_dds") + ")";
+                            s2 += smetkaMezhdu("p.smetka_dds");
                     }
 
                     if (checkKraenSrok.Checked && dateKraenSrokOt.Value <= dateKraenSrokDo.Value)
@@ -1435,9 +1443,9 @@ namespace EvteLin
                         if ((textOtSmetka.Text != "" && RegExChecks.isStrNumber(textOtSmetka.Text)) || (textDoSmetka.Text != "" && RegExChecks.isStrNumber(textDoSmetka.Text)))
                         {
                             if (!check_S_DDS.Checked)
-                                s2 += " and (p.smetka between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka") + ")";
+                                s2 += smetkaMezhdu("p.smetka");
                             else
-                                s2 += " and (p.smetka_dds between " + (RegExChecks.isStrNumber(textOtSmetka.Text) ? "'" + textOtSmetka.Text + "'" : "p.smetka_dds") + " and " + (RegExChecks.isStrNumber(textDoSmetka.Text) ? "'" + textDoSmetka.Text + "'" : "p.smetka_dds") + ")";
+                                s2 += smetkaMezhdu("p.smetka_dds");
                         }
 
                         if (checkKraenSrok.Checked && dateKraenSrokOt.Value <= dateKraenSrokDo.Value)
