@@ -71,6 +71,13 @@ namespace EvteLin.Tests
             Assert.Empty(Ui.Messages(() => Ui.Find<Button>(form, button).PerformClick()));
         }
 
+        // A return of half of the sale (60 with VAT) on 11.12.2025.
+        static void saleReturn()
+        {
+            DataManip.EditRecord("insert into reklamacii_prod (pk, is_del, prodajbi_fk, data, vreme, magazini_fk, rab_mesta_fk, slujiteli_fk) values (1, 0, 1, '11.12.2025', '12:00', 1, 1, 1)");
+            DataManip.EditRecord("insert into reklamacii_prod_list (pk, is_del, reklamacii_prod_fk, cena, cena_dds) values (1, 0, 1, 50, 60)");
+        }
+
         // The grid's rows, the given columns of each joined by "|", numbers as the grid shows them.
         static string[] rows(Form form, string grid, params int[] columns)
         {
@@ -311,8 +318,7 @@ namespace EvteLin.Tests
         [Fact]
         public void TheSalesReportOfAShopListsItsSaleReturnsFromAllItsWorkplaces()
         {
-            DataManip.EditRecord("insert into reklamacii_prod (pk, is_del, prodajbi_fk, data, vreme, magazini_fk, rab_mesta_fk, slujiteli_fk) values (1, 0, 1, '11.12.2025', '12:00', 1, 1, 1)");
-            DataManip.EditRecord("insert into reklamacii_prod_list (pk, is_del, reklamacii_prod_fk, cena, cena_dds) values (1, 0, 1, 50, 60)");
+            saleReturn();
             var form = open<SpravkaProdajbi>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
             Ui.Find<ComboBox>(form, "comboMagazin").SelectedIndex = 1;
             Ui.Find<CheckBox>(form, "checkProdVryshtaniq").Checked = true;
@@ -324,7 +330,7 @@ namespace EvteLin.Tests
         [Fact]
         public void ASaleListedWithDeliveriesAndSaleReturnsIsTheOneDeleted()
         {
-            DataManip.EditRecord("insert into reklamacii_prod (pk, is_del, prodajbi_fk, data, vreme, magazini_fk, rab_mesta_fk, slujiteli_fk) values (1, 0, 1, '11.12.2025', '12:00', 1, 1, 1)");
+            saleReturn();
             var form = open<SpravkaProdajbi>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
             Ui.Find<CheckBox>(form, "checkDost").Checked = true;
             Ui.Find<CheckBox>(form, "checkProdVryshtaniq").Checked = true;
@@ -341,8 +347,7 @@ namespace EvteLin.Tests
         [Fact]
         public void TheSalesReportOfDeliveriesAndSaleReturnsListsBoth()
         {
-            DataManip.EditRecord("insert into reklamacii_prod (pk, is_del, prodajbi_fk, data, vreme, magazini_fk, rab_mesta_fk, slujiteli_fk) values (1, 0, 1, '11.12.2025', '12:00', 1, 1, 1)");
-            DataManip.EditRecord("insert into reklamacii_prod_list (pk, is_del, reklamacii_prod_fk, cena, cena_dds) values (1, 0, 1, 50, 60)");
+            saleReturn();
             var form = open<SpravkaProdajbi>(new DateTime(2025, 12, 10), new DateTime(2025, 12, 11));
             Ui.Find<CheckBox>(form, "checkProd").Checked = false;
             Ui.Find<CheckBox>(form, "checkDost").Checked = true;
